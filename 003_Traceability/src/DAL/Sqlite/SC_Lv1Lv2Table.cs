@@ -1,0 +1,639 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using System.Data.SQLite;
+using Traceability.DB;
+
+namespace Traceability.DAL.Sqlite
+{
+    /// <summary>
+    /// Sqlite - 箱子关联表
+    /// </summary>	
+    public class SC_Lv1Lv2Table : Base.SC_Lv1Lv2Table
+    {
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public SC_Lv1Lv2Table()
+        { }
+
+        #region  BasicMethod
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public override bool Add(Model.SC_Lv1Lv2Table model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into SC_Lv1Lv2Table(");
+            strSql.Append("Lv1Code,Lv2Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute)");
+            strSql.Append(" values (");
+            strSql.Append("@Lv1Code,@Lv2Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDate,@ProduceDate,@ExpiredDate,@HandleState,@UpLoadState,@OtherAttribute)");
+            SQLiteParameter[] parameters = {
+					new SQLiteParameter("@Lv1Code", DbType.String,200),
+					new SQLiteParameter("@Lv2Code", DbType.String,200),
+                    new SQLiteParameter("@OrderSN", DbType.String,100),
+					new SQLiteParameter("@OrderNo", DbType.String,100),
+                    new SQLiteParameter("@BatchNo", DbType.String,100),
+                    new SQLiteParameter("@ProductCode", DbType.String,100),
+                    new SQLiteParameter("@CodeDate",DbType.DateTime),
+                    new SQLiteParameter("@ProduceDate", DbType.DateTime),
+                    new SQLiteParameter("@ExpiredDate", DbType.DateTime),
+                    new SQLiteParameter("@HandleState", DbType.Boolean),
+                    new SQLiteParameter("@UpLoadState",DbType.Boolean),
+                    new SQLiteParameter("@OtherAttribute",DbType.String,100)};
+            parameters[0].Value = model.Lv1Code;
+            parameters[1].Value = model.Lv2Code;
+            parameters[2].Value = model.OrderSN;
+            parameters[3].Value = model.OrderNo;
+            parameters[4].Value = model.BatchNo;
+            parameters[5].Value = model.ProductCode;
+            parameters[6].Value = model.CodeDate;
+            parameters[7].Value = model.ProduceDate;
+            parameters[8].Value = model.ExpiredDate;
+            parameters[9].Value = model.HandleState;
+            parameters[10].Value = model.UpLoadState;
+            parameters[11].Value = model.OtherAttribute;
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public override bool Update(Model.SC_Lv1Lv2Table model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append("Lv1Code=@Lv1Code,");
+            strSql.Append("Lv2Code=@Lv2Code,");           
+            strSql.Append("OrderSN=@OrderSN,");
+            strSql.Append("OrderNo=@OrderNo,");
+            strSql.Append("BatchNo=@BatchNo,");
+            strSql.Append("ProductCode=@ProductCode,");
+            strSql.Append("CodeDate=@CodeDate,");
+            strSql.Append("ProduceDate=@ProduceDate,");
+            strSql.Append("ExpiredDate=@ExpiredDate,");
+            strSql.Append("HandleState=@HandleState,");
+            strSql.Append("UpLoadState=@UpLoadState,");
+            strSql.Append("OtherAttribute=@OtherAttribute");
+            strSql.Append(" where ");
+            SQLiteParameter[] parameters = {
+					new SQLiteParameter("@Lv1Code", DbType.String,200),
+					new SQLiteParameter("@Lv2Code", DbType.String,200),
+                    new SQLiteParameter("@OrderSN", DbType.String,100),
+					new SQLiteParameter("@OrderNo", DbType.String,100),
+                    new SQLiteParameter("@BatchNo", DbType.String,100),
+                    new SQLiteParameter("@ProductCode", DbType.String,100),
+                    new SQLiteParameter("@CodeDate",DbType.DateTime),
+                    new SQLiteParameter("@ProduceDate", DbType.DateTime),
+                    new SQLiteParameter("@ExpiredDate", DbType.DateTime),
+                    new SQLiteParameter("@HandleState", DbType.Boolean),
+                    new SQLiteParameter("@UpLoadState", DbType.Boolean),
+                    new SQLiteParameter("@OtherAttribute",DbType.String,100)};
+            parameters[0].Value = model.Lv1Code;
+            parameters[1].Value = model.Lv2Code;
+            parameters[2].Value = model.OrderSN;
+            parameters[3].Value = model.OrderNo;
+            parameters[4].Value = model.BatchNo;
+            parameters[5].Value = model.ProductCode;
+            parameters[6].Value = model.CodeDate;
+            parameters[7].Value = model.ProduceDate;
+            parameters[8].Value = model.ExpiredDate;
+            parameters[9].Value = model.HandleState;
+            parameters[10].Value = model.UpLoadState;
+            parameters[11].Value = model.OtherAttribute;
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        public override bool Delete()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from SC_Lv1Lv2Table ");
+            strSql.Append(" where ");
+            SQLiteParameter[] parameters = {
+			};
+
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        public override Model.SC_Lv1Lv2Table GetModel()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select Lv1Code,Lv2Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_Lv1Lv2Table ");
+            strSql.Append(" where ");
+            SQLiteParameter[] parameters = {
+			};
+
+            DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
+
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            else
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        public override Model.SC_Lv1Lv2Table DataRowToModel(DataRow row)
+        {
+            Model.SC_Lv1Lv2Table model = new Model.SC_Lv1Lv2Table();
+            if (row != null)
+            {
+                if (row["Lv1Code"] != null)
+                {
+                    model.Lv1Code = row["Lv1Code"].ToString();
+                }
+                if (row["Lv2Code"] != null)
+                {
+                    model.Lv2Code = row["Lv2Code"].ToString();
+                }
+                if (row["OrderSN"] != null)
+                {
+                    model.OrderSN = row["OrderSN"].ToString();
+                }
+                if (row["OrderNo"] != null)
+                {
+                    model.OrderNo = row["OrderNo"].ToString();
+                }
+                if (row["BatchNo"] != null)
+                {
+                    model.BatchNo = row["BatchNo"].ToString();
+                }
+                if (row["ProductCode"] != null)
+                {
+                    model.ProductCode = row["ProductCode"].ToString();
+                }
+                if (row["CodeDate"] != null && row["CodeDate"].ToString() != "")
+                {
+                    model.CodeDate = DateTime.Parse(row["CodeDate"].ToString());
+                }
+                if (row["ProduceDate"] != null && row["ProduceDate"].ToString() != "")
+                {
+                    model.ProduceDate = DateTime.Parse(row["ProduceDate"].ToString());
+                }
+                if (row["ExpiredDate"] != null && row["ExpiredDate"].ToString() != "")
+                {
+                    model.ExpiredDate = DateTime.Parse(row["ExpiredDate"].ToString());
+                }
+                if (row["HandleState"] != null && row["HandleState"].ToString() != "")
+                {
+                    if ((row["HandleState"].ToString() == "1") || (row["HandleState"].ToString().ToLower() == "true"))
+                    {
+                        model.HandleState = true;
+                    }
+                    else
+                    {
+                        model.HandleState = false;
+                    }
+                }
+                if (row["UpLoadState"] != null && row["UpLoadState"].ToString() != "")
+                {
+                    if ((row["UpLoadState"].ToString() == "1") || (row["UpLoadState"].ToString().ToLower() == "true"))
+                    {
+                        model.UpLoadState = true;
+                    }
+                    else
+                    {
+                        model.UpLoadState = false;
+                    }
+                }
+                if (row["OtherAttribute"] != null)
+                {
+                    model.OtherAttribute = row["OtherAttribute"].ToString();
+                }
+            }
+            return model;
+        }
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public override DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select Lv1Code,Lv2Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute ");
+            strSql.Append(" FROM SC_Lv1Lv2Table ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQLite.Query(strSql.ToString());
+        }
+
+        /// <summary>
+        /// 获得记录总数
+        /// </summary>
+        public override int GetRecordCount(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select count(1) FROM SC_Lv1Lv2Table ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            object obj = DbHelperSQLite.GetSingle(strSql.ToString());
+            if (obj == null)
+            {
+                return 0;
+            }
+            else
+            {
+                return Convert.ToInt32(obj);
+            }
+        }
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        public override DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM ( ");
+            strSql.Append(" SELECT ROW_NUMBER() OVER (");
+            if (!string.IsNullOrEmpty(orderby.Trim()))
+            {
+                strSql.Append("order by T." + orderby);
+            }
+            else
+            {
+                strSql.Append("order by T. desc");
+            }
+            strSql.Append(")AS Row, T.*  from SC_Lv1Lv2Table T ");
+            if (!string.IsNullOrEmpty(strWhere.Trim()))
+            {
+                strSql.Append(" WHERE " + strWhere);
+            }
+            strSql.Append(" ) TT");
+            strSql.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
+            return DbHelperSQLite.Query(strSql.ToString());
+        }
+
+        /// <summary>
+        /// 根据where条件批量删除数据
+        /// </summary>
+        public override bool DeleteByStrWhere(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from SC_Lv1Lv2Table ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            SQLiteParameter[] parameters = {
+			};
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// 根据指定where条件释放数据模型更新
+        /// </summary>
+        public override bool UpdateModelByField(Model.SC_Lv1Lv2Table model, String[] fieldList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append("Lv1Code=@Lv1Code,");
+            strSql.Append("Lv2Code=@Lv2Code,");
+            strSql.Append("OrderSN=@OrderSN,");
+            strSql.Append("OrderNo=@OrderNo,");
+            strSql.Append("BatchNo=@BatchNo,");
+            strSql.Append("ProductCode=@ProductCode,");
+            strSql.Append("CodeDate=@CodeDate,");
+            strSql.Append("ProduceDate=@ProduceDate,");
+            strSql.Append("ExpiredDate=@ExpiredDate,");
+            strSql.Append("HandleState=@HandleState,");
+            strSql.Append("UpLoadState=@UpLoadState,");
+            strSql.Append("OtherAttribute=@OtherAttribute");
+            strSql.Append(" where ");
+            List<SQLiteParameter> whereParameters = new List<SQLiteParameter>();
+            for (int i = 0; i < fieldList.Length; i++)
+            {
+                object fieldValue = model.GetType().GetProperty(fieldList[i]).GetValue(model, null);
+                if (i == 0)
+                {
+                    strSql.Append(fieldList[i] + "=@Where" + i);
+                }
+                else
+                {
+                    strSql.Append(" and " + fieldList[i] + "=@Where" + i);
+                }
+                SQLiteParameter whereParameter = new SQLiteParameter("@Where" + i, DbType.String);
+                whereParameter.Value = Convert.ToString(fieldValue);
+                whereParameters.Add(whereParameter);
+            }
+            SQLiteParameter[] parameters = {
+					new SQLiteParameter("@Lv1Code", DbType.String,200),
+					new SQLiteParameter("@Lv2Code", DbType.String,200),
+                    new SQLiteParameter("@OrderSN", DbType.String,100),
+					new SQLiteParameter("@OrderNo", DbType.String,100),
+                    new SQLiteParameter("@BatchNo", DbType.String,100),
+                    new SQLiteParameter("@ProductCode", DbType.String,100),
+                    new SQLiteParameter("@CodeDate",DbType.DateTime),
+                    new SQLiteParameter("@ProduceDate", DbType.DateTime),
+                    new SQLiteParameter("@ExpiredDate", DbType.DateTime),
+                    new SQLiteParameter("@HandleState", DbType.Boolean),
+                    new SQLiteParameter("@UpLoadState", DbType.Boolean),
+                    new SQLiteParameter("@OtherAttribute",DbType.String,100)};
+            parameters[0].Value = model.Lv1Code;
+            parameters[1].Value = model.Lv2Code;
+            parameters[2].Value = model.OrderSN;
+            parameters[3].Value = model.OrderNo;
+            parameters[4].Value = model.BatchNo;
+            parameters[5].Value = model.ProductCode;
+            parameters[6].Value = model.CodeDate;
+            parameters[7].Value = model.ProduceDate;
+            parameters[8].Value = model.ExpiredDate;
+            parameters[9].Value = model.HandleState;
+            parameters[10].Value = model.UpLoadState;
+            parameters[11].Value = model.OtherAttribute;
+            whereParameters.InsertRange(0, parameters);
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), whereParameters.ToArray()) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// 根据指定where条件释放数据模型指定字段修改字段值
+        /// </summary>
+        public override bool UpdateFieldByField(Model.SC_Lv1Lv2Table model, String[] NeedList, String[] fieldList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            List<SQLiteParameter> sqlParameters = new List<SQLiteParameter>();
+            for (int j = 0; j < NeedList.Length; j++)
+            {
+                object needValue = model.GetType().GetProperty(NeedList[j]).GetValue(model, null);
+                if (j == 0)
+                {
+                    strSql.Append(NeedList[j] + "=@Set" + j);
+                }
+                else
+                {
+                    strSql.Append(" , " + NeedList[j] + "=@Set" + j);
+                }
+                SQLiteParameter setParameter = new SQLiteParameter("@Set" + j, DbType.String);
+                setParameter.Value = Convert.ToString(needValue);
+                sqlParameters.Add(setParameter);
+            }
+            strSql.Append(" where ");
+            for (int i = 0; i < fieldList.Length; i++)
+            {
+                object fieldValue = model.GetType().GetProperty(fieldList[i]).GetValue(model, null);
+                if (i == 0)
+                {
+                    strSql.Append(fieldList[i] + "=@Where" + i);
+                }
+                else
+                {
+                    strSql.Append(" and " + fieldList[i] + "=@Where" + i);
+                }
+                SQLiteParameter whereParameter = new SQLiteParameter("@Where" + i, DbType.String);
+                whereParameter.Value = Convert.ToString(fieldValue);
+                sqlParameters.Add(whereParameter);
+            }
+            SQLiteParameter[] parameters = sqlParameters.ToArray();
+
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 提交成功把记录标记上提交标志
+        /// </summary>
+        public override bool UpdateHandleState(bool state, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append("HandleState=@HandleState");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@HandleState", DbType.Boolean)};
+            parameters[0].Value = state;
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 把上传标志修改为上传成功
+        /// </summary>
+        public override bool UpdateUpLoadState(bool state, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append("UpLoadState=@UpLoadState");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@UpLoadState", DbType.Boolean)};
+            parameters[0].Value = state;
+
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+
+        /// <summary>
+        /// 把Data写入OtherAttribute字段
+        /// </summary>
+        public override bool UpdateOtherAttribute(string data, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append("OtherAttribute=@OtherAttribute");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@OtherAttribute", DbType.String,100)};
+            parameters[0].Value = data;
+
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// 修改箱子关联表中的二维码与箱子码一致
+        /// </summary>
+        public override bool UpdateField(string field, string newCode, string oldCode)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append(field + "=@NewValue");
+            strSql.Append(" where ");
+            strSql.Append(field + "=@OldValue");
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@NewValue", DbType.String,200),
+                    new SQLiteParameter("@OldValue", DbType.String,200)};
+            parameters[0].Value = newCode;
+            parameters[1].Value = oldCode;
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 根据条件修改箱子关联表中的二维码与箱子码一致
+        /// </summary>
+        public override bool UpdateField(string field, string newCode, string oldCode, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append(field + "=@NewValue");
+            strSql.Append(" where ");
+            strSql.Append(field + "=@OldValue");
+            strSql.Append(" and " + strWhere);
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@NewValue", DbType.String,200),
+                    new SQLiteParameter("@OldValue", DbType.String,200)};
+            parameters[0].Value = newCode;
+            parameters[1].Value = oldCode;
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 根据条件修改箱子关联表中的二维码与箱子码一致
+        /// </summary>
+        public override bool UpdateFieldByStrWhere(string field, string newCode, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update SC_Lv1Lv2Table set ");
+            strSql.Append(field + "=@NewValue");
+            strSql.Append(" where ");
+            strSql.Append(strWhere);
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@NewValue", DbType.String,200)};
+            parameters[0].Value = newCode;
+            if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 根据sql条件读取一行数据
+        /// </summary>
+        public override Model.SC_Lv1Lv2Table GetModel(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select Lv1Code,Lv2Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_Lv1Lv2Table ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            SQLiteParameter[] parameters = {
+			};
+            DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        ///<summary>
+        ///获取字段列表
+        ///</summary>
+        public override System.Data.DataSet GetFieldList(string field, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select " + field);
+            strSql.Append(" FROM SC_Lv1Lv2Table ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            strSql.Append(" group by " + field);
+            return DbHelperSQLite.Query(strSql.ToString());
+        }
+
+        #endregion  BasicMethod
+    }
+}

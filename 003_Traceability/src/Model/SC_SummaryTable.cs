@@ -1,0 +1,123 @@
+using System;
+
+namespace Traceability.Model
+{
+    /// <summary>
+    /// 记录合码关系信息
+    /// </summary>
+    [Serializable]
+    public class SC_SummaryTable
+    {
+        /// <summary>
+        /// Mirrors table SC_SummaryTable. Each row carries three levels of code together, so one
+        /// level 1 to level 3 path can be read without joining the link tables.
+        /// </summary>
+        public SC_SummaryTable() {	}
+        
+        #region Model
+        
+        /// <summary>
+        /// All three codes are NOT NULL, so a row can only be written once every level is known.
+        /// </summary>
+        private string _lv1Code;
+        public string Lv1Code
+        {
+            get{ return _lv1Code; }
+            set{ _lv1Code = value; }
+        }
+        
+        private string _lv2Code;
+        public string Lv2Code
+        {
+            get{ return _lv2Code; }
+            set{ _lv2Code = value; }
+        }
+        
+        private string _lv3Code;
+        public string Lv3Code
+        {
+            get{ return _lv3Code; }
+            set{ _lv3Code = value; }
+        }
+
+        private string _orderSN;
+        public string OrderSN
+        {
+            get{ return _orderSN; }
+            set{ _orderSN = value; }
+        }
+        
+        private string _orderNo;
+        public string OrderNo
+        {
+            get{ return _orderNo; }
+            set{ _orderNo = value; }
+        }
+        
+        private string _batchNo;
+        public string BatchNo
+        {
+            get{ return _batchNo; }
+            set{ _batchNo = value; }
+        }
+        
+        private string _productCode;
+        public string ProductCode
+        {
+            get{ return _productCode; }
+            set{ _productCode = value; }
+        }
+        
+        /// <summary>
+        /// These dates cannot be null, so an unset date is saved as DateTime.MinValue.
+        /// </summary>
+        private DateTime _codeDate;
+        public DateTime CodeDate
+        {
+            get{ return _codeDate; }
+            set{ _codeDate = value; }
+        }
+        
+        private DateTime _produceDate;
+        public DateTime ProduceDate
+        {
+            get{ return _produceDate; }
+            set{ _produceDate = value; }
+        }
+        
+        private DateTime _expiredDate;
+        public DateTime ExpiredDate
+        {
+            get{ return _expiredDate; }
+            set{ _expiredDate = value; }
+        }
+
+        /// <summary>
+        /// Both flags are NOT NULL in the table, and a new object starts with each set to false.
+        /// </summary>
+        private bool _handleState;
+        public bool HandleState
+        {
+            get { return _handleState; }
+            set { _handleState = value; }
+        }
+        
+        private bool _upLoadState;
+        public bool UpLoadState
+        {
+            get{ return _upLoadState; }
+            set{ _upLoadState = value; }
+        }
+        
+        private string _otherAttribute;
+        public string OtherAttribute
+        {
+            get{ return _otherAttribute; }
+            set{ _otherAttribute = value; }
+        }
+
+
+        #endregion Model
+        
+    }
+}

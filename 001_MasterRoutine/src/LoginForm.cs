@@ -1,0 +1,104 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using MasterRoutine.Properties;
+using SmartNet;
+
+namespace MasterRoutine
+{
+    /// <summary>
+    /// 用户登录
+    /// The title shows the name given; a login needs a user name and closes with OK.
+    /// </summary>
+    public class LoginForm : FormBase
+    {
+        private PictureBox pictureUsername;
+        private PictureBox picturePassword;
+        private TextBox textUsername;
+        private TextBox textPassword;
+        private Button buttonLogin;
+
+        public LoginForm(string title)
+        {
+            InitializeComponent();
+            Text = title;
+        }
+
+        /// <summary>
+        /// 登录用户
+        /// </summary>
+        public string UserName => textUsername.Text;
+
+        private void LoginForm_Load(object sender, EventArgs e)
+        {
+            if (Owner != null)
+            {
+                BackColor = Color.FromArgb(255, Owner.BackColor);
+                BackgroundImage = Owner.BackgroundImage;
+            }
+            else
+            {
+                BackColor = Color.FromArgb(48, 166, 106);
+            }
+        }
+
+        private void ButtonLogin_Click(object sender, EventArgs e)
+        {
+            if (textUsername.Text.Trim() == "")
+            {
+                MessageBoxTips.Show("请输入用户名！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            DebugHelper.WriteLine("用户登录:" + textUsername.Text.Trim());
+            DialogResult = DialogResult.OK;
+        }
+
+        private void InitializeComponent()
+        {
+            pictureUsername = new PictureBox();
+            picturePassword = new PictureBox();
+            textUsername = new TextBox();
+            textPassword = new TextBox();
+            buttonLogin = new Button();
+            SuspendLayout();
+            pictureUsername.Image = Resources.LoginForm_Username;
+            pictureUsername.Location = new Point(40, 50);
+            pictureUsername.Size = new Size(32, 32);
+            pictureUsername.SizeMode = PictureBoxSizeMode.Zoom;
+            picturePassword.Image = Resources.LoginForm_Password;
+            picturePassword.Location = new Point(40, 100);
+            picturePassword.Size = new Size(32, 32);
+            picturePassword.SizeMode = PictureBoxSizeMode.Zoom;
+            textUsername.Font = new Font("微软雅黑", 12F);
+            textUsername.Location = new Point(80, 50);
+            textUsername.Name = "textUsername";
+            textUsername.Size = new Size(220, 29);
+            textPassword.Font = new Font("微软雅黑", 12F);
+            textPassword.Location = new Point(80, 100);
+            textPassword.Name = "textPassword";
+            textPassword.PasswordChar = '*';
+            textPassword.Size = new Size(220, 29);
+            buttonLogin.Font = new Font("微软雅黑", 12F);
+            buttonLogin.Location = new Point(80, 150);
+            buttonLogin.Name = "buttonLogin";
+            buttonLogin.Size = new Size(220, 38);
+            buttonLogin.Text = "登录";
+            buttonLogin.Click += new EventHandler(ButtonLogin_Click);
+            AcceptButton = buttonLogin;
+            ClientSize = new Size(350, 220);
+            Controls.Add(pictureUsername);
+            Controls.Add(picturePassword);
+            Controls.Add(textUsername);
+            Controls.Add(textPassword);
+            Controls.Add(buttonLogin);
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "LoginForm";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Load += new EventHandler(LoginForm_Load);
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}

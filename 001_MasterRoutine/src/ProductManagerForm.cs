@@ -1,0 +1,25 @@
+using Traceability.Reference;
+
+namespace MasterRoutine
+{
+    /// <summary>
+    /// 产品管理
+    /// Shows the products ProductManager holds.
+    /// The flags (download, edit) have nothing to act on here: the records are read at loading.
+    /// </summary>
+    public class ProductManagerForm : RecordsForm
+    {
+        public ProductManagerForm(bool reust = true, bool handle = true)
+            : base("产品管理", "产品代码", "产品名称", "包装比例", "包装规格", "描述")
+        {
+            foreach (string id in LoadIds(combo => ProductManager.LoadIdName(combo, "", false)))
+            {
+                ProductInfo product = ProductManager.SelectDataById(id);
+                if (product != null)
+                {
+                    dataGridRecords.Rows.Add(product.Id, product.Name, product.RelationPackages, product.PackageSize, product.Description);
+                }
+            }
+        }
+    }
+}

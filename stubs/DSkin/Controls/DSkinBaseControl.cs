@@ -13,6 +13,7 @@ namespace DSkin.Controls
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            BackColor = Color.Transparent;
             DUIControls = new DuiControlCollection(this);
         }
 

@@ -29,6 +29,7 @@ namespace DSkin.Controls
     {
         public DSkinLabel()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             AutoSize = true;
             BackColor = Color.Transparent;
         }
@@ -195,6 +196,11 @@ namespace DSkin.Controls
 
     public class DSkinTabPage : TabPage
     {
+        public DSkinTabPage()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public Image TabItemImage { get; set; }
     }
 }

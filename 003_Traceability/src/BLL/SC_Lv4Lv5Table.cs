@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
-using Traceability.DBUtility;
 using Traceability.Model;
 using System.Text;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Data.SQLite;
-using Traceability.IDAL;
-using Traceability.Sqlite;
-using SmartNet.Common;
 namespace Traceability.DAL.Sqlite
 {
 	/// <summary>

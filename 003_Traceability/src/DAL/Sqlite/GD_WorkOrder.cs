@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Data.SQLite;
-using Traceability.DBUtility;
 namespace Traceability.DAL.Sqlite
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SQLite;
-using Traceability.DB;
 using Traceability.Model;
 
 namespace Traceability.DAL.Sqlite

@@ -119,7 +119,7 @@ namespace Traceability.DK
                 bool boolLv1FirstLine = true;
                 int count = 0;
                 StringBuilder pkIndex = new StringBuilder();
-                var entity = new InterfaceDockingEldeto.PackingRelationEntity();
+                var entity = new InterfaceDockingAlnenor315.PackingRelationEntity();
                 for (int i = 0; i < Lv1CodeList.Length; i++)
                 {
                     _list.Add(Lv1CodeList[i]);
@@ -145,7 +145,7 @@ namespace Traceability.DK
                         entity.proid = orderModel.ProductCode;
                         // The batch goes as one comma-joined string, e.g. "A,B,C" with num "3".
                         entity.code = pkIndex.ToString();
-                        var IsOk = InterfaceDockingEldeto.PackingRelation(webserviceUrl, entity, out result);
+                        var IsOk = InterfaceDockingAlnenor315.PackingRelation(webserviceUrl, entity, out result);
                         count += 1;
                         if (IsOk)
                         {
@@ -180,7 +180,7 @@ namespace Traceability.DK
                 {
                     string result;
                     
-                    var IsOk = InterfaceDockingEldeto.PackingRelation(webserviceUrl, entity, out result);
+                    var IsOk = InterfaceDockingAlnenor315.PackingRelation(webserviceUrl, entity, out result);
                     count += 1;
                     if (IsOk)
                     {

@@ -28,8 +28,9 @@ namespace Traceability.DK
             try
             {
                 var content = JsonConvert.SerializeObject(entity);
-                InterfaceDockingVelvador.PostClient(url, 10000, "application/json", content);
+                InterfaceDockingVelvador.HttpRequestPostMethod(url, 10000, "application/json", content);
                 info = "";
+                flag = true;
             }
             catch (System.Exception ex)
             {

@@ -40,7 +40,7 @@ namespace TraceServer
         /// </summary>
         public void Start(int port, string dataFile = null)
         {
-            dataFile = dataFile ?? Path.Combine(Path.GetDirectoryName(typeof(TraceServer).Assembly.Location), "seed.json");
+            dataFile = dataFile ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json");
             seed = JObject.Parse(File.ReadAllText(dataFile, Encoding.UTF8));
             Load();
             Port = port;

@@ -91,8 +91,15 @@ namespace TraceServer
             ctx.Response.StatusCode = reply.Status;
             ctx.Response.ContentType = "application/json; charset=utf-8";
             ctx.Response.ContentLength64 = bytes.Length;
-            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            ctx.Response.Close();
+            try
+            {
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception)
+            {
+                // The caller went away (e.g. its timeout ran out); nothing to answer.
+            }
         }
 
         private Reply Route(Request req)

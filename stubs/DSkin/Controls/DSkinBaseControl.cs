@@ -38,7 +38,7 @@ namespace DSkin.Controls
         }
 
         /// <summary>The element under a client point, or null.</summary>
-        public DuiBaseControl HitTestDui(Point p)
+        internal DuiBaseControl HitTestDui(Point p)
         {
             p.Offset(-DuiOffset.X, -DuiOffset.Y);
             for (int i = DUIControls.Count - 1; i >= 0; i--)

@@ -91,13 +91,7 @@ namespace DSkin.Controls
         public List<DSkinGridListCell> Cells { get; }
         public DSkinGridList Grid { get; internal set; }
 
-        /// <summary>The data-source item the row shows (DataRow or list item), or null.</summary>
-        public object DataBoundItem { get; internal set; }
-
         public Color ForeColor { get; set; } = Color.Empty;
-        public Color BackColor { get; set; } = Color.Empty;
-        public object Tag { get; set; }
-        public int Index => Grid == null ? -1 : Grid.Rows.IndexOf(this);
     }
 
     /// <summary>A DirectUI element drawn inside a grid cell; it sends tasks to the grid's AcceptTask.</summary>
@@ -302,7 +296,7 @@ namespace DSkin.Controls
                 return;
             foreach (object item in items)
             {
-                DSkinGridListRow row = new DSkinGridListRow { DataBoundItem = item is DataRowView view ? view.Row : item };
+                DSkinGridListRow row = new DSkinGridListRow();
                 foreach (DSkinGridListColumn column in Columns)
                     row.Cells.Add(new DSkinGridListCell(row, column, GetValue(item, column.DataPropertyName)));
                 rows.Add(row);
@@ -365,7 +359,6 @@ namespace DSkin.Controls
                     DSkinGridListRow row = rows[i];
                     Rectangle rowRect = new Rectangle(0, ColumnHeight + visible * RowHeight, Math.Max(x, ClientSize.Width), RowHeight);
                     Color back = SelectedItems.Contains(row) ? Color.FromArgb(120, SystemColors.Highlight)
-                        : !row.BackColor.IsEmpty ? row.BackColor
                         : (i % 2 == 1 && !DoubleItemsBackColor.IsEmpty) ? DoubleItemsBackColor : Color.Empty;
                     if (!back.IsEmpty)
                         using (SolidBrush brush = new SolidBrush(back))
@@ -395,7 +388,7 @@ namespace DSkin.Controls
         }
 
         /// <summary>The row index and cell at a client point, or -1 and null.</summary>
-        public int HitTestRow(Point p, out DSkinGridListCell cell)
+        private int HitTestRow(Point p, out DSkinGridListCell cell)
         {
             EnsureBound();
             cell = null;

@@ -45,10 +45,10 @@ namespace DSkin.Controls
             set { this.value = Math.Max(0, Math.Min(value, MaxScroll)); Invalidate(); }
         }
 
-        /// <summary>Height of all items.</summary>
-        public int ContentHeight { get; private set; }
+        // Height of all items.
+        private int contentHeight;
 
-        private double MaxScroll => Math.Max(0, ContentHeight - ClientSize.Height);
+        private double MaxScroll => Math.Max(0, contentHeight - ClientSize.Height);
 
         protected internal override Point DuiOffset => new Point(0, -(int)value);
 
@@ -62,7 +62,7 @@ namespace DSkin.Controls
         }
 
         /// <summary>Places the items.</summary>
-        public void LayoutItems()
+        private void LayoutItems()
         {
             int x = 0, y = 0, rowHeight = 0;
             int width = Math.Max(0, ClientSize.Width - ScrollBarWidth);
@@ -89,7 +89,7 @@ namespace DSkin.Controls
                     y += item.Height + m.Vertical;
                 }
             }
-            ContentHeight = y + rowHeight;
+            contentHeight = y + rowHeight;
             if (value > MaxScroll)
                 value = MaxScroll;
         }

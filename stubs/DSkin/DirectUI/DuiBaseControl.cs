@@ -33,7 +33,7 @@ namespace DSkin.DirectUI
         public DuiControlCollection Controls { get; }
 
         /// <summary>The element this one is a child of, or null.</summary>
-        public DuiBaseControl Parent { get; internal set; }
+        internal DuiBaseControl Parent { get; set; }
 
         private Control host;
 
@@ -43,10 +43,10 @@ namespace DSkin.DirectUI
         private static bool painting;
 
         /// <summary>The window control that draws this element.</summary>
-        public Control Host
+        internal Control Host
         {
             get { return Parent != null ? Parent.Host : host; }
-            internal set { host = value; }
+            set { host = value; }
         }
 
         public event EventHandler<DuiMouseEventArgs> MouseClick;
@@ -63,20 +63,6 @@ namespace DSkin.DirectUI
         public Size Size { get { return bounds.Size; } set { Bounds = new Rectangle(bounds.Location, value); } }
         public int Width { get { return bounds.Width; } set { Size = new Size(value, bounds.Height); } }
         public int Height { get { return bounds.Height; } set { Size = new Size(bounds.Width, value); } }
-
-        /// <summary>Bounds in the host control's client coordinates.</summary>
-        public Rectangle HostBounds
-        {
-            get
-            {
-                Rectangle r = bounds;
-                if (Parent != null)
-                    r.Offset(Parent.HostBounds.Location);
-                else if (host is global::DSkin.Controls.DSkinBaseControl b)
-                    r.Offset(b.DuiOffset);
-                return r;
-            }
-        }
 
         /// <summary>Asks the host control to redraw (from any thread).</summary>
         public void Invalidate()
@@ -144,7 +130,7 @@ namespace DSkin.DirectUI
         }
 
         /// <summary>The innermost visible element under point p (p relative to this element's parent).</summary>
-        public DuiBaseControl HitTest(Point p)
+        internal DuiBaseControl HitTest(Point p)
         {
             if (!Visible || !bounds.Contains(p))
                 return null;
@@ -182,7 +168,7 @@ namespace DSkin.DirectUI
         public DuiControlCollection(Control host) { hostOwner = host; }
 
         /// <summary>Raised after every change of the collection.</summary>
-        public event EventHandler Changed;
+        internal event EventHandler Changed;
 
         public DuiBaseControl Find(Predicate<DuiBaseControl> match)
         {
@@ -192,16 +178,10 @@ namespace DSkin.DirectUI
             return null;
         }
 
-        public void AddRange(DuiBaseControl[] items)
-        {
-            foreach (DuiBaseControl c in items)
-                Add(c);
-        }
-
         private readonly object sync = new object();
 
         /// <summary>A copy of the items, safe to walk while another thread changes the collection.</summary>
-        public DuiBaseControl[] ToArraySafe()
+        internal DuiBaseControl[] ToArraySafe()
         {
             lock (sync)
             {

@@ -111,6 +111,21 @@ namespace DSkin.Forms
             }
         }
 
+        /// <summary>Runs an animation step about every 15 ms on the UI thread while it returns true.</summary>
+        public void DoEffect(Func<bool> step)
+        {
+            Timer timer = new Timer { Interval = 15 };
+            timer.Tick += (s, e) =>
+            {
+                if (IsDisposed || !step())
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+            };
+            timer.Start();
+        }
+
         protected internal virtual void OnSystemButtonMouseClick(SystemButtonMouseClickEventArgs e)
         {
             SystemButtonMouseClick?.Invoke(this, e);

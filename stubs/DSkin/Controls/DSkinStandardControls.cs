@@ -143,6 +143,13 @@ namespace DSkin.Controls
             get { return base.ValueMember; }
             set { base.ValueMember = value ?? ""; }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                InnerListBox.Dispose();
+            base.Dispose(disposing);
+        }
     }
 
     public class DCSkinComboBox : ComboBox

@@ -31,7 +31,7 @@ namespace DSkin.Forms
         /// <summary>Place on the form, in client coordinates.</summary>
         public Rectangle Bounds { get; internal set; }
 
-        public DSkinForm Form { get; internal set; }
+        internal DSkinForm Form { get; set; }
 
         /// <summary>Clicks the button as the mouse does.</summary>
         public void PerformClick()

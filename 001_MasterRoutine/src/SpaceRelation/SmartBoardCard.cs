@@ -118,10 +118,9 @@ namespace MasterRoutine.SpaceRelation
             thMonitor_Write = new Thread(this.MonitorJob_Write);
             thMonitor_Write.IsBackground = true;
             thMonitor_Write.Start();
-            // The read thread is created but not started, so StopJob joins a thread that never
-            // ran.
             thMonitor_Read = new Thread(this.MonitorJob_Read);
             thMonitor_Read.IsBackground = true;
+            thMonitor_Read.Start();
             Working = true;
         }
 

@@ -1,15 +1,9 @@
 using DSkin.Forms;
 using FSLib.App.SimpleUpdater;
-using FSLib.App.SimpleUpdater.Update;
 using HslCommunication;
-using Ixtedor.PLC;
 using Newtonsoft.Json;
-using SimpleUpdater;
 using SmartKey;
 using SmartNet;
-using SmartNet.DK;
-using SmartNet.KingCloud;
-using SmartNet.SerialPort;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,20 +13,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Traceability;
 using Traceability.BLL;
-using Traceability.BLL.MES;
-using Traceability.DB;
 using Traceability.DK;
 using static Traceability.DK.InterfaceDockingWelteno;
-using Traceability.DK.OPCUA;
-using Traceability.Enum;
 using Traceability.Model;
-using Traceability.PLC;
-using Traceability.Print;
 using Traceability.Reference;
-using Traceability.Reference.Factory;
-using Traceability.Reference.Mode;
-using Traceability.Reference.Mode.Welteno2.Logistics;
-using static Traceability.Reference.UpdateUploadState;
 
 namespace MasterRoutine
 {

@@ -307,12 +307,12 @@ namespace MasterRoutine
             string PackingRatio = this.dGridListOrder.SelectedItem.Cells[5].Value.ToString();
             // These counts always query the SQLite backend, whatever DateBaseType is set to. They
             // are sent to the server as the closing totals.
-            int Lv1Count = new Traceability.BLL.SC_Lv1Lv2Table(Traceability.DBType.DBTypeSqlite).GetLv1NumByOrderSN(OrderSN);
-            int Lv2Count = new Traceability.BLL.SC_Lv1Lv2Table(Traceability.DBType.DBTypeSqlite).GetLv2NumByOrderSN(OrderSN);
+            int Lv1Count = new Traceability.BLL.SC_Lv1Lv2Table(Traceability.DBType.Sqlite).GetLv1NumByOrderSN(OrderSN);
+            int Lv2Count = new Traceability.BLL.SC_Lv1Lv2Table(Traceability.DBType.Sqlite).GetLv2NumByOrderSN(OrderSN);
 
             // Single quotes in OrderSN are doubled so the value stays inside the SQL string
             // literal. For example, A'1 becomes A''1.
-            int unloadingCount = new Traceability.BLL.SC_Lv1Lv2Table(Traceability.DBType.DBTypeSqlite).GetLv1NumByStrWhere($" OrderSN='{OrderSN.Replace("'", "''")}' and UpLoadState=0");
+            int unloadingCount = new Traceability.BLL.SC_Lv1Lv2Table(Traceability.DBType.Sqlite).GetLv1NumByStrWhere($" OrderSN='{OrderSN.Replace("'", "''")}' and UpLoadState=0");
             // The order cannot be closed while any row of it is still marked UpLoadState=0. This
             // way no local record is lost when the order's data is deleted below.
             if (unloadingCount != 0)

@@ -2,15 +2,11 @@ using DSkin;
 using DSkin.Controls;
 using DSkin.DirectUI;
 using DSkin.Forms;
-using GPIOChanged;
 using HslCommunication;
-using HslCommunication.Profinet.Omron;
 using MasterRoutine.Properties;
 using MasterRoutine.SpaceRelation;
-using MasterRoutine.StructRelation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SimpleUpdater;
 using SmartNet;
 using System;
 using System.Collections.Generic;
@@ -24,10 +20,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Traceability;
-using Traceability.DB;
 using Traceability.DK;
 using Traceability.Model;
-using Traceability.Model.Custom;
 using Traceability.Reference;
 namespace MasterRoutine
 {
@@ -414,7 +408,7 @@ namespace MasterRoutine
                     }
                     if (list.Count > 0)
                     {
-                        BulkDataHandle.AddSC_Lv1Lv2TableByList(list, DBType.SQLite);
+                        BulkDataHandle.AddSC_Lv1Lv2TableByList(list, DBType.Sqlite);
                     }
                 }
                 if (listLv2Lv3Code.Count > 0)
@@ -431,7 +425,7 @@ namespace MasterRoutine
                     }
                     if (list2.Count > 0)
                     {
-                        BulkDataHandle.AddSC_Lv2Lv3TableByList(list2, DBType.SQLite);
+                        BulkDataHandle.AddSC_Lv2Lv3TableByList(list2, DBType.Sqlite);
                     }
                 }
                 if (listBottleCode.Count > 0)
@@ -448,7 +442,7 @@ namespace MasterRoutine
                     }
                     if (list3.Count > 0)
                     {
-                        BulkDataHandle.AddSC_BottleTableByList(list3, DBType.SQLite);
+                        BulkDataHandle.AddSC_BottleTableByList(list3, DBType.Sqlite);
                     }
                 }
                 if (Program.ParSettings.AutoUploadFlag && Connected)
@@ -740,13 +734,13 @@ namespace MasterRoutine
             if (array.Length == 2)
             {
                 int packageNums = Convert.ToInt32(array[0]) / Convert.ToInt32(array[1]);
-                int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv1NumByOrderSN(orderSN, packageNums);
-                int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv2NumByOrderSN(orderSN);
-                int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
+                int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByOrderSN(orderSN, packageNums);
+                int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByOrderSN(orderSN);
+                int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
                 // Single quotes in the order number are doubled so the value stays inside the SQL
                 // string literal.
-                int lv1NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv1NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
-                int lv2NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv2NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
+                int lv1NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
+                int lv2NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
                 stringBuilder.AppendLine("------");
                 stringBuilder.AppendLine($"{lv1GradePackageReadme}{lv2GradePackageReadme}关联{lv1GradePackageReadme}数：{lv1NumByOrderSN}");
                 stringBuilder.AppendLine($"{lv1GradePackageReadme}{lv2GradePackageReadme}关联{lv2GradePackageReadme}数：{lv2NumByOrderSN}");
@@ -774,11 +768,11 @@ namespace MasterRoutine
             if (array.Length == 2)
             {
                 int packageNums = Convert.ToInt32(array[0]) / Convert.ToInt32(array[1]);
-                int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv1NumByOrderSN(orderSN, packageNums);
-                int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv2NumByOrderSN(orderSN);
-                int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
-                int lv1NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv1NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
-                int lv2NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.SQLite).GetLv2NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
+                int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByOrderSN(orderSN, packageNums);
+                int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByOrderSN(orderSN);
+                int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
+                int lv1NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
+                int lv2NumByStrWhere = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByStrWhere($" OrderSN='{orderSN?.Replace("'", "''")}' and UpLoadState=1");
                 list.Add(lv1NumByOrderSN);
                 list.Add(lv2NumByOrderSN);
                 list.Add(noneLv1NumByOrderSN);

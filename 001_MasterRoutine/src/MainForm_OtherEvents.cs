@@ -1,21 +1,13 @@
-using DSkin.Diagnostics;
 using MasterRoutine.Properties;
-using MasterRoutine.RingBuffers;
-using MasterRoutine.Views;
 using SmartKey;
 using SmartNet;
-using SmartNet.Controls.ComboBoxSelect;
-using SmartNet.DataEntity;
 using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Traceability;
 using Traceability.BLL;
-using Traceability.DB;
-using Traceability.DB.SqlServer;
 using Traceability.DK;
-using Traceability.Estate;
 using Traceability.Model;
 using Traceability.Reference;
 

@@ -16,6 +16,7 @@ using Traceability.BLL;
 using Traceability.DK;
 using static Traceability.DK.InterfaceDockingWelteno;
 using Traceability.Model;
+using SC_SummaryTable = Traceability.Model.SC_SummaryTable;
 using Traceability.Reference;
 
 namespace MasterRoutine

@@ -630,7 +630,7 @@ namespace MasterRoutine
                             // With auto upload on and connected, the replacement is made only on
                             // the server, and the line code is sent with it. The local table is
                             // not changed on this path.
-                            result1 = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, ref error);
+                            result1 = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, out error);
                         }
                         else
                         {
@@ -696,7 +696,7 @@ namespace MasterRoutine
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             string error = null;
-                            result1 = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, ref error);
+                            result1 = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, out error);
                         }
                         else
                         {

@@ -24,7 +24,7 @@ namespace MasterRoutine
             // another subscription and one scan would run QueryData_ScannerDataFinished several
             // times.
             this.ClearScannerDataFinished();                       //清除扫描事件订阅的方法集合
-            this.ScannerDataEvent += new ScannerDataFinished(QueryData_ScannerDataFinished);
+            ScannerDataEvent += new ScannerDataFinished(QueryData_ScannerDataFinished);
         }
 
         /// <summary>

@@ -149,7 +149,7 @@ namespace MasterRoutine
                         return;
                     }
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
-                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 5, Program.ParSettings.LineCode, ref msg);
+                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 5, Program.ParSettings.LineCode, out msg);
                     else
                         flag = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv1Code(inputData);
                     if (flag)
@@ -186,7 +186,7 @@ namespace MasterRoutine
                     // service.
                     var lv1_Codes = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code(inputData);
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
-                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 2, Program.ParSettings.LineCode, ref msg);
+                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 2, Program.ParSettings.LineCode, out msg);
                     else
                         flag = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv2Code(inputData);
                     if (flag)
@@ -219,7 +219,7 @@ namespace MasterRoutine
                     }
                     var lv1_Codes2 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code(inputData);
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
-                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, Program.ParSettings.LineCode, ref msg);
+                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, Program.ParSettings.LineCode, out msg);
                     else
                         flag = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv2Code(inputData);
                     if (flag)
@@ -325,7 +325,7 @@ namespace MasterRoutine
                 {
                     // Every field is taken from the first linked record. Order, batch and product
                     // are assumed to be the same for all units in one box.
-                    var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, ref msg);
+                    var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                     if (productOrderInfo != null)
                     {
                         // The operator confirms or changes the station index in a dialog.
@@ -390,7 +390,7 @@ namespace MasterRoutine
                     var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, out msg);
                     if (result != null)
                     {
-                        var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, ref msg);
+                        var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                         if (productOrderInfo != null)
                         {
                             ICRSystem.frmMessage frmMsg = new ICRSystem.frmMessage();
@@ -543,7 +543,7 @@ namespace MasterRoutine
                 // an array.
                 if (result != null)
                 {
-                    var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, ref msg);
+                    var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                     if (productOrderInfo != null)
                     {
                         if (Program.ParSettings.PrinterVariables == null)
@@ -622,7 +622,7 @@ namespace MasterRoutine
                     }
                     if (result != null)
                     {
-                        var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, ref msg);
+                        var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                         if (productOrderInfo != null)
                         {
                             if (Program.ParSettings.PrinterVariables == null)

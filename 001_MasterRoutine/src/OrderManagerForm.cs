@@ -370,7 +370,7 @@ namespace MasterRoutine
                     {
                         // Deletion is refused while any packing record in SC_Lv1Lv2Table refers to
                         // this OrderSN. This keeps linked traceability data from losing its order.
-                        int temp = new SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetLv1NumByOrderSN(e.Data.ToString());
+                        int temp = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetLv1NumByOrderSN(e.Data.ToString());
                         if (temp > 0)
                         {
                             MessageBoxTips.Show("工单序列为:" + e.Data?.ToString() + "的工单已经存在关联数据不能进行删除！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -131,7 +131,7 @@ namespace MasterRoutine
                 TeamCode = teamInfo.Id,
                 OtherAttribute = ""
             };
-            if (!workOrderBLL.UpdateModelByField(workOrder, "OrderSN", "OrderNo"))
+            if (!workOrderBLL.UpdateModelByField(workOrder, new[] { "OrderSN" }))
             {
                 MessageBoxTips.Show("更改工单信息失败！");
                 return;

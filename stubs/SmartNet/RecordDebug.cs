@@ -25,6 +25,11 @@ namespace SmartNet
             RecordLog(description, (int)type);
         }
 
+        public static void RecordLog(string description, RecordDebugType type)
+        {
+            RecordLog(description, 0);
+        }
+
         public static void RecordLog(string description, int level)
         {
             DebugHelper.WriteLine(description);

@@ -1,0 +1,56 @@
+using DSkin.Controls;
+using MasterRoutine;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    public class MainFormTests
+    {
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+        [Fact]
+        public void MainForm_OpensBehindTheLicenceCheck_WithItsTabs()
+        {
+            Program.PersonalFolder = Path.Combine(Path.GetTempPath(), "MasterRoutine.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Program.PersonalFolder);
+            SettingManager.LoadAllSettings();
+
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                MainForm form = new MainForm();
+                try
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    Assert.True(form.Visible);
+                    string[] tabs = All(form).OfType<TabPage>().Select(x => x.Name).ToArray();
+                    Assert.Contains("dTabPageDisplay", tabs);
+                    Assert.Contains("dTabPageCensus", tabs);
+                    Assert.Contains("dTabPageQuery", tabs);
+                    Assert.Contains("dTabPageSetting", tabs);
+                    Assert.Empty(watcher.Messages);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+    }
+}

@@ -1,4 +1,4 @@
-// Stand-in for SmartNet.DebugForm (the maker's debug log window): one window showing the logger's lines as they come.
+// Stand-in for SmartNet.DebugForm (the maker's debug log window): one window showing the log, refreshed every second.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,6 +12,8 @@ namespace SmartNet
         private readonly Logger logger;
 
         private readonly TextBox textBox = new TextBox();
+
+        private readonly Timer timer = new Timer { Interval = 1000 };
 
         public delegate void UploadRequestedEventHandler(string text);
 
@@ -31,26 +33,29 @@ namespace SmartNet
             textBox.WordWrap = false;
             textBox.Dock = DockStyle.Fill;
             textBox.Font = new Font(FontFamily.GenericMonospace, 9);
-            textBox.Lines = logger.Lines();
             Controls.Add(textBox);
             Button upload = new Button { Text = "Upload", Dock = DockStyle.Bottom };
             upload.Click += (s, e) => UploadRequested?.Invoke(textBox.Text);
             Controls.Add(upload);
-            logger.MessageAdded += Logger_MessageAdded;
+            timer.Tick += (s, e) => RefreshLog();
+            RefreshLog();
+            timer.Start();
         }
 
-        private void Logger_MessageAdded(string line)
+        private void RefreshLog()
         {
-            if (IsDisposed || !IsHandleCreated)
+            string text = logger.ReadText();
+            if (text.Length != textBox.TextLength)
             {
-                return;
+                textBox.Text = text;
+                textBox.SelectionStart = textBox.TextLength;
+                textBox.ScrollToCaret();
             }
-            BeginInvoke((MethodInvoker)(() => textBox.AppendText(line + Environment.NewLine)));
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            logger.MessageAdded -= Logger_MessageAdded;
+            timer.Dispose();
             instance = null;
             base.OnFormClosed(e);
         }

@@ -1,4 +1,4 @@
-// Stand-in for SmartNet.DebugHelper (the maker's debug log): the log object and viewer the main window uses; the rest of the class is in DebugHelper.cs.
+// Stand-in for SmartNet.DebugHelper (the maker's debug log): the members only the main program uses; the rest of the class is in DebugHelper.cs.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -8,12 +8,22 @@ namespace SmartNet
     public static partial class DebugHelper
     {
         /// <summary>
-        /// The lines of this run, also appended to Logs/Debug.log under the program's folder.
+        /// The log DebugHelper writes, for the log window.
         /// </summary>
-        public static Logger Logger { get; } = new Logger(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "Debug.log"));
+        public static Logger Logger => new Logger(LogFolder);
+
+        public static void WriteLine(string format, params object[] args)
+        {
+            WriteLine(string.Format(format, args));
+        }
+
+        public static void WriteException(Exception exception, string category)
+        {
+            WriteException(exception.ToString(), category);
+        }
 
         /// <summary>
-        /// Opens the log file with the system's viewer.
+        /// Opens today's log file with the system's viewer.
         /// </summary>
         public static void OpenDebugLog()
         {

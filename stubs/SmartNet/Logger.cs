@@ -1,56 +1,43 @@
-// Stand-in for SmartNet.Logger (the maker's debug log): keeps the lines of this run and appends them to a log file.
+// Stand-in for SmartNet.Logger (the maker's debug log): the day's log file DebugHelper writes, read back for the log window.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace SmartNet
 {
     public class Logger
     {
-        private readonly List<string> lines = new List<string>();
+        private readonly string folder;
 
-        public Logger(string logFilePath)
+        public Logger(string folder)
         {
-            LogFilePath = logFilePath;
+            this.folder = folder;
         }
 
-        public string LogFilePath { get; set; }
+        /// <summary>
+        /// Today's log file.
+        /// </summary>
+        public string LogFilePath => Path.Combine(folder, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
 
         /// <summary>
-        /// Raised with each new line, on the writer's thread.
+        /// The text of today's log file, read while it may still be written.
         /// </summary>
-        public event Action<string> MessageAdded;
-
-        public void WriteLine(string message)
+        public string ReadText()
         {
-            string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " - " + message;
-            lock (lines)
+            try
             {
-                lines.Add(line);
-                try
+                using (FileStream stream = new FileStream(LogFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (StreamReader reader = new StreamReader(stream))
                 {
-                    string folder = Path.GetDirectoryName(LogFilePath);
-                    if (!string.IsNullOrEmpty(folder))
-                    {
-                        Directory.CreateDirectory(folder);
-                    }
-                    File.AppendAllText(LogFilePath, line + Environment.NewLine);
-                }
-                catch (Exception)
-                {
+                    return reader.ReadToEnd();
                 }
             }
-            MessageAdded?.Invoke(line);
-        }
-
-        /// <summary>
-        /// The lines written in this run.
-        /// </summary>
-        public string[] Lines()
-        {
-            lock (lines)
+            catch (IOException)
             {
-                return lines.ToArray();
+                return "";
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return "";
             }
         }
     }

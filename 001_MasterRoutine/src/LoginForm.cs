@@ -12,8 +12,8 @@ namespace MasterRoutine
     /// </summary>
     public class LoginForm : FormBase
     {
-        private PictureBox pictureUsername;
-        private PictureBox picturePassword;
+        private Label labelUsername;
+        private Label labelPassword;
         private TextBox textUsername;
         private TextBox textPassword;
         private Button buttonLogin;
@@ -55,20 +55,26 @@ namespace MasterRoutine
 
         private void InitializeComponent()
         {
-            pictureUsername = new PictureBox();
-            picturePassword = new PictureBox();
+            labelUsername = new Label();
+            labelPassword = new Label();
             textUsername = new TextBox();
             textPassword = new TextBox();
             buttonLogin = new Button();
             SuspendLayout();
-            pictureUsername.Image = Resources.LoginForm_Username;
-            pictureUsername.Location = new Point(40, 50);
-            pictureUsername.Size = new Size(32, 32);
-            pictureUsername.SizeMode = PictureBoxSizeMode.Zoom;
-            picturePassword.Image = Resources.LoginForm_Password;
-            picturePassword.Location = new Point(40, 100);
-            picturePassword.Size = new Size(32, 32);
-            picturePassword.SizeMode = PictureBoxSizeMode.Zoom;
+            labelUsername.Font = new Font("微软雅黑", 12F);
+            labelUsername.Image = Resources.LoginForm_Username;
+            labelUsername.ImageAlign = ContentAlignment.MiddleLeft;
+            labelUsername.Location = new Point(10, 50);
+            labelUsername.Size = new Size(70, 29);
+            labelUsername.Text = "用户名";
+            labelUsername.TextAlign = ContentAlignment.MiddleRight;
+            labelPassword.Font = new Font("微软雅黑", 12F);
+            labelPassword.Image = Resources.LoginForm_Password;
+            labelPassword.ImageAlign = ContentAlignment.MiddleLeft;
+            labelPassword.Location = new Point(10, 100);
+            labelPassword.Size = new Size(70, 29);
+            labelPassword.Text = "密码";
+            labelPassword.TextAlign = ContentAlignment.MiddleRight;
             textUsername.Font = new Font("微软雅黑", 12F);
             textUsername.Location = new Point(80, 50);
             textUsername.Name = "textUsername";
@@ -86,8 +92,8 @@ namespace MasterRoutine
             buttonLogin.Click += new EventHandler(ButtonLogin_Click);
             AcceptButton = buttonLogin;
             ClientSize = new Size(350, 220);
-            Controls.Add(pictureUsername);
-            Controls.Add(picturePassword);
+            Controls.Add(labelUsername);
+            Controls.Add(labelPassword);
             Controls.Add(textUsername);
             Controls.Add(textPassword);
             Controls.Add(buttonLogin);

@@ -15,7 +15,7 @@ namespace MasterRoutine
     public class OrderCheckedForm : FormBase
     {
         private DataGridView dataGridOrders;
-        private Panel panelButtons;
+        private FlowLayoutPanel panelButtons;
         private Button buttonOk;
         private Button buttonCancel;
         private List<Traceability.Model.GD_WorkOrder> orders = new List<Traceability.Model.GD_WorkOrder>();
@@ -94,7 +94,7 @@ namespace MasterRoutine
         private void InitializeComponent()
         {
             dataGridOrders = new DataGridView();
-            panelButtons = new Panel();
+            panelButtons = new FlowLayoutPanel();
             buttonOk = new Button();
             buttonCancel = new Button();
             ((System.ComponentModel.ISupportInitialize)(dataGridOrders)).BeginInit();
@@ -122,22 +122,19 @@ namespace MasterRoutine
             dataGridOrders.RowHeadersVisible = false;
             dataGridOrders.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridOrders.CellDoubleClick += new DataGridViewCellEventHandler(DataGridOrders_CellDoubleClick);
-            panelButtons.Controls.Add(buttonOk);
             panelButtons.Controls.Add(buttonCancel);
+            panelButtons.Controls.Add(buttonOk);
             panelButtons.Dock = DockStyle.Bottom;
+            panelButtons.FlowDirection = FlowDirection.RightToLeft;
             panelButtons.Height = 50;
             panelButtons.Name = "panelButtons";
-            buttonOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonOk.Font = new Font("微软雅黑", 12F);
-            buttonOk.Location = new Point(620, 6);
             buttonOk.Name = "buttonOk";
             buttonOk.Size = new Size(100, 38);
             buttonOk.Text = "确定";
             buttonOk.Click += new EventHandler(ButtonOk_Click);
-            buttonCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonCancel.DialogResult = DialogResult.Cancel;
             buttonCancel.Font = new Font("微软雅黑", 12F);
-            buttonCancel.Location = new Point(730, 6);
             buttonCancel.Name = "buttonCancel";
             buttonCancel.Size = new Size(100, 38);
             buttonCancel.Text = "取消";

@@ -15,7 +15,7 @@ namespace MasterRoutine
     public class ParametersSettingsForm : FormBase
     {
         private PropertyGrid propertyGrid;
-        private Panel panelButtons;
+        private FlowLayoutPanel panelButtons;
         private Button buttonSave;
         private bool changed;
 
@@ -57,7 +57,7 @@ namespace MasterRoutine
         private void InitializeComponent()
         {
             propertyGrid = new PropertyGrid();
-            panelButtons = new Panel();
+            panelButtons = new FlowLayoutPanel();
             buttonSave = new Button();
             panelButtons.SuspendLayout();
             SuspendLayout();
@@ -66,11 +66,10 @@ namespace MasterRoutine
             propertyGrid.PropertyValueChanged += new PropertyValueChangedEventHandler(PropertyGrid_PropertyValueChanged);
             panelButtons.Controls.Add(buttonSave);
             panelButtons.Dock = DockStyle.Bottom;
+            panelButtons.FlowDirection = FlowDirection.RightToLeft;
             panelButtons.Height = 50;
             panelButtons.Name = "panelButtons";
-            buttonSave.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonSave.Font = new Font("微软雅黑", 12F);
-            buttonSave.Location = new Point(480, 6);
             buttonSave.Name = "buttonSave";
             buttonSave.Size = new Size(100, 38);
             buttonSave.Text = "保存";

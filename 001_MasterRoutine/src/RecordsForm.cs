@@ -56,9 +56,9 @@ namespace MasterRoutine
         /// Ids held by a manager, read the way the order forms read them: LoadIdName fills a combo
         /// with "id name" entries.
         /// </summary>
-        protected static string[] LoadIds(Action<DSkin.Controls.DCSkinComboBox> loadIdName)
+        protected static string[] LoadIds(Action<ComboBox> loadIdName)
         {
-            using (DSkin.Controls.DCSkinComboBox combo = new DSkin.Controls.DCSkinComboBox())
+            using (ComboBox combo = new ComboBox())
             {
                 loadIdName(combo);
                 string[] ids = new string[combo.Items.Count];

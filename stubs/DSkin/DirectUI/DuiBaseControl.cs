@@ -58,7 +58,7 @@ namespace DSkin.DirectUI
         public Color ForeColor { get { return foreColor; } set { foreColor = value; Invalidate(); } }
         public Image BackgroundImage { get { return backgroundImage; } set { backgroundImage = value; Invalidate(); } }
 
-        public Rectangle Bounds { get { return bounds; } set { bounds = value; Invalidate(); } }
+        public Rectangle Bounds { get { return bounds; } set { if (bounds == value) return; bounds = value; Invalidate(); } }
         public Point Location { get { return bounds.Location; } set { Bounds = new Rectangle(value, bounds.Size); } }
         public Size Size { get { return bounds.Size; } set { Bounds = new Rectangle(bounds.Location, value); } }
         public int Width { get { return bounds.Width; } set { Size = new Size(value, bounds.Height); } }

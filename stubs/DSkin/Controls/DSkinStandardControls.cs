@@ -29,6 +29,7 @@ namespace DSkin.Controls
     {
         public DSkinLabel()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             AutoSize = true;
             BackColor = Color.Transparent;
         }
@@ -142,6 +143,13 @@ namespace DSkin.Controls
             get { return base.ValueMember; }
             set { base.ValueMember = value ?? ""; }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                InnerListBox.Dispose();
+            base.Dispose(disposing);
+        }
     }
 
     public class DCSkinComboBox : ComboBox
@@ -195,6 +203,11 @@ namespace DSkin.Controls
 
     public class DSkinTabPage : TabPage
     {
+        public DSkinTabPage()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public Image TabItemImage { get; set; }
     }
 }

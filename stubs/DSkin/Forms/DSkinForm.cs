@@ -31,7 +31,7 @@ namespace DSkin.Forms
         /// <summary>Place on the form, in client coordinates.</summary>
         public Rectangle Bounds { get; internal set; }
 
-        public DSkinForm Form { get; internal set; }
+        internal DSkinForm Form { get; set; }
 
         /// <summary>Clicks the button as the mouse does.</summary>
         public void PerformClick()
@@ -109,6 +109,21 @@ namespace DSkin.Forms
                 r.Height = Math.Max(0, r.Height - CaptionHeight);
                 return r;
             }
+        }
+
+        /// <summary>Runs an animation step about every 15 ms on the UI thread while it returns true.</summary>
+        public void DoEffect(Func<bool> step)
+        {
+            Timer timer = new Timer { Interval = 15 };
+            timer.Tick += (s, e) =>
+            {
+                if (IsDisposed || !step())
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+            };
+            timer.Start();
         }
 
         protected internal virtual void OnSystemButtonMouseClick(SystemButtonMouseClickEventArgs e)

@@ -45,7 +45,6 @@ namespace SmartNet
                 {
                     item.Visible = open;
                 }
-                listBox.LayoutItems();
             };
             listBox.Items.Add(heading);
             currentMembers = members;

@@ -73,7 +73,7 @@ namespace SmartNet
                     Height = 22,
                     TextAlign = ContentAlignment.MiddleLeft
                 });
-                listBox.Value = listBox.ContentHeight;
+                listBox.Value = double.MaxValue;
             });
         }
     }

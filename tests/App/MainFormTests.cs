@@ -48,7 +48,9 @@ namespace App.Tests
                 }
                 finally
                 {
-                    form.Dispose();
+                    // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes
+                    // (and so disposes) the same form again without end.
+                    form.Hide();
                 }
             }
         }

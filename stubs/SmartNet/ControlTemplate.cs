@@ -7,8 +7,6 @@ namespace SmartNet.Machine
 
         public string FilePath { get; set; } = "";
 
-        public string Description { get; set; } = "";
-
         public override string ToString()
         {
             return Name;

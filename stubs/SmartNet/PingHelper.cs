@@ -10,12 +10,6 @@ namespace SmartNet
         public class PingResult
         {
             public bool Connected { get; set; }
-
-            public int Succeeded { get; set; }
-
-            public int Failed { get; set; }
-
-            public long AverageTime { get; set; }
         }
 
         /// <summary>
@@ -24,7 +18,6 @@ namespace SmartNet
         public static PingResult PingHost(string host, int timeout = 1000, int count = 1, int interval = 100)
         {
             PingResult result = new PingResult();
-            long total = 0;
             using (Ping ping = new Ping())
             {
                 for (int i = 0; i < count; i++)
@@ -34,17 +27,11 @@ namespace SmartNet
                         PingReply reply = ping.Send(host, timeout);
                         if (reply != null && reply.Status == IPStatus.Success)
                         {
-                            result.Succeeded++;
-                            total += reply.RoundtripTime;
-                        }
-                        else
-                        {
-                            result.Failed++;
+                            result.Connected = true;
                         }
                     }
                     catch (Exception e)
                     {
-                        result.Failed++;
                         DebugHelper.WriteException(e, "Exception");
                     }
                     if (i + 1 < count)
@@ -53,8 +40,6 @@ namespace SmartNet
                     }
                 }
             }
-            result.Connected = result.Succeeded > 0;
-            result.AverageTime = result.Succeeded > 0 ? total / result.Succeeded : 0;
             return result;
         }
     }

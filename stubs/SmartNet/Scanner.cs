@@ -27,8 +27,6 @@ namespace SmartNet
 
         public bool Working { get; set; }
 
-        public bool LinkState { get; private set; }
-
         /// <summary>
         /// Opens COM{port} at the given baud rate.
         /// </summary>
@@ -75,7 +73,6 @@ namespace SmartNet
         private bool StartReading()
         {
             closing = false;
-            LinkState = true;
             Message = "";
             thRead = new Thread(ReadJob) { IsBackground = true };
             thRead.Start();
@@ -124,7 +121,6 @@ namespace SmartNet
                     DebugHelper.WriteException(e, "Exception");
                 }
             }
-            LinkState = false;
         }
 
         public void StartJob()
@@ -154,7 +150,6 @@ namespace SmartNet
             {
                 thRead.Join(1000);
             }
-            LinkState = false;
         }
     }
 }

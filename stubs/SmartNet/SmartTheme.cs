@@ -14,8 +14,6 @@ namespace SmartNet
 
         public Color TextColor { get; set; }
 
-        public Color BorderColor { get; set; }
-
         public Color MenuHighlightColor { get; set; }
 
         public override string ToString()
@@ -27,8 +25,8 @@ namespace SmartNet
         {
             return new List<SmartTheme>
             {
-                new SmartTheme { Name = "Light", IsDarkTheme = false, BackgroundColor = Color.FromArgb(242, 242, 242), TextColor = Color.FromArgb(69, 69, 69), BorderColor = Color.FromArgb(201, 201, 201), MenuHighlightColor = Color.FromArgb(225, 235, 250) },
-                new SmartTheme { Name = "Dark", IsDarkTheme = true, BackgroundColor = Color.FromArgb(39, 39, 39), TextColor = Color.FromArgb(231, 233, 234), BorderColor = Color.FromArgb(28, 28, 28), MenuHighlightColor = Color.FromArgb(60, 60, 60) }
+                new SmartTheme { Name = "Light", IsDarkTheme = false, BackgroundColor = Color.FromArgb(242, 242, 242), TextColor = Color.FromArgb(69, 69, 69), MenuHighlightColor = Color.FromArgb(225, 235, 250) },
+                new SmartTheme { Name = "Dark", IsDarkTheme = true, BackgroundColor = Color.FromArgb(39, 39, 39), TextColor = Color.FromArgb(231, 233, 234), MenuHighlightColor = Color.FromArgb(60, 60, 60) }
             };
         }
     }

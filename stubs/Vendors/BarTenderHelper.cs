@@ -12,9 +12,9 @@ namespace SmartNet
 
         public string Message { get; set; } = "";
 
-        public string PrinterName { get; private set; }
+        private string printerName;
 
-        public string TemplatePath { get; private set; }
+        private string templatePath;
 
         /// <summary>
         /// Where the labels go: the file named by BARTENDER_OUTPUT, else PrintedLabels.txt in the program's folder.
@@ -30,8 +30,8 @@ namespace SmartNet
 
         public bool Initialization(string printer, string template)
         {
-            PrinterName = printer;
-            TemplatePath = template;
+            printerName = printer;
+            templatePath = template;
             Message = "";
             return true;
         }
@@ -43,7 +43,7 @@ namespace SmartNet
         {
             try
             {
-                string line = string.Join("\t", new[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), PrinterName, Path.GetFileName(TemplatePath ?? "") }
+                string line = string.Join("\t", new[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), printerName, Path.GetFileName(templatePath ?? "") }
                     .Concat(keyValues.Select(kv => kv.Key + "=" + kv.Value)));
                 lock (fileLock)
                 {

@@ -7,8 +7,6 @@ namespace HslCommunication
 
         public string Message { get; set; } = "";
 
-        public int ErrorCode { get; set; }
-
         public OperateResult()
         {
         }

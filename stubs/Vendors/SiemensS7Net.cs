@@ -21,10 +21,7 @@ namespace HslCommunication.Profinet.Siemens
 
         public SiemensS7Net(SiemensPLCS siemens)
         {
-            PlcType = siemens;
         }
-
-        public SiemensPLCS PlcType { get; }
 
         public byte Rack { get; set; }
 

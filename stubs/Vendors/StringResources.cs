@@ -9,8 +9,6 @@ namespace HslCommunication
         {
             public string ConnectedSuccess => "连接成功！";
 
-            public string ConnectedFailed => "连接失败：";
-
             public string SuccessText => "成功";
 
             public string NotConnected => "未连接PLC";

@@ -1,4 +1,3 @@
-using DSkin.Controls;
 using MasterRoutine;
 using System;
 using System.Collections.Generic;

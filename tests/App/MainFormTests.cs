@@ -22,6 +22,20 @@ namespace App.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the message loop for the given time.
+        /// </summary>
+        private static void Pump(int milliseconds)
+        {
+            using (ApplicationContext context = new ApplicationContext())
+            using (Timer timer = new Timer { Interval = milliseconds })
+            {
+                timer.Tick += (s, e) => context.ExitThread();
+                timer.Start();
+                Application.Run(context);
+            }
+        }
+
         [Fact]
         public void MainForm_OpensBehindTheLicenceCheck_WithItsTabs()
         {
@@ -35,7 +49,7 @@ namespace App.Tests
                 try
                 {
                     form.Show();
-                    Application.DoEvents();
+                    Pump(1000);
 
                     Assert.True(form.Visible);
                     string[] tabs = All(form).OfType<TabPage>().Select(x => x.Name).ToArray();

@@ -17,6 +17,11 @@ namespace App.Tests
         public readonly List<string> Messages = new List<string>();
 
         /// <summary>
+        /// Every message box seen, also those with the same text.
+        /// </summary>
+        public readonly HashSet<Form> Boxes = new HashSet<Form>();
+
+        /// <summary>
         /// Types of the windows seen on screen.
         /// </summary>
         public readonly HashSet<Type> Shown = new HashSet<Type>();
@@ -44,6 +49,7 @@ namespace App.Tests
                 }
                 if (form is MessageBoxTips box && box.Visible)
                 {
+                    Boxes.Add(box);
                     if (!Messages.Contains(box.Message))
                     {
                         Messages.Add(box.Message);

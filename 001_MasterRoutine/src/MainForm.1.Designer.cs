@@ -1,0 +1,201 @@
+namespace MasterRoutine
+{
+    partial class MainForm
+    {
+        #region Windows 窗体设计器生成的代码
+        /// <summary>
+        /// 设计器支持所需的方法
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.InitializeComponentPart1();
+            this.InitializeComponentPart2();
+            this.InitializeComponentPart3();
+            this.InitializeComponentPart4();
+            this.InitializeComponentPart5();
+        }
+
+        private void InitializeComponentPart1()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.dPanelMainPage = new DSkin.Controls.DSkinPanel();
+            this.dTabControlMain = new DSkin.Controls.DSkinTabControl();
+            this.dTabPageDisplay = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageCensus = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageQuery = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageSetting = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageReplace = new DSkin.Controls.DSkinTabPage();
+            this.dTabBarMainPage = new DSkin.Controls.DSkinTabBar();
+            this.dPanelDisplay = new DSkin.Controls.DSkinPanel();
+            this.dPanelQuery = new DSkin.Controls.DSkinPanel();
+            this.dPanelOperation = new DSkin.Controls.DSkinPanel();
+            this.dPanelCensus = new DSkin.Controls.DSkinPanel();
+            this.dTabControlCameraData = new DSkin.Controls.DSkinTabControl();
+            this.dTabPageCodeData = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageLv1Data = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageLv2Data = new DSkin.Controls.DSkinTabPage();
+            this.dTabControlCensus = new DSkin.Controls.DSkinTabControl();
+            this.dTabPageOrderData = new DSkin.Controls.DSkinTabPage();
+            this.dTabPageLv1Lv2Data = new DSkin.Controls.DSkinTabPage();
+            this.dLabelLogData = new DSkin.Controls.DSkinLabel();
+            this.dGridListQuery = new DSkin.Controls.DSkinGridList();
+            this.dLabelCensus = new DSkin.Controls.DSkinLabel();
+            this.dLabelOrderInfo = new DSkin.Controls.DSkinLabel();
+            this.dLabelQueryInfo = new DSkin.Controls.DSkinLabel();
+            this.dLabelCheck = new DSkin.Controls.DSkinLabel();
+            this.dLabelDelete = new DSkin.Controls.DSkinLabel();
+            this.dLabelUpdate = new DSkin.Controls.DSkinLabel();
+            this.dLabelReprint = new DSkin.Controls.DSkinLabel();
+            this.dPanelDelete = new DSkin.Controls.DSkinPanel();
+            this.dTextBoxDeleteCode = new DSkin.Controls.DSkinTextBox();
+            this.dLabelDeleteCode = new DSkin.Controls.DSkinLabel();
+            this.dComboBoxDeleteType = new DSkin.Controls.DSkinComboBox();
+            this.dLabelDeleteType = new DSkin.Controls.DSkinLabel();
+            this.dPanelUpdate = new DSkin.Controls.DSkinPanel();
+            this.dTextBoxUpdateNewCode = new DSkin.Controls.DSkinTextBox();
+            this.dLabelUpdateNewCode = new DSkin.Controls.DSkinLabel();
+            this.dTextBoxUpdateOldCode = new DSkin.Controls.DSkinTextBox();
+            this.dLabelUpdateOldCode = new DSkin.Controls.DSkinLabel();
+            this.dComboBoxUpdateType = new DSkin.Controls.DSkinComboBox();
+            this.dLabelUpdateType = new DSkin.Controls.DSkinLabel();
+            this.dPanelPrinter = new DSkin.Controls.DSkinPanel();
+            this.dTextBoxReprint = new DSkin.Controls.DSkinTextBox();
+            this.dLabelReprintTitle = new DSkin.Controls.DSkinLabel();
+            this.dPanelQueryOptions = new DSkin.Controls.DSkinPanel();
+            this.dTextBoxQueryData = new DSkin.Controls.DSkinTextBox();
+            this.dLabelQueryData = new DSkin.Controls.DSkinLabel();
+            this.dComboBoxQueryType = new DSkin.Controls.DSkinComboBox();
+            this.dLabelQueryType = new DSkin.Controls.DSkinLabel();
+            this.dPanelCheck = new DSkin.Controls.DSkinPanel();
+            this.dLabelCheckList = new DSkin.Controls.DSkinLabel();
+            this.dPanelCheckList = new DSkin.Controls.DSkinPanel();
+            this.dTextBoxCheckData = new DSkin.Controls.DSkinTextBox();
+            this.dLabelCheckData = new DSkin.Controls.DSkinLabel();
+            this.dComboBoxCheckType = new DSkin.Controls.DSkinComboBox();
+            this.dLabelCheckType = new DSkin.Controls.DSkinLabel();
+            this.dListBoxCounter = new DSkin.Controls.DSkinListBox();
+            this.dListBoxLogs = new DSkin.Controls.DSkinListBox();
+            this.dGridListOrder = new DSkin.Controls.DSkinGridList();
+            this.dListBoxLoad = new DSkin.Controls.DSkinListBox();
+            this.niTray = new System.Windows.Forms.NotifyIcon(this.components);
+            this.cmsTray = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.tsmiTraySettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTrayDebug = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTrayShowDebugLog = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTrayAbout = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi = new System.Windows.Forms.ToolStripSeparator();
+            this.tsmiTrayShow = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTrayExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.timer = new System.Windows.Forms.Timer(this.components);
+            this.cmsMore = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.tsmiMoreSettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiMoreDebug = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiMoreShowDebugLog = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiMoreAbout = new System.Windows.Forms.ToolStripMenuItem();
+            this.dPanelQueryList = new DSkin.Controls.DSkinPanel();
+            this.dPanelOrder = new DSkin.Controls.DSkinPanel();
+            this.dPanelColorOptions = new DSkin.Controls.DSkinPanel();
+            this.dListBoxColorOptions = new DSkin.Controls.DSkinListBox();
+            this.dButtonSwitch = new DSkin.Controls.DSkinButton();
+            this.dButtonCheck = new DSkin.Controls.DSkinButton();
+            this.dButtonOrder = new DSkin.Controls.DSkinButton();
+            this.dTabItemDisplay = new MasterRoutine.DTabItem();
+            this.dTabItemCensus = new MasterRoutine.DTabItem();
+            this.dTabItemOperation = new MasterRoutine.DTabItem();
+            this.dTabItemQuery = new MasterRoutine.DTabItem();
+            this.dTabItemSetting = new MasterRoutine.DTabItem();
+            this.dPanelOptions = new DSkin.Controls.DSkinPanel();
+            this.dLabelWorkOrder = new DSkin.Controls.DSkinLabel();
+            this.dLabelOrderTitle = new DSkin.Controls.DSkinLabel();
+            this.dBaseControlSeparate = new DSkin.Controls.DSkinBaseControl();
+            this.dButtonExPort = new DSkin.Controls.DSkinButton();
+            this.dButtonQuery = new DSkin.Controls.DSkinButton();
+            this.dButtonUploading = new DSkin.Controls.DSkinButton();
+            this.dButtonSorting = new DSkin.Controls.DSkinButton();
+            this.dButtonCensus = new DSkin.Controls.DSkinButton();
+            this.dButtonRefresh = new DSkin.Controls.DSkinButton();
+            this.dPanelCensusOptions = new DSkin.Controls.DSkinPanel();
+            this.dButtonSelectOperation = new DSkin.Controls.DSkinButton();
+            this.dButtonCheckOperation = new DSkin.Controls.DSkinButton();
+            this.dButtonUpdateExecute = new DSkin.Controls.DSkinButton();
+            this.dButtonUpdateCheck = new DSkin.Controls.DSkinButton();
+            this.dButtonReprintExecute = new DSkin.Controls.DSkinButton();
+            this.dButtonReprintCheck = new DSkin.Controls.DSkinButton();
+            this.dButtonDeleteExecute = new DSkin.Controls.DSkinButton();
+            this.dButtonDeleteCheck = new DSkin.Controls.DSkinButton();
+            this.dGridListLv1Data = new DSkin.Controls.DSkinGridList();
+            this.dGridListLv2Data = new DSkin.Controls.DSkinGridList();
+            this.dGridListLv1Lv2Data = new DSkin.Controls.DSkinGridList();
+            this.dListBoxResult = new DSkin.Controls.DSkinListBox();
+            this.dPanelSetting = new DSkin.Controls.DSkinPanel();
+            this.dButtonTeamMeter = new DSkin.Controls.DSkinButton();
+            this.dButtonProductMeter = new DSkin.Controls.DSkinButton();
+            this.dButtonInterface = new DSkin.Controls.DSkinButton();
+            this.dButtonUserMeter = new DSkin.Controls.DSkinButton();
+            this.dButtonCamera = new DSkin.Controls.DSkinButton();
+            this.dButtonSetting = new DSkin.Controls.DSkinButton();
+            this.dGridListDisplay = new DSkin.Controls.DSkinGridList();
+            this.tsmiMoreUpdates = new System.Windows.Forms.ToolStripMenuItem();
+            this.dButtonSelectReprint = new DSkin.Controls.DSkinButton();
+            this.dTabPageUpload = new DSkin.Controls.DSkinTabPage();
+            this.dGridListUpLoad = new DSkin.Controls.DSkinGridList();
+            this.tsmiMorePrintBoxCode = new System.Windows.Forms.ToolStripMenuItem();
+            this.dCheckBoxOnline = new DSkin.Controls.DSkinCheckBox();
+            this.dCheckBoxOnlineDelete = new DSkin.Controls.DSkinCheckBox();
+            this.tsmiExportLv1Code = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiMoreDeleteBoxCode = new System.Windows.Forms.ToolStripMenuItem();
+            this.dPanelMainPage.SuspendLayout();
+            this.dTabControlMain.SuspendLayout();
+            this.dTabPageDisplay.SuspendLayout();
+            this.dPanelDisplay.SuspendLayout();
+            this.dPanelOptions.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dListBoxLogs)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dListBoxCounter)).BeginInit();
+            this.dTabControlCameraData.SuspendLayout();
+            this.dTabPageCodeData.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListDisplay)).BeginInit();
+            this.dTabPageLv1Data.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListLv1Data)).BeginInit();
+            this.dTabPageLv2Data.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListLv2Data)).BeginInit();
+            this.dTabPageUpload.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListUpLoad)).BeginInit();
+            this.dTabPageQuery.SuspendLayout();
+            this.dPanelQuery.SuspendLayout();
+            this.dPanelQueryList.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListQuery)).BeginInit();
+            this.dPanelQueryOptions.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dComboBoxQueryType.InnerListBox)).BeginInit();
+            this.dTabPageReplace.SuspendLayout();
+            this.dPanelOperation.SuspendLayout();
+            this.dPanelCheckList.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dListBoxResult)).BeginInit();
+            this.dPanelCheck.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dComboBoxCheckType.InnerListBox)).BeginInit();
+            this.dPanelPrinter.SuspendLayout();
+            this.dPanelUpdate.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dComboBoxUpdateType.InnerListBox)).BeginInit();
+            this.dPanelDelete.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dComboBoxDeleteType.InnerListBox)).BeginInit();
+            this.dTabPageSetting.SuspendLayout();
+            this.dPanelSetting.SuspendLayout();
+            this.dTabPageCensus.SuspendLayout();
+            this.dPanelCensus.SuspendLayout();
+            this.dTabControlCensus.SuspendLayout();
+            this.dTabPageOrderData.SuspendLayout();
+            this.dPanelCensusOptions.SuspendLayout();
+            this.dPanelOrder.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListOrder)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dListBoxLoad)).BeginInit();
+            this.dTabPageLv1Lv2Data.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dGridListLv1Lv2Data)).BeginInit();
+            this.cmsTray.SuspendLayout();
+            this.cmsMore.SuspendLayout();
+            this.dPanelColorOptions.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dListBoxColorOptions)).BeginInit();
+            this.SuspendLayout();
+        }
+
+        #endregion
+    }
+}

@@ -29,6 +29,11 @@ namespace MasterRoutine
             // 
             // dTabBarMainPage
             // 
+            this.dTabBarMainPage.Items.Add(this.dTabItemDisplay);
+            this.dTabBarMainPage.Items.Add(this.dTabItemCensus);
+            this.dTabBarMainPage.Items.Add(this.dTabItemOperation);
+            this.dTabBarMainPage.Items.Add(this.dTabItemQuery);
+            this.dTabBarMainPage.Items.Add(this.dTabItemSetting);
             this.dTabBarMainPage.Dock = System.Windows.Forms.DockStyle.Left;
             this.dTabBarMainPage.Location = new System.Drawing.Point(0, 0);
             this.dTabBarMainPage.Name = "dTabBarMainPage";

@@ -48,10 +48,12 @@ namespace MasterRoutine
             this.dTabControlMain.Controls.Add(this.dTabPageQuery);
             this.dTabControlMain.Controls.Add(this.dTabPageSetting);
             this.dTabControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dTabControlMain.ItemSize = new System.Drawing.Size(0, 1);
             this.dTabControlMain.Location = new System.Drawing.Point(80, 0);
             this.dTabControlMain.Name = "dTabControlMain";
             this.dTabControlMain.SelectedIndex = 0;
             this.dTabControlMain.Size = new System.Drawing.Size(944, 737);
+            this.dTabControlMain.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.dTabControlMain.TabIndex = 1;
             // 
             // dTabPageDisplay

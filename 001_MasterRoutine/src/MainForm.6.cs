@@ -20,6 +20,8 @@ namespace MasterRoutine
 {
     public partial class MainForm :DSkinForm
     {
+        public delegate void ScannerDataFinished(string data);
+
         /// <summary>
         /// 清除界面显示的连接和和下发记录
         /// </summary>

@@ -43,6 +43,7 @@ namespace App.Tests
             Program.ParSettings.WebserviceUrl = Server.Url;
             Program.ParSettings.PingAddress = "127.0.0.1";
             Program.ParSettings.FactoryName = "Factory A";
+            Program.ParSettings.LineCode = "L01";
             Program.ParSettings.CheckCloudFlag = true;
             before?.Invoke();
             // The program makes these once; a tray exit in an earlier test has disposed them.
@@ -103,7 +104,7 @@ namespace App.Tests
     {
         private readonly Timer timer = new Timer { Interval = 100 };
 
-        private readonly Queue<KeyValuePair<Type, Action<Form>>> steps = new Queue<KeyValuePair<Type, Action<Form>>>();
+        private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 
         public Steps()
         {
@@ -120,7 +121,20 @@ namespace App.Tests
 
         public Steps Then<T>(Action<T> step) where T : Form
         {
-            steps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => step((T)f)));
+            steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => step((T)f)));
+            return this;
+        }
+
+        /// <summary>
+        /// Picks the file in mono's open-file dialog.
+        /// </summary>
+        public Steps ThenOpenFile(string path)
+        {
+            steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }));
             return this;
         }
 
@@ -130,19 +144,24 @@ namespace App.Tests
             {
                 return;
             }
-            Type type = steps.Peek().Key;
-            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => type.IsInstanceOfType(f) && f.Visible);
+            Func<Form, bool> match = steps.Peek().Key;
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
             if (form != null)
             {
-                try
+                Action<Form> step = steps.Dequeue().Value;
+                // Run outside the tick: mono does not tick a timer again while its handler runs.
+                form.BeginInvoke((Action)(() =>
                 {
-                    steps.Dequeue().Value(form);
-                }
-                catch (Exception ex)
-                {
-                    Error = Error ?? ex;
-                    form.Close();
-                }
+                    try
+                    {
+                        step(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        Error = Error ?? ex;
+                        form.Close();
+                    }
+                }));
             }
         }
 

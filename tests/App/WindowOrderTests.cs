@@ -1,0 +1,113 @@
+using DSkin.Controls;
+using DSkin.DirectUI;
+using MasterRoutine;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Traceability;
+using Xunit;
+
+namespace App.Tests
+{
+    public class WindowOrderTests
+    {
+        private static readonly Traceability.BLL.GD_WorkOrder Orders = new Traceability.BLL.GD_WorkOrder(DBType.Sqlite);
+
+        private static void Click(Form form, string button)
+        {
+            Window.Get<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks a button of the operation cell in the grid row of the order.
+        /// </summary>
+        private static void Operate(DSkinGridList grid, string orderNo, string button)
+        {
+            DSkinGridListRow row = grid.Rows.First(r => (string)r.Cells[1].Value == orderNo);
+            row.Cells.Last().Template.Controls.Find(c => c.Name == button).PerformClick();
+        }
+
+        private static void FillOrder(OrderInsertForm insert, string orderNo, string batchNo)
+        {
+            Window.Get<TextBox>(insert, "dTextBoxOrderNo").Text = orderNo;
+            Window.Get<TextBox>(insert, "dTextBoxBatchNo").Text = batchNo;
+            ComboBox product = Window.Get<ComboBox>(insert, "dComboBoxProductInfo");
+            product.SelectedItem = product.Items.Cast<string>().First(x => x.StartsWith("P001 "));
+            Window.Get<DateTimePicker>(insert, "dDtpExpiredDate").Value = DateTime.Today.AddYears(2);
+        }
+
+        [Fact]
+        public void OrderManager_ListsSearchesAddsEditsDeletesDownloadsAndImportsCodes()
+        {
+            BarcodeStorage.DeleteData("P001");
+            string package = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(package, new[] { "http://127.0.0.1/CS0001", "http://127.0.0.1/BX0101", "http://127.0.0.1/BX0102" });
+            string[] listed = null, found = null, edited = null, afterDelete = null;
+            using (DialogWatcher watcher = new DialogWatcher { Answer = DialogResult.Yes })
+            using (Steps steps = new Steps())
+            {
+                MainForm form = Window.Open();
+                steps.Then<OrderManagerForm>(manager =>
+                {
+                    DSkinGridList grid = Window.Get<DSkinGridList>(manager, "dGridListData");
+                    Click(manager, "dButtonDownload");
+                    Click(manager, "dButtonDownload");
+                    Click(manager, "dButtonInsert");
+                    listed = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
+
+                    Window.Get<TextBox>(manager, "dTextBoxQueryData").Text = "B2001";
+                    Click(manager, "dButtonSelect");
+                    found = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
+
+                    Operate(grid, "WO-2001", "dButtonEdit");
+                    edited = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
+                    string orderSN = (string)grid.Rows.First(r => (string)r.Cells[1].Value == "WO-1001").Cells[0].Value;
+                    new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).Add(new Traceability.Model.SC_Lv1Lv2Table
+                    {
+                        Lv1Code = "BX0001", Lv2Code = "CS0001", OrderSN = orderSN, OrderNo = "WO-1001", BatchNo = "B1001", ProductCode = "P001",
+                        CodeDate = DateTime.Now, ProduceDate = DateTime.Today, ExpiredDate = DateTime.Today.AddYears(2), OtherAttribute = ""
+                    });
+                    Operate(grid, "WO-1001", "dButtonDelete");
+                    Operate(grid, "WO-2002", "dButtonDelete");
+                    afterDelete = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
+
+                    Click(manager, "dButtonImport");
+                    manager.Close();
+                });
+                steps.Then<OrderInsertForm>(insert =>
+                {
+                    FillOrder(insert, "WO-2001", "B2001");
+                    Click(insert, "dButtonSave");
+                });
+                steps.Then<OrderModifyForm>(modify =>
+                {
+                    Window.Get<TextBox>(modify, "dTextBoxOrderNo").Text = "WO-2002";
+                    Click(modify, "dButtonSave");
+                });
+                steps.ThenOpenFile(package);
+
+                Window.Get<Button>(form, "dButtonOrder").PerformClick();
+                form.Hide();
+
+                Assert.True(steps.Error == null, steps.Error + string.Join(" | ", watcher.Messages) + " listed " + string.Join(",", listed ?? new string[0]));
+                Assert.True(steps.Done);
+                Assert.Contains("此工单编号已经存在工单表中！WO-1001", watcher.Messages);
+                Assert.Contains(watcher.Messages, m => m.Contains("的工单已经存在关联数据不能进行删除！"));
+                Assert.Contains("导入完成！", watcher.Messages);
+            }
+
+            Assert.Equal(new[] { "WO-2001", "WO-1001" }, listed);
+            Assert.Equal(new[] { "WO-2001" }, found);
+            Assert.Equal(new[] { "WO-2002", "WO-1001" }, edited);
+            Assert.Equal(new[] { "WO-1001" }, afterDelete);
+            Assert.Equal(0, Orders.GetNumByOrderNo("WO-2002"));
+
+            Assert.True(BarcodeStorage.Exist("P001", out int quantity));
+            Assert.Equal(3, quantity);
+            Assert.Equal(new[] { "CS0001", "BX0101", "BX0102" }, BarcodeStorage.ReadData("P001"));
+            Assert.True(BarcodeStorage.DeleteData("P001"));
+            Assert.False(BarcodeStorage.Exist("P001", out quantity));
+        }
+    }
+}

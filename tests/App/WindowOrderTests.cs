@@ -109,5 +109,64 @@ namespace App.Tests
             Assert.True(BarcodeStorage.DeleteData("P001"));
             Assert.False(BarcodeStorage.Exist("P001", out quantity));
         }
+            [Fact]
+        public void OrderInsert_WithoutBatchNumber_IsRefused()
+        {
+            using (DialogWatcher watcher = new DialogWatcher())
+            using (Steps steps = new Steps())
+            {
+                MainForm form = Window.Open();
+                steps.Then<OrderManagerForm>(manager => Click(manager, "dButtonInsert"));
+                steps.Then<OrderInsertForm>(insert =>
+                {
+                    FillOrder(insert, "WO-4001", "");
+                    Click(insert, "dButtonSave");
+                    Click(insert, "dButtonCancel");
+                    OrderManager.orderManagerForm.Close();
+                });
+                Window.Get<Button>(form, "dButtonOrder").PerformClick();
+                form.Hide();
+
+                Assert.True(steps.Done);
+                Assert.Equal(new[] { "请填写正确的工单信息！" }, watcher.Messages);
+                Assert.Equal(0, Orders.GetNumByOrderNo("WO-4001"));
+            }
+        }
+
+        [Fact]
+        public void ChoosingTheOrder_SetsOrderInfoAndTheOrderDisplay()
+        {
+            using (DialogWatcher watcher = new DialogWatcher())
+            using (Steps steps = new Steps())
+            {
+                MainForm form = Window.Open();
+                Orders.Add(new Traceability.Model.GD_WorkOrder
+                {
+                    OrderSN = "SN3001", OrderNo = "WO-3001", BatchNo = "B3001", ProductCode = "P001", ProductName = "Vitamin C 100", PackingRatio = "3:1",
+                    CreationDate = DateTime.Now, ProduceDate = DateTime.Today, ExpiredDate = DateTime.Today.AddYears(2), PlanNumber = 30,
+                    LineCode = "L01", TeamCode = "T01", OtherAttribute = "", CompanyCode = "", FactoryCode = "", ShopCode = ""
+                });
+                steps.Then<OrderCheckedForm>(chooser =>
+                {
+                    Window.Get<DataGridView>(chooser, "dataGridOrders").Rows[0].Selected = true;
+                    Click(chooser, "buttonOk");
+                });
+                Button start = Window.Get<Button>(form, "dButtonSwitch");
+                start.PerformClick();
+                string shown = Window.Get<Label>(form, "dLabelWorkOrder").Text;
+                if (form.RunningState)
+                {
+                    start.PerformClick();
+                }
+                form.Hide();
+
+                Assert.True(steps.Done);
+                Assert.Equal("WO-3001", OrderManager.OrderInfo.OrderNo);
+                Assert.Equal(3, OrderManager.OrderInfo.Lv1GradePackageNumbers);
+                Assert.Same(OrderManager.OrderInfo, Program.ParSettings.OrderInfo);
+                Assert.Contains("工单号：WO-3001", shown);
+                Assert.Contains("产线信息：L01", shown);
+            }
+        }
     }
 }

@@ -40,7 +40,7 @@ namespace SmartNet
         {
             T settings = LoadFile(filePath);
             string backupPath = string.IsNullOrEmpty(backupFolder) ? null : Path.Combine(backupFolder, Path.GetFileName(filePath));
-            if (settings == null && backupPath != null)
+            if (settings == null && backupPath != null && File.Exists(filePath))
             {
                 settings = LoadFile(backupPath);
             }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace App.Tests
@@ -70,6 +71,29 @@ namespace App.Tests
                 timer.Start();
                 Application.Run(context);
             }
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string name);
+
+        [DllImport("libX11.so.6")]
+        private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFlush(IntPtr display);
+
+        [DllImport("libXtst.so.6")]
+        private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, UIntPtr delay);
+
+        /// <summary>
+        /// Presses or releases the left Shift key on the X display (XTEST), as a user does.
+        /// </summary>
+        public static void Shift(bool press)
+        {
+            IntPtr display = XOpenDisplay(null);
+            XTestFakeKeyEvent(display, XKeysymToKeycode(display, (IntPtr)0xffe1), press, UIntPtr.Zero);
+            XFlush(display);
+            Pump(300);
         }
 
         /// <summary>

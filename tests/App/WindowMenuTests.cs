@@ -41,6 +41,13 @@ namespace App.Tests
                 Assert.True(more.Visible);
                 Assert.False(Window.Get<ToolStripMenuItem>(form, "tsmiExportLv1Code").Available);
                 more.Close();
+                Window.Shift(true);
+                Title("More").PerformClick();
+                Window.Shift(false);
+                Assert.True(Window.Get<ToolStripMenuItem>(form, "tsmiExportLv1Code").Available);
+                Assert.True(Window.Get<ToolStripMenuItem>(form, "tsmiMorePrintBoxCode").Available);
+                Assert.True(Window.Get<ToolStripMenuItem>(form, "tsmiMoreDeleteBoxCode").Available);
+                more.Close();
 
                 string folder = Path.Combine(Program.PersonalFolder, "update");
                 Directory.CreateDirectory(folder);

@@ -1,0 +1,134 @@
+using MasterRoutine;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// The main window behind the licence check, on a fresh personal folder whose database holds
+    /// packed orders, with the trace-platform stand-in running and the label file read back.
+    /// </summary>
+    internal sealed class TabsWindow : IDisposable
+    {
+        public readonly TraceServer.TraceServer Server = new TraceServer.TraceServer();
+        public readonly MainForm Form;
+        public readonly DialogWatcher Watcher;
+        public readonly string Labels;
+
+        public TabsWindow(Action<ParametersConfig> configure = null)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port);
+
+            Program.PersonalFolder = Path.Combine(Path.GetTempPath(), "MasterRoutine.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Program.PersonalFolder);
+            SmartNet.Helpers.AppDataPath = Program.PersonalFolder;
+            Labels = Path.Combine(Program.PersonalFolder, "labels.txt");
+            Environment.SetEnvironmentVariable("BARTENDER_OUTPUT", Labels);
+            SettingManager.LoadAllSettings();
+            Program.ParSettings.WebserviceUrl = Server.Url;
+            Program.ParSettings.PingAddress = "127.0.0.1";
+            Program.ParSettings.FactoryName = "Factory A";
+            configure?.Invoke(Program.ParSettings);
+
+            Watcher = new DialogWatcher();
+            Form = new MainForm();
+            Form.Show();
+            Pump(300);
+        }
+
+        /// <summary>
+        /// Stores an order and its boxes through the BLL: each box code with its item codes.
+        /// </summary>
+        public static void AddOrder(string orderSN, string orderNo, string batchNo, string productCode, string ratio, bool uploaded, params string[][] boxes)
+        {
+            var type = Program.AppSettings.DateBaseType;
+            new Traceability.BLL.GD_WorkOrder(type).Add(new Traceability.Model.GD_WorkOrder { OrderSN = orderSN, OrderNo = orderNo, BatchNo = batchNo, ProductCode = productCode, ProductName = "Vitamin C 100", PackingRatio = ratio, CreationDate = DateTime.Now });
+            foreach (string[] box in boxes)
+                foreach (string item in box.Skip(1))
+                    new Traceability.BLL.SC_Lv1Lv2Table(type).Add(new Traceability.Model.SC_Lv1Lv2Table { Lv1Code = item, Lv2Code = box[0], OrderSN = orderSN, OrderNo = orderNo, BatchNo = batchNo, ProductCode = productCode, CodeDate = DateTime.Now, ProduceDate = new DateTime(2026, 12, 1), ExpiredDate = new DateTime(2028, 12, 1), UpLoadState = uploaded, OtherAttribute = "1" });
+        }
+
+        /// <summary>
+        /// Answers the next file or folder dialog with the given path (Mono's dialogs: typed in and confirmed).
+        /// </summary>
+        public void Choose(string path)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (!(form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) is CommonDialog dialog))
+                        continue;
+                    timer.Dispose();
+                    if (dialog is FolderBrowserDialog folder)
+                        folder.SelectedPath = path;
+                    else
+                        Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    Field<Button>(dialog, dialog is FolderBrowserDialog ? "okButton" : "openSaveButton").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            return default(T);
+        }
+
+        public T Get<T>(string field) => Field<T>(Form, field);
+
+        public void Click(string button) => Get<Button>(button).PerformClick();
+
+        /// <summary>
+        /// Selects a main tab through its item on the tab bar.
+        /// </summary>
+        public void Tab(string item)
+        {
+            Get<DSkin.Controls.DSkinTabItem>(item).Selected = true;
+            Pump(100);
+        }
+
+        public string[] Log() => File.Exists(Labels) ? File.ReadAllLines(Labels) : new string[0];
+
+        /// <summary>
+        /// Runs the message loop until the condition holds or the time is up.
+        /// </summary>
+        public static bool Pump(int milliseconds, Func<bool> until = null)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                if (until != null && until())
+                    return true;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return until == null || until();
+        }
+
+        public void Dispose()
+        {
+            Watcher.Dispose();
+            // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes the form again without end.
+            Form.Hide();
+            Server.Stop();
+        }
+    }
+}

@@ -21,6 +21,13 @@ namespace App.Tests
         public readonly DialogWatcher Watcher;
         public readonly string Labels;
 
+        /// <summary>
+        /// Station numbers offered by the reprint dialog (ICRSystem.frmMessage), which is confirmed as shown.
+        /// </summary>
+        public readonly List<int> Stations = new List<int>();
+
+        private readonly Timer stationTimer = new Timer { Interval = 100 };
+
         public TabsWindow(Action<ParametersConfig> configure = null)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -41,6 +48,15 @@ namespace App.Tests
             configure?.Invoke(Program.ParSettings);
 
             Watcher = new DialogWatcher();
+            stationTimer.Tick += (s, e) =>
+            {
+                foreach (ICRSystem.frmMessage station in Application.OpenForms.OfType<ICRSystem.frmMessage>().Where(f => f.Visible).ToList())
+                {
+                    Stations.Add(station.Index);
+                    ((Button)station.AcceptButton).PerformClick();
+                }
+            };
+            stationTimer.Start();
             Form = new MainForm();
             Form.Show();
             Pump(300);
@@ -126,6 +142,7 @@ namespace App.Tests
         public void Dispose()
         {
             Watcher.Dispose();
+            stationTimer.Dispose();
             // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes the form again without end.
             Form.Hide();
             Server.Stop();

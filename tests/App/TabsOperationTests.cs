@@ -1,0 +1,122 @@
+using DSkin.Controls;
+using MasterRoutine;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    public class TabsOperationTests
+    {
+        private static readonly string[] Case1 = { "CS9001", "BX9001", "BX9002" };
+        private static readonly string[] Case2 = { "CS9002", "BX9003", "BX9004" };
+
+        private static TabsWindow Open(bool online)
+        {
+            TabsWindow w = new TabsWindow(p => p.AutoUploadFlag = online);
+            TabsWindow.AddOrder("SN1", "WO-1001", "B1001", "P001", "2:1", true, Case1, Case2);
+            w.Tab("dTabItemOperation");
+            if (online)
+                Assert.True(TabsWindow.Pump(5000, () => w.Get<bool>("Connected")));
+            return w;
+        }
+
+        private static void Both(TabsWindow w, string check, string execute)
+        {
+            w.Click(check);
+            w.Click(execute);
+        }
+
+        private static int Local(string lv1, string lv2) => new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(lv1) * 10 + new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(lv2);
+
+        private static void Replace(TabsWindow w, int type, string oldCode, string newCode)
+        {
+            w.Get<DSkinComboBox>("dComboBoxUpdateType").SelectedIndex = type;
+            w.Get<DSkinTextBox>("dTextBoxUpdateOldCode").Text = oldCode;
+            w.Get<DSkinTextBox>("dTextBoxUpdateNewCode").Text = newCode;
+            Both(w, "dButtonUpdateCheck", "dButtonUpdateExecute");
+        }
+
+        [Fact]
+        public void Replace_ItemCodeLocally()
+        {
+            using (TabsWindow w = Open(false))
+            {
+                Replace(w, 0, "BX9001", "BX9901");
+                Assert.Equal(new[] { "验证通过！", "替换成功！" }, w.Watcher.Messages);
+                Assert.Equal(new[] { "BX9002", "BX9901" }, new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code("CS9001").OrderBy(c => c));
+            }
+        }
+
+        [Fact]
+        public void Replace_BoxCodeOnline()
+        {
+            using (TabsWindow w = Open(true))
+            {
+                Replace(w, 1, "CS0001", "CS0009");
+                Assert.Equal(new[] { "验证通过！", "替换成功！" }, w.Watcher.Messages);
+                Assert.Null(w.Server.Held("welteno", "CS0001"));
+                Assert.Contains("\"parent_qrcode\":\"CS0009\"", w.Server.Held("welteno", "BX0001"));
+            }
+        }
+
+        private static void Delete(TabsWindow w, int type, string code, bool online)
+        {
+            w.Get<DSkinComboBox>("dComboBoxDeleteType").SelectedIndex = type;
+            w.Get<DSkinTextBox>("dTextBoxDeleteCode").Text = code;
+            w.Get<DSkinCheckBox>("dCheckBoxOnlineDelete").Checked = online;
+            Both(w, "dButtonDeleteCheck", "dButtonDeleteExecute");
+        }
+
+        [Fact]
+        public void Delete_ItemBoxAndCarton_LocallyAndOnline_CodesLeaveTheRepeatChecker()
+        {
+            using (TabsWindow w = Open(false))
+            {
+                w.Get<ToolStripMenuItem>("tsmiExportLv1Code").PerformClick();
+                CheckingRepeatHelper checker = w.Get<CheckingRepeatHelper>("checkRepeat1");
+
+                Delete(w, 0, "BX9001", false);
+                Delete(w, 1, "CS9002", false);
+                Assert.Equal(0, Local("BX9001", "CS9002"));
+                Assert.Equal(11, Local("BX9002", "CS9001"));
+                Assert.True(checker.VerifyCode("BX9001", false, false, false, 0, out string info));
+                Assert.True(checker.VerifyCode("BX9004", false, false, false, 0, out info));
+                Assert.False(checker.VerifyCode("BX9002", false, false, false, 0, out info));
+
+                Delete(w, 2, "CS9001", false);
+                Assert.Equal(0, Local("BX9002", "CS9001"));
+                Delete(w, 0, "BX0002", true);
+                Delete(w, 1, "CS0001", true);
+                Assert.Null(w.Server.Held("welteno", "BX0002"));
+                Assert.Null(w.Server.Held("welteno", "BX0001"));
+                Assert.NotNull(w.Server.Held("welteno", "CS0001"));
+                Assert.Equal(new[] { "验证通过！", "删除成功！" }, w.Watcher.Messages);
+            }
+        }
+
+        [Fact]
+        public void Reprint_BoxLabel_FromLocalOrderAndFromPlatform()
+        {
+            using (TabsWindow w = Open(false))
+            {
+                w.Get<DSkinTextBox>("dTextBoxReprint").Text = "CS9002";
+                Both(w, "dButtonReprintCheck", "dButtonReprintExecute");
+                Assert.True(TabsWindow.Pump(3000, () => w.Log().Length == 1));
+
+                w.Get<DSkinCheckBox>("dCheckBoxOnline").Checked = true;
+                w.Get<DSkinTextBox>("dTextBoxReprint").Text = "CS0001";
+                Both(w, "dButtonReprintCheck", "dButtonReprintExecute");
+                Assert.True(TabsWindow.Pump(3000, () => w.Log().Length == 2));
+
+                Assert.Equal(new[] { "验证通过！CS9002", "验证通过！CS0001" }, w.Watcher.Messages);
+                Assert.Equal(new[] { 1 }, w.Stations);
+                Assert.Contains("CS9002", w.Log()[0]);
+                Assert.Contains("WO-1001", w.Log()[0]);
+                Assert.Contains("CS0001", w.Log()[1]);
+                Assert.Contains("Vitamin C 100", w.Log()[1]);
+            }
+        }
+    }
+}

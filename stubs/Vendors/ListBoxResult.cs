@@ -37,13 +37,19 @@ namespace SmartNet
 
         /// <summary>
         /// Marks the entry of a scanned code as found: a check mark tagged with the code and green text.
+        /// A code the list does not hold is added in red without the mark (the caller alarms on such an entry).
         /// </summary>
         public void FindSubItems(string code)
         {
             ListBoxLogs.OnUiThread(listBox, () =>
             {
                 DuiBaseControl item = listBox.Items.Find(x => code.Equals(x.Tag));
-                if (item != null && item.Controls.Find(y => code.Equals(y.Tag)) == null)
+                if (item == null)
+                {
+                    AddSubItems(new[] { code });
+                    listBox.Items.Find(x => code.Equals(x.Tag)).Controls[0].ForeColor = Color.Red;
+                }
+                else if (item.Controls.Find(y => code.Equals(y.Tag)) == null)
                 {
                     item.Controls.Add(new DuiLabel { Text = "✔", Tag = code, ForeColor = Color.FromArgb(0, 159, 105), Width = 24, Height = 24, TextAlign = ContentAlignment.MiddleCenter });
                     foreach (DuiBaseControl child in item.Controls)

@@ -24,12 +24,14 @@ namespace App.Tests
 
                 grid.SelectedItem = row;
                 w.Click("dButtonCensus");
+                Assert.Contains("关联数：2", w.Logged().Last());
                 w.Click("dButtonSorting");
                 Assert.Contains("本地还存在未上传的生产数据，暂时不能结束！", w.Watcher.Messages);
 
                 w.Click("dButtonUploading");
                 Assert.True(TabsWindow.Pump(15000, () => w.Get<System.Windows.Forms.Button>("dButtonUploading").Enabled));
                 Assert.Contains("WO-1001", w.Server.Held("welteno", "BX9005"));
+                Assert.Contains("关联数据上传完成..", w.Logged());
 
                 grid.SelectedItem = grid.Rows.Single();
                 w.Form.RunningState = true;
@@ -39,6 +41,7 @@ namespace App.Tests
                 w.Click("dButtonSorting");
 
                 Assert.Contains("请确认进行工单结束操作？", w.Watcher.Messages);
+                Assert.Contains("工单:WO-1001;批次:B1001 结束成功！", w.Logged());
                 // One backup before the upload, one before closing.
                 Assert.Equal(2, Directory.GetFiles(SettingManager.BackupFolder, "SN1-*.zip").Length);
                 w.Click("dButtonRefresh");

@@ -121,6 +121,11 @@ namespace App.Tests
             Pump(100);
         }
 
+        /// <summary>
+        /// The lines of the window's message list.
+        /// </summary>
+        public string[] Logged() => Get<DSkin.Controls.DSkinListBox>("dListBoxLoad").Items.Cast<DSkin.DirectUI.DuiBaseControl>().Select(i => i.Tag as string).ToArray();
+
         public string[] Log() => File.Exists(Labels) ? File.ReadAllLines(Labels) : new string[0];
 
         /// <summary>

@@ -114,6 +114,7 @@ namespace App.Tests
                 Assert.Equal(new[] { 1 }, w.Stations);
                 Assert.Contains("CS9002", w.Log()[0]);
                 Assert.Contains("WO-1001", w.Log()[0]);
+                Assert.Contains("生产日期:2026-12-01", w.Log()[0]);
                 Assert.Contains("CS0001", w.Log()[1]);
                 Assert.Contains("Vitamin C 100", w.Log()[1]);
             }

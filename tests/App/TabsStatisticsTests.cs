@@ -32,6 +32,7 @@ namespace App.Tests
                 Assert.True(TabsWindow.Pump(15000, () => w.Get<System.Windows.Forms.Button>("dButtonUploading").Enabled));
                 Assert.Contains("WO-1001", w.Server.Held("welteno", "BX9005"));
                 Assert.Contains("关联数据上传完成..", w.Logged());
+                Assert.Equal(new object[] { 6, 2, 0, 6, 2 }, grid.Rows.Single().Cells.Skip(6).Select(c => c.Value).ToArray());
 
                 grid.SelectedItem = grid.Rows.Single();
                 w.Form.RunningState = true;

@@ -68,7 +68,7 @@ namespace App.Tests
         public static void AddOrder(string orderSN, string orderNo, string batchNo, string productCode, string ratio, bool uploaded, params string[][] boxes)
         {
             var type = Program.AppSettings.DateBaseType;
-            new Traceability.BLL.GD_WorkOrder(type).Add(new Traceability.Model.GD_WorkOrder { OrderSN = orderSN, OrderNo = orderNo, BatchNo = batchNo, ProductCode = productCode, ProductName = "Vitamin C 100", PackingRatio = ratio, CreationDate = DateTime.Now });
+            new Traceability.BLL.GD_WorkOrder(type).Add(new Traceability.Model.GD_WorkOrder { OrderSN = orderSN, OrderNo = orderNo, BatchNo = batchNo, ProductCode = productCode, ProductName = "Vitamin C 100", PackingRatio = ratio, CreationDate = DateTime.Now, ProduceDate = new DateTime(2026, 12, 1), ExpiredDate = new DateTime(2028, 12, 1) });
             foreach (string[] box in boxes)
                 foreach (string item in box.Skip(1))
                     new Traceability.BLL.SC_Lv1Lv2Table(type).Add(new Traceability.Model.SC_Lv1Lv2Table { Lv1Code = item, Lv2Code = box[0], OrderSN = orderSN, OrderNo = orderNo, BatchNo = batchNo, ProductCode = productCode, CodeDate = DateTime.Now, ProduceDate = new DateTime(2026, 12, 1), ExpiredDate = new DateTime(2028, 12, 1), UpLoadState = uploaded, OtherAttribute = "1" });

@@ -39,25 +39,20 @@ namespace App.Tests
         }
 
         [Fact]
-        public void Replace_ItemCodeLocally()
-        {
-            using (TabsWindow w = Open(false))
-            {
-                Replace(w, 0, "BX9001", "BX9901");
-                Assert.Equal(new[] { "验证通过！", "替换成功！" }, w.Watcher.Messages);
-                Assert.Equal(new[] { "BX9002", "BX9901" }, new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code("CS9001").OrderBy(c => c));
-            }
-        }
-
-        [Fact]
-        public void Replace_BoxCodeOnline()
+        public void Replace_BoxCodeOnline_ItemCodeLocally()
         {
             using (TabsWindow w = Open(true))
             {
                 Replace(w, 1, "CS0001", "CS0009");
-                Assert.Equal(new[] { "验证通过！", "替换成功！" }, w.Watcher.Messages);
                 Assert.Null(w.Server.Held("welteno", "CS0001"));
                 Assert.Contains("\"parent_qrcode\":\"CS0009\"", w.Server.Held("welteno", "BX0001"));
+
+                // Auto upload switched off in the parameters: the local table is used.
+                Program.ParSettings.AutoUploadFlag = false;
+                Replace(w, 0, "BX9001", "BX9901");
+                Assert.Equal(new[] { "BX9002", "BX9901" }, new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code("CS9001").OrderBy(c => c));
+                Assert.Equal(new[] { "验证通过！", "替换成功！" }, w.Watcher.Messages);
+                Assert.Equal(4, w.Watcher.Boxes.Count);
             }
         }
 

@@ -28,6 +28,8 @@ namespace App.Tests
 
         private readonly Timer stationTimer = new Timer { Interval = 100 };
 
+        private readonly string appData = SmartNet.Helpers.AppDataPath;
+
         public TabsWindow(Action<ParametersConfig> configure = null)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -151,6 +153,7 @@ namespace App.Tests
             // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes the form again without end.
             Form.Hide();
             Server.Stop();
+            SmartNet.Helpers.AppDataPath = appData;
         }
     }
 }

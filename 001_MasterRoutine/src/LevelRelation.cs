@@ -514,6 +514,7 @@ namespace MasterRoutine
                         scanner = new Scanner();
                         // Incoming scans go through Scan12Lv1_DataArrivedEvent.
                         scanner.ReceiveEvent += Scan12Lv1_DataArrivedEvent;
+                        scanner.DataArrivedEvent += Scanner_DataArrivedEvent;
                         // Uses serial when RS232_ProtocolEnable is set, otherwise TCP by address
                         // and port.
                         if (scanModel.RS232_ProtocolEnable)

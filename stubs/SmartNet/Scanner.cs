@@ -17,6 +17,11 @@ namespace SmartNet
         /// </summary>
         public event ReceiveEventHandler ReceiveEvent;
 
+        /// <summary>
+        /// Every code read, working or not.
+        /// </summary>
+        public event ReceiveEventHandler DataArrivedEvent;
+
         private SerialPort serialPort;
         private TcpClient tcpClient;
         private Stream stream;
@@ -100,6 +105,7 @@ namespace SmartNet
                             {
                                 string data = line.ToString();
                                 line.Clear();
+                                DataArrivedEvent?.Invoke(data);
                                 if (Working)
                                 {
                                     ReceiveEvent?.Invoke(data);

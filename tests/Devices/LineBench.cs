@@ -212,7 +212,7 @@ namespace Devices.Tests
         /// </summary>
         public string Code(int n)
         {
-            return Stamp + n.ToString("D3");
+            return Stamp + n.ToString("D4");
         }
 
         public static T Get<T>(object owner, string name)

@@ -1,6 +1,9 @@
 using MasterRoutine;
 using MasterRoutine.SpaceRelation;
+using System;
 using System.Linq;
+using Traceability;
+using Traceability.DK;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -64,6 +67,131 @@ namespace Devices.Tests
                 Assert.True(LineBench.Until(() => b.Board.Received.Last() == "EndSoft"));
                 Assert.False(b.Form.RunningState);
                 Assert.Equal("运行系统", b.Get<System.Windows.Forms.Button>("dButtonSwitch").Text);
+            });
+        }
+
+        [Fact]
+        public void Scans_FillBoxes_FullBoxesGetPrintedBoxCodesAndStoredRelations()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                b.Click("dButtonSwitch");
+                string[] codes = Enumerable.Range(1, 9).Select(b.Code).ToArray();
+                b.Scan(codes);
+                Assert.True(LineBench.Until(() => b.Stored().Length == 9 && b.Labels().Length == 3));
+
+                Traceability.Model.SC_Lv1Lv2Table[] rows = b.Stored();
+                Assert.Equal(codes, rows.Select(r => r.Lv1Code));
+                string[] boxes = rows.Select(r => r.Lv2Code).Distinct().ToArray();
+                Assert.Equal(3, boxes.Length);
+                Assert.All(boxes, x => Assert.True(x.Contains("CX01") && x.Length == 20, x));
+                Assert.Equal(new[] { 3, 3, 3 }, rows.GroupBy(r => r.Lv2Code).Select(g => g.Count()));
+                string[] labels = b.Labels();
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Contains(boxes[i], labels[i]);
+                }
+                Assert.Equal(3, b.Board.Received.Count(x => x == "FullBox"));
+                Assert.All(b.Rows("dGridListLv1Data"), r => Assert.Equal("OK", r[2]));
+                Assert.Equal(9, b.Rows("dGridListLv1Data").Length);
+                Assert.Equal(boxes, b.Rows("dGridListLv2Data").Select(r => r[1]));
+                Assert.Equal(codes, b.Rows("dGridListLv1Lv2Data").Select(r => r[1]));
+                Assert.Equal(3, CounterInfo.Lv2_Counter);
+                Assert.Equal(9, CounterInfo.Scan12Lv1_OKCounter);
+
+                output.WriteLine("codes sent: " + string.Join(" ", codes.Select(x => LineBench.Prefix + x)));
+                output.WriteLine("labels printed:\n" + string.Join("\n", labels));
+                output.WriteLine("board: " + string.Join(", ", b.Board.Received));
+                output.WriteLine("rows stored:\n" + string.Join("\n", rows.Select(r => $"{r.Lv1Code} -> {r.Lv2Code} {r.OrderNo}/{r.BatchNo}/{r.ProductCode} box {r.OtherAttribute}")));
+            });
+        }
+
+        [Fact]
+        public void BadCodes_GoToTheNgListWithTheirReasons_PlatformDuplicateRejectsTheBox()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                string held = b.Code(3);
+                Assert.True(InterfaceDockingWelteno.UpLoadProduction(b.Url, new[] { new InterfaceDockingWelteno.UploadQrCodeCmd { orderno = "WO-1001", batchno = "B1001", product_code = "P001", qrcode = held, packing_unit_levle = 1, child_relation = 1, parent_qrcode = "", create_user = "", produce_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") } }, out object _, out string info), info);
+                // The window pings 127.0.0.1 on its timer before the platform is asked.
+                Assert.True(LineBench.Until(() => b.Get<bool>("Connected")));
+                b.Click("dButtonSwitch");
+                b.Scan("!CAMERA#NoRead", "!   ", "!" + b.Code(1), "SHORT", b.Code(999), b.Code(1), b.Code(1), b.Code(2), held);
+                Assert.True(LineBench.Until(() => b.Messages.Count == 1 && b.Rows("dGridListLv1Data").Length == 9));
+                Assert.Equal(new[] { "一级码解析失败.", "一级码解析失败.", "扫描的条码不是网址二维码", "条码长度不对，长度应是20", "扫描的条码不属于此产品！", "OK", "重复数据:" + b.Code(1), "OK", "OK" }, b.Rows("dGridListLv1Data").Select(r => r[2]));
+                Assert.Contains(held, b.Messages[0]);
+
+                // The code the platform reported is now refused locally.
+                b.Scan(held);
+                Assert.True(LineBench.Until(() => b.Rows("dGridListLv1Data").Length == 10));
+                Assert.Equal("此盒码已存在云服务器上！", b.Rows("dGridListLv1Data")[9][2]);
+                Assert.Equal(7, CounterInfo.Scan12Lv1_NGCounter);
+                LineBench.Pump(600);
+                Assert.Empty(b.Stored());
+                Assert.Empty(b.Labels());
+            }, p => p.CheckCloudFlag = true);
+        }
+
+        [Fact]
+        public void ResetButton_ClearsTemporaryRecordsAndCounters()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                b.Click("dButtonSwitch");
+                b.Scan(b.Code(1));
+                Assert.True(LineBench.Until(() => b.Rows("dGridListLv1Data").Length == 1));
+                Assert.Equal(1, CounterInfo.Scan12Lv1_OKCounter);
+
+                b.Click("dButtonCheck");
+                Assert.Equal(0, CounterInfo.GoodsCounter);
+                Assert.Equal(0, CounterInfo.Scan12Lv1_OKCounter);
+                Assert.Equal(0, CounterInfo.Lv1_Counter);
+                // Its temporary record is gone, so the same code is no repeat.
+                b.Scan(b.Code(1));
+                Assert.True(LineBench.Until(() => b.Rows("dGridListLv1Data").Length == 2));
+                Assert.Equal("OK", b.Rows("dGridListLv1Data")[1][2]);
+            });
+        }
+
+        [Fact]
+        public void AutoUpload_SendsStoredBoxesAndMarksThemUploaded()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                Assert.True(LineBench.Until(() => b.Get<bool>("Connected")));
+                b.Click("dButtonSwitch");
+                b.Scan(b.Code(1), b.Code(2), b.Code(3));
+                Assert.True(LineBench.Until(() => b.Stored().Length == 3));
+                Assert.All(b.Stored(), r => Assert.False(r.UpLoadState));
+
+                // The data thread makes this call on every 100th pass (about 50 s) while
+                // AutoUploadFlag is on and the ping answered.
+                b.Call("UpLoadRelationData");
+                Assert.All(b.Stored(), r => Assert.True(r.UpLoadState));
+                Assert.False(InterfaceDockingWelteno.Verifyqrcode(b.Url, new[] { new InterfaceDockingWelteno.UploadQrCodeCmd { orderno = "WO-1001", batchno = "B1001", product_code = "P001", qrcode = b.Code(2) } }, out object _, out string info));
+            }, p => p.AutoUploadFlag = true);
+        }
+
+        [Fact]
+        public void AutoUpload_DuplicateOnThePlatform_LandsInTheSummaryTable()
+        {
+            LineBench.Run("1:1", b =>
+            {
+                Assert.True(LineBench.Until(() => b.Get<bool>("Connected")));
+                b.Click("dButtonSwitch");
+                // The seed's BX0001 is held by the platform in box CS0001.
+                b.Scan("BX0001");
+                Assert.True(LineBench.Until(() => b.Stored().Length == 1));
+
+                b.Call("UpLoadSinglePack");
+                Traceability.Model.SC_SummaryTable row = Assert.Single(new Traceability.BLL.SC_SummaryTable(DBType.Sqlite).GetModelList(" Lv1Code='BX0001'"));
+                Assert.Equal("WO-1001", row.OrderNo);
+                Assert.Equal("CS0001", row.Lv3Code);
+                Assert.False(b.Stored()[0].UpLoadState);
+            }, p =>
+            {
+                p.AutoUploadFlag = true;
+                p.Lv1CodeLength = 6;
             });
         }
     }

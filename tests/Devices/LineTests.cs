@@ -31,6 +31,16 @@ namespace Devices.Tests
                 Assert.True(CounterInfo.PrinterEnable);
                 Assert.Equal(1, b.Scanner.Connected);
                 Assert.Empty(b.Messages);
+
+                // Without a hand scanner the association scanner's reads feed the window's scan
+                // boxes, also while the line is stopped.
+                string got = null;
+                MainForm.ScannerDataFinished handler = data => got = data;
+                MainForm.ScannerDataEvent += handler;
+                b.Scan(b.Code(1));
+                Assert.True(LineBench.Until(() => got != null));
+                MainForm.ScannerDataEvent -= handler;
+                Assert.Equal(b.Code(1), got);
             });
         }
 

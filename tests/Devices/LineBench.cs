@@ -314,6 +314,8 @@ namespace Devices.Tests
             Board?.Dispose();
             cable.Dispose();
             Environment.SetEnvironmentVariable("BARTENDER_OUTPUT", null);
+            File.Delete(storage);
+            Directory.Delete(folder, true);
         }
     }
 }

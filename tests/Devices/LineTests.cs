@@ -1,7 +1,11 @@
+using DSkin.Controls;
+using DSkin.DirectUI;
 using MasterRoutine;
 using MasterRoutine.SpaceRelation;
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Traceability;
 using Traceability.DK;
 using Xunit;
@@ -202,6 +206,37 @@ namespace Devices.Tests
             {
                 p.AutoUploadFlag = true;
                 p.Lv1CodeLength = 6;
+            });
+        }
+
+        [Fact]
+        public void CheckTab_ScansOfALookedUpBox_AForeignCodeSendsFailedToTheBoard()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                foreach (int n in new[] { 1, 2 })
+                {
+                    new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).Add(new Traceability.Model.SC_Lv1Lv2Table { Lv1Code = b.Code(n), Lv2Code = "CS" + b.Stamp, OrderSN = b.OrderSN, OrderNo = "WO-1001", BatchNo = "B1001", ProductCode = "P001", CodeDate = DateTime.Now, ProduceDate = DateTime.Now, ExpiredDate = DateTime.Now });
+                }
+                b.Get<DSkinTabItem>("dTabItemOperation").Selected = true;
+                b.Get<DSkinComboBox>("dComboBoxCheckType").SelectedIndex = 1;
+                b.Get<DSkinTextBox>("dTextBoxCheckData").Text = "CS" + b.Stamp;
+                b.Click("dButtonSelectOperation");
+                DSkinListBox list = b.Get<DSkinListBox>("dListBoxResult");
+                Func<string[]> shown = () => list.Items.Cast<DuiBaseControl>().Select(i => i.Tag + (i.Controls.Find(c => i.Tag.Equals(c.Tag)) != null ? "✔" : "")).ToArray();
+                Assert.Equal(new[] { b.Code(1), b.Code(2) }, shown());
+
+                // Pressing on the result list sends the next scans there.
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                b.Scan(b.Code(2));
+                Assert.True(LineBench.Until(() => shown().Contains(b.Code(2) + "✔")));
+                LineBench.Pump(300);
+                Assert.DoesNotContain("Failed", b.Board.Received);
+                b.Scan(b.Code(9));
+                Assert.True(LineBench.Until(() => b.Board.Received.Contains("Failed")));
+                Assert.Equal(new[] { b.Code(1), b.Code(2) + "✔", b.Code(9) }, shown());
+                Assert.Empty(b.Messages);
+                output.WriteLine("board: " + string.Join(", ", b.Board.Received));
             });
         }
     }

@@ -213,9 +213,10 @@ namespace MasterRoutine
 
         protected override void Dispose(bool disposing)
         {
-            // DisposeMethod runs only on an explicit dispose with components present, before the
-            // components are released and before the base form is disposed.
-            if (disposing && components != null)
+            // DisposeMethod runs only on an explicit dispose with components present, once (its
+            // Application.Exit closes and disposes the form again), before the components are
+            // released and before the base form is disposed.
+            if (disposing && components != null && !exitJob)
             {
                 this.DisposeMethod();
                 components.Dispose();

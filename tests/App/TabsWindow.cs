@@ -99,7 +99,7 @@ namespace App.Tests
             timer.Start();
         }
 
-        private static T Field<T>(object owner, string name)
+        public static T Field<T>(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
             {

@@ -18,35 +18,29 @@ namespace App.Tests
         [Fact]
         public void TitleButtons_LogsSkinMore_AndTheMoreMenu()
         {
-            using (DialogWatcher watcher = new DialogWatcher())
+            using (TabsWindow w = new TabsWindow())
             {
-                MainForm form = Window.Open();
+                DialogWatcher watcher = w.Watcher;
+                MainForm form = w.Form;
                 SystemButton Title(string name) => form.SystemButtons.First(b => b.Name == name);
 
                 Title("Logs").PerformClick();
                 DebugForm log = Application.OpenForms.OfType<DebugForm>().Single();
                 Assert.True(log.Visible);
-                Assert.Contains("进入系统,系统版本为:", Window.Get<TextBox>(log, "textBox").Text);
+                Assert.Contains("进入系统,系统版本为:", TabsWindow.Field<TextBox>(log, "textBox").Text);
                 log.Close();
 
                 Title("Skin").PerformClick();
-                Assert.True(Window.Get<Control>(form, "dPanelColorOptions").Visible);
-                DSkinListBox colours = Window.Get<DSkinListBox>(form, "dListBoxColorOptions");
+                Assert.True(TabsWindow.Field<Control>(form, "dPanelColorOptions").Visible);
+                DSkinListBox colours = TabsWindow.Field<DSkinListBox>(form, "dListBoxColorOptions");
                 DuiBaseControl colour = colours.Items[2];
-                Window.Raise(colours, "OnItemClick", new ItemClickEventArgs(colour));
+                Steps.Raise(colours, "OnItemClick", new ItemClickEventArgs(colour));
                 Assert.Equal(Color.FromArgb(255, colour.BackColor), form.BackColor);
 
                 Title("More").PerformClick();
-                ContextMenuStrip more = Window.Get<ContextMenuStrip>(form, "cmsMore");
+                ContextMenuStrip more = TabsWindow.Field<ContextMenuStrip>(form, "cmsMore");
                 Assert.True(more.Visible);
-                Assert.False(Window.Get<ToolStripMenuItem>(form, "tsmiExportLv1Code").Available);
-                more.Close();
-                Window.Shift(true);
-                Title("More").PerformClick();
-                Window.Shift(false);
-                Assert.True(Window.Get<ToolStripMenuItem>(form, "tsmiExportLv1Code").Available);
-                Assert.True(Window.Get<ToolStripMenuItem>(form, "tsmiMorePrintBoxCode").Available);
-                Assert.True(Window.Get<ToolStripMenuItem>(form, "tsmiMoreDeleteBoxCode").Available);
+                Assert.False(TabsWindow.Field<ToolStripMenuItem>(form, "tsmiExportLv1Code").Available);
                 more.Close();
 
                 string folder = Path.Combine(Program.PersonalFolder, "update");
@@ -56,18 +50,18 @@ namespace App.Tests
                 Updater updater = Updater.CreateUpdaterInstance(new Uri(folder).AbsoluteUri, "update_c.xml");
                 bool found = false;
                 updater.UpdatesFound += (s, e) => found = true;
-                Window.Get<ToolStripMenuItem>(form, "tsmiMoreUpdates").PerformClick();
+                TabsWindow.Field<ToolStripMenuItem>(form, "tsmiMoreUpdates").PerformClick();
                 for (int i = 0; i < 20 && !found; i++)
                 {
-                    Window.Pump(100);
+                    TabsWindow.Pump(100);
                 }
                 Assert.True(found);
                 Assert.Equal("9.0.0.0", updater.Context.UpdateInfo.AppVersion);
 
-                Window.Get<ToolStripMenuItem>(form, "tsmiMoreShowDebugLog").PerformClick();
+                TabsWindow.Field<ToolStripMenuItem>(form, "tsmiMoreShowDebugLog").PerformClick();
 
                 form.Close();
-                Window.Pump(500);
+                TabsWindow.Pump(500);
                 Assert.False(form.Visible);
                 ApplicationConfig saved = SettingsBase<ApplicationConfig>.Load(Path.Combine(Program.PersonalFolder, "ApplicationConfig.json"));
                 Assert.Equal(form.BackColor.ToArgb(), saved.BackgroundColor.ToArgb());

@@ -16,7 +16,7 @@ namespace App.Tests
 
         private static void Click(Form form, string button)
         {
-            Window.Get<Button>(form, button).PerformClick();
+            TabsWindow.Field<Button>(form, button).PerformClick();
         }
 
         /// <summary>
@@ -30,11 +30,11 @@ namespace App.Tests
 
         private static void FillOrder(OrderInsertForm insert, string orderNo, string batchNo)
         {
-            Window.Get<TextBox>(insert, "dTextBoxOrderNo").Text = orderNo;
-            Window.Get<TextBox>(insert, "dTextBoxBatchNo").Text = batchNo;
-            ComboBox product = Window.Get<ComboBox>(insert, "dComboBoxProductInfo");
+            TabsWindow.Field<TextBox>(insert, "dTextBoxOrderNo").Text = orderNo;
+            TabsWindow.Field<TextBox>(insert, "dTextBoxBatchNo").Text = batchNo;
+            ComboBox product = TabsWindow.Field<ComboBox>(insert, "dComboBoxProductInfo");
             product.SelectedItem = product.Items.Cast<string>().First(x => x.StartsWith("P001 "));
-            Window.Get<DateTimePicker>(insert, "dDtpExpiredDate").Value = DateTime.Today.AddYears(2);
+            TabsWindow.Field<DateTimePicker>(insert, "dDtpExpiredDate").Value = DateTime.Today.AddYears(2);
         }
 
         [Fact]
@@ -44,19 +44,21 @@ namespace App.Tests
             string package = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(package, new[] { "http://127.0.0.1/CS0001", "http://127.0.0.1/BX0101", "http://127.0.0.1/BX0102" });
             string[] listed = null, found = null, edited = null, afterDelete = null;
-            using (DialogWatcher watcher = new DialogWatcher { Answer = DialogResult.Yes })
+            using (TabsWindow w = new TabsWindow(p => p.LineCode = "L01"))
             using (Steps steps = new Steps())
             {
-                MainForm form = Window.Open();
+                DialogWatcher watcher = w.Watcher;
+                watcher.Answer = DialogResult.Yes;
+                MainForm form = w.Form;
                 steps.Then<OrderManagerForm>(manager =>
                 {
-                    DSkinGridList grid = Window.Get<DSkinGridList>(manager, "dGridListData");
+                    DSkinGridList grid = TabsWindow.Field<DSkinGridList>(manager, "dGridListData");
                     Click(manager, "dButtonDownload");
                     Click(manager, "dButtonDownload");
                     Click(manager, "dButtonInsert");
                     listed = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
 
-                    Window.Get<TextBox>(manager, "dTextBoxQueryData").Text = "B2001";
+                    TabsWindow.Field<TextBox>(manager, "dTextBoxQueryData").Text = "B2001";
                     Click(manager, "dButtonSelect");
                     found = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
 
@@ -72,6 +74,7 @@ namespace App.Tests
                     Operate(grid, "WO-2002", "dButtonDelete");
                     afterDelete = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
 
+                    w.Choose(package);
                     Click(manager, "dButtonImport");
                     manager.Close();
                 });
@@ -82,13 +85,11 @@ namespace App.Tests
                 });
                 steps.Then<OrderModifyForm>(modify =>
                 {
-                    Window.Get<TextBox>(modify, "dTextBoxOrderNo").Text = "WO-2002";
+                    TabsWindow.Field<TextBox>(modify, "dTextBoxOrderNo").Text = "WO-2002";
                     Click(modify, "dButtonSave");
                 });
-                steps.ThenOpenFile(package);
 
-                Window.Get<Button>(form, "dButtonOrder").PerformClick();
-                form.Hide();
+                TabsWindow.Field<Button>(form, "dButtonOrder").PerformClick();
 
                 Assert.True(steps.Error == null, steps.Error + string.Join(" | ", watcher.Messages) + " listed " + string.Join(",", listed ?? new string[0]));
                 Assert.True(steps.Done);
@@ -112,10 +113,11 @@ namespace App.Tests
             [Fact]
         public void OrderInsert_WithoutBatchNumber_IsRefused()
         {
-            using (DialogWatcher watcher = new DialogWatcher())
+            using (TabsWindow w = new TabsWindow())
             using (Steps steps = new Steps())
             {
-                MainForm form = Window.Open();
+                DialogWatcher watcher = w.Watcher;
+                MainForm form = w.Form;
                 steps.Then<OrderManagerForm>(manager => Click(manager, "dButtonInsert"));
                 steps.Then<OrderInsertForm>(insert =>
                 {
@@ -124,8 +126,7 @@ namespace App.Tests
                     Click(insert, "dButtonCancel");
                     OrderManager.orderManagerForm.Close();
                 });
-                Window.Get<Button>(form, "dButtonOrder").PerformClick();
-                form.Hide();
+                TabsWindow.Field<Button>(form, "dButtonOrder").PerformClick();
 
                 Assert.True(steps.Done);
                 Assert.Equal(new[] { "请填写正确的工单信息！" }, watcher.Messages);
@@ -136,10 +137,10 @@ namespace App.Tests
         [Fact]
         public void ChoosingTheOrder_SetsOrderInfoAndTheOrderDisplay()
         {
-            using (DialogWatcher watcher = new DialogWatcher())
+            using (TabsWindow w = new TabsWindow())
             using (Steps steps = new Steps())
             {
-                MainForm form = Window.Open();
+                MainForm form = w.Form;
                 Orders.Add(new Traceability.Model.GD_WorkOrder
                 {
                     OrderSN = "SN3001", OrderNo = "WO-3001", BatchNo = "B3001", ProductCode = "P001", ProductName = "Vitamin C 100", PackingRatio = "3:1",
@@ -148,24 +149,23 @@ namespace App.Tests
                 });
                 steps.Then<OrderCheckedForm>(chooser =>
                 {
-                    Window.Get<DataGridView>(chooser, "dataGridOrders").Rows[0].Selected = true;
+                    TabsWindow.Field<DataGridView>(chooser, "dataGridOrders").Rows[0].Selected = true;
                     Click(chooser, "buttonOk");
                 });
-                Button start = Window.Get<Button>(form, "dButtonSwitch");
+                Button start = TabsWindow.Field<Button>(form, "dButtonSwitch");
                 start.PerformClick();
-                string shown = Window.Get<Label>(form, "dLabelWorkOrder").Text;
+                string shown = TabsWindow.Field<Label>(form, "dLabelWorkOrder").Text;
                 if (form.RunningState)
                 {
                     start.PerformClick();
                 }
-                form.Hide();
 
                 Assert.True(steps.Done);
                 Assert.Equal("WO-3001", OrderManager.OrderInfo.OrderNo);
                 Assert.Equal(3, OrderManager.OrderInfo.Lv1GradePackageNumbers);
                 Assert.Same(OrderManager.OrderInfo, Program.ParSettings.OrderInfo);
                 Assert.Contains("工单号：WO-3001", shown);
-                Assert.Contains("产线信息：L01", shown);
+                Assert.Contains("产线信息：" + Program.ParSettings.LineCode, shown);
             }
         }
     }

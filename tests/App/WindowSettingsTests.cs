@@ -11,36 +11,37 @@ namespace App.Tests
 {
     public class WindowSettingsTests
     {
-        private static MainForm OpenOnSettingsTab()
+        private static TabsWindow OpenOnSettingsTab()
         {
-            MainForm form = Window.Open();
-            Window.Get<TabControl>(form, "dTabControlMain").SelectedTab = Window.Get<TabPage>(form, "dTabPageSetting");
-            return form;
+            TabsWindow w = new TabsWindow();
+            w.Tab("dTabItemSetting");
+            return w;
         }
 
         private static string[] Records(Form form, int column)
         {
-            return Window.Get<DataGridView>(form, "dataGridRecords").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[column].Value).ToArray();
+            return TabsWindow.Field<DataGridView>(form, "dataGridRecords").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[column].Value).ToArray();
         }
 
         [Fact]
         public void SettingsButton_EditsAndSavesParameters_OffersRestart_MoreSettingsOpensApplicationSettings()
         {
-            using (DialogWatcher watcher = new DialogWatcher { Answer = DialogResult.No })
+            using (TabsWindow w = OpenOnSettingsTab())
             using (Steps steps = new Steps())
             {
-                MainForm form = OpenOnSettingsTab();
+                DialogWatcher watcher = w.Watcher;
+                watcher.Answer = DialogResult.No;
+                MainForm form = w.Form;
                 steps.Then<ParametersSettingsForm>(settings =>
                 {
                     TypeDescriptor.GetProperties(Program.ParSettings)["LineCode"].SetValue(Program.ParSettings, "L09");
-                    Window.Raise(Window.Get<PropertyGrid>(settings, "propertyGrid"), "OnPropertyValueChanged", new PropertyValueChangedEventArgs(null, "L01"));
-                    Window.Get<Button>(settings, "buttonSave").PerformClick();
+                    Steps.Raise(TabsWindow.Field<PropertyGrid>(settings, "propertyGrid"), "OnPropertyValueChanged", new PropertyValueChangedEventArgs(null, "L01"));
+                    TabsWindow.Field<Button>(settings, "buttonSave").PerformClick();
                 });
                 steps.Then<ApplicationSettingsForm>(app => app.Close());
-                Window.Get<Button>(form, "dButtonSetting").PerformClick();
-                Window.Get<ToolStripMenuItem>(form, "tsmiMoreSettings").PerformClick();
-                Window.Pump(300);
-                form.Hide();
+                TabsWindow.Field<Button>(form, "dButtonSetting").PerformClick();
+                TabsWindow.Field<ToolStripMenuItem>(form, "tsmiMoreSettings").PerformClick();
+                TabsWindow.Pump(300);
 
                 Assert.True(steps.Done);
                 Assert.Equal(new[] { "系统检测到您更改了设备参数，这些参数重启后生效，请问是否重启软件？" }, watcher.Messages);
@@ -75,10 +76,11 @@ namespace App.Tests
         public void SettingButtons_OpenCameraLoginAndTheManagersWithTheirRecords()
         {
             string[] users = null, products = null, teams = null;
-            using (DialogWatcher watcher = new DialogWatcher())
+            using (TabsWindow w = OpenOnSettingsTab())
             using (Steps steps = new Steps())
             {
-                MainForm form = OpenOnSettingsTab();
+                DialogWatcher watcher = w.Watcher;
+                MainForm form = w.Form;
                 steps.Then<CameraForm>(f => f.Close())
                     .Then<LoginForm>(f => f.Close())
                     .Then<UserManageForm>(f => { users = Records(f, 0); f.Close(); })
@@ -86,9 +88,8 @@ namespace App.Tests
                     .Then<TeamManagerForm>(f => { teams = Records(f, 1); f.Close(); });
                 foreach (string button in new[] { "dButtonCamera", "dButtonInterface", "dButtonUserMeter", "dButtonProductMeter", "dButtonTeamMeter" })
                 {
-                    Window.Get<Button>(form, button).PerformClick();
+                    TabsWindow.Field<Button>(form, button).PerformClick();
                 }
-                form.Hide();
 
                 Assert.True(steps.Done);
                 Assert.Null(steps.Error);

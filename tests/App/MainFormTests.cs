@@ -61,8 +61,8 @@ namespace App.Tests
                 }
                 finally
                 {
-                    // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes
-                    // (and so disposes) the same form again without end.
+                    // Not disposed: MainForm.Dispose calls Application.Exit, which closes every
+                    // window of the test run.
                     form.Hide();
                 }
             }

@@ -150,7 +150,7 @@ namespace App.Tests
         {
             Watcher.Dispose();
             stationTimer.Dispose();
-            // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes the form again without end.
+            // Not disposed: MainForm.Dispose calls Application.Exit, which closes every window of the test run.
             Form.Hide();
             Server.Stop();
             SmartNet.Helpers.AppDataPath = appData;

@@ -307,8 +307,7 @@ namespace Devices.Tests
             Call("StopThread");
             controller.CloseConnect();
             dialogs.Stop();
-            // Not disposed: MainForm.Dispose calls Application.Exit, which under mono closes the
-            // same form again without end.
+            // Not disposed: MainForm.Dispose ends the application (tests/App covers the tray exit).
             Form.Hide();
             Scanner.Dispose();
             Board?.Dispose();

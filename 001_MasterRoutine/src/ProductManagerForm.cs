@@ -12,13 +12,9 @@ namespace MasterRoutine
         public ProductManagerForm(bool reust = true, bool handle = true)
             : base("产品管理", "产品代码", "产品名称", "包装比例", "包装规格", "描述")
         {
-            foreach (string id in LoadIds(combo => ProductManager.LoadIdName(combo, "", false)))
+            foreach (ProductInfo product in ProductManager.GetAll())
             {
-                ProductInfo product = ProductManager.SelectDataById(id);
-                if (product != null)
-                {
-                    dataGridRecords.Rows.Add(product.Id, product.Name, product.RelationPackages, product.PackageSize, product.Description);
-                }
+                dataGridRecords.Rows.Add(product.Id, product.Name, product.RelationPackages, product.PackageSize, product.Description);
             }
         }
     }

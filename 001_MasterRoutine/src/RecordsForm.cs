@@ -51,23 +51,5 @@ namespace MasterRoutine
                 BackColor = Color.FromArgb(48, 166, 106);
             }
         }
-
-        /// <summary>
-        /// Ids held by a manager, read the way the order forms read them: LoadIdName fills a combo
-        /// with "id name" entries.
-        /// </summary>
-        protected static string[] LoadIds(Action<ComboBox> loadIdName)
-        {
-            using (ComboBox combo = new ComboBox())
-            {
-                loadIdName(combo);
-                string[] ids = new string[combo.Items.Count];
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    ids[i] = combo.Items[i].ToString().Split(' ')[0];
-                }
-                return ids;
-            }
-        }
     }
 }

@@ -12,13 +12,9 @@ namespace MasterRoutine
         public TeamManagerForm(bool reust = true, bool handle = true)
             : base("班组管理", "班组代码", "班组名称", "班次时长", "成员", "备注")
         {
-            foreach (string id in LoadIds(combo => WorkTeamManager.LoadIdName(combo, "", false)))
+            foreach (WorkTeamInfo team in WorkTeamManager.GetAll())
             {
-                WorkTeamInfo team = WorkTeamManager.SelectDataById(id);
-                if (team != null)
-                {
-                    dataGridRecords.Rows.Add(team.Id, team.Name, team.Duration, team.Member, team.Remarks);
-                }
+                dataGridRecords.Rows.Add(team.Id, team.Name, team.Duration, team.Member, team.Remarks);
             }
         }
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace Traceability.Reference
@@ -36,33 +35,19 @@ namespace Traceability.Reference
 
         public static event DownLoadDataEventHandler DownLoadDataEvent;
 
-        private static readonly List<WorkTeamInfo> table = new List<WorkTeamInfo>();
+        private static readonly IdNameTable<WorkTeamInfo> table = new IdNameTable<WorkTeamInfo>(p => p.Id, p => p.Name);
 
         /// <summary>
-        /// Fills the table from the download, merged in by Id. init_table empties the table first;
-        /// only_clear empties it and downloads nothing; create_entity builds the table anew from a
-        /// download that arrived (rows it lacks are dropped).
+        /// Fills the table from the download (see IdNameTable.Initialization for the flags).
         /// </summary>
         public static void Initialization(bool init_table, bool only_clear, bool create_entity)
         {
-            lock (table)
+            table.Initialization(init_table, only_clear, create_entity, () =>
             {
-                if (init_table || only_clear)
-                    table.Clear();
-                if (only_clear)
-                    return;
                 List<WorkTeamInfo> list = null;
                 DownLoadDataEvent?.Invoke(out list);
-                if (list == null)
-                    return;
-                if (create_entity)
-                    table.Clear();
-                foreach (var item in list)
-                {
-                    table.RemoveAll(p => p.Id == item.Id);
-                    table.Add(item);
-                }
-            }
+                return list;
+            });
         }
 
         /// <summary>
@@ -70,8 +55,15 @@ namespace Traceability.Reference
         /// </summary>
         public static WorkTeamInfo SelectDataById(string id)
         {
-            lock (table)
-                return table.FirstOrDefault(p => p.Id == id);
+            return table.SelectDataById(id);
+        }
+
+        /// <summary>
+        /// Every team held, in the order they arrived.
+        /// </summary>
+        public static List<WorkTeamInfo> GetAll()
+        {
+            return table.GetAll();
         }
 
         /// <summary>
@@ -80,12 +72,7 @@ namespace Traceability.Reference
         /// </summary>
         public static void LoadIdName(ComboBox combo, string keyword = "", bool empty_item = false)
         {
-            combo.Items.Clear();
-            if (empty_item)
-                combo.Items.Add("");
-            lock (table)
-                foreach (var p in table.Where(p => string.IsNullOrEmpty(keyword) || p.Id.Contains(keyword) || (p.Name ?? "").Contains(keyword)))
-                    combo.Items.Add(p.Id + " " + p.Name);
+            table.LoadIdName(combo, keyword, empty_item);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using SmartNet;
 
@@ -9,8 +8,9 @@ namespace MasterRoutine
     /// <summary>
     /// 参数设置
     /// Program.ParSettings in a property grid (its Category and Description attributes group and
-    /// describe the rows). Edits apply to the settings at once; Save writes ParametersConfig.json
-    /// and, when a value was changed, sets ReStartEnable so the main window offers the restart.
+    /// describe the rows). Edits apply to the settings at once; Save closes the dialog and, when a
+    /// value was changed, sets ReStartEnable; the main window then saves ParametersConfig.json and
+    /// offers the restart.
     /// </summary>
     public class ParametersSettingsForm : FormBase
     {
@@ -49,7 +49,6 @@ namespace MasterRoutine
             {
                 Program.ParSettings.ReStartEnable = true;
             }
-            Program.ParSettings.Save(Path.Combine(Program.PersonalFolder, "ParametersConfig.json"));
             DebugHelper.WriteLine("参数设置已保存.");
             DialogResult = DialogResult.OK;
         }

@@ -36,13 +36,21 @@ namespace TraceServer
         }
 
         /// <summary>
-        /// Loads the data file (default: seed.json next to the assembly) and starts listening.
+        /// Loads the data file (default: seed.json next to the assembly) and starts listening; port 0
+        /// takes a free port (read it back from Port).
         /// </summary>
         public void Start(int port, string dataFile = null)
         {
             dataFile = dataFile ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json");
             seed = JObject.Parse(File.ReadAllText(dataFile, Encoding.UTF8));
             Load();
+            if (port == 0)
+            {
+                var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
             Port = port;
             listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");

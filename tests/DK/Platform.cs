@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Traceability;
 using Traceability.DK;
@@ -23,12 +21,8 @@ namespace DK.Tests
 
         private static TraceServer.TraceServer StartServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             var server = new TraceServer.TraceServer();
-            server.Start(port);
+            server.Start(0);
             return server;
         }
 

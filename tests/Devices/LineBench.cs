@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -67,12 +65,8 @@ namespace Devices.Tests
 
         private static TraceServer.TraceServer StartServer()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             TraceServer.TraceServer server = new TraceServer.TraceServer();
-            server.Start(port);
+            server.Start(0);
             return server;
         }
 

@@ -26,6 +26,7 @@ namespace MasterRoutine
         private BarTenderHelper printer;
         private SmartBoardCard smartBC;
         private Scanner scanner;
+        private SiemensTcpNet plc;
 
         //线程标识
         private bool ExitState = false;
@@ -449,8 +450,9 @@ namespace MasterRoutine
         /// </summary>
         /// <param name="MCUModel"></param>
         /// <param name="scanModel"></param>
+        /// <param name="plcModel"></param>
         /// <returns></returns>
-        public bool OpenConnect(ProtocolModel MCUModel, ProtocolModel scanModel)
+        public bool OpenConnect(ProtocolModel MCUModel, ProtocolModel scanModel, ProtocolModel plcModel)
         {
             try
             {
@@ -487,6 +489,17 @@ namespace MasterRoutine
                             smartBC.ErrEvent += SmartBoardCard_ErrEvent;
                             smartBC.StartJob();
                         }
+                    }
+                }
+
+                //打开PLC
+                if (done && plcModel.DeviceUseEnable)
+                {
+                    plc = new SiemensTcpNet(HslCommunication.Profinet.Siemens.SiemensPLCS.S1200);
+                    if (!plc.OpenConnect(plcModel.IPAdress, plcModel.IPPort))
+                    {
+                        MessageInfo += "PLC打开失败:" + plc.Message + "\r\n";
+                        done = false;
                     }
                 }
 
@@ -571,6 +584,10 @@ namespace MasterRoutine
                 smartBC.StopJob();
                 smartBC.CloseConnect();
             }
+            if (plc != null)
+            {
+                plc.CloseConnect();
+            }
             // The scanner is closed only if it was opened.
             if (ScanState)
             {
@@ -616,24 +633,26 @@ namespace MasterRoutine
             if (SettingPara != null)
             {
                 //写入PLC动作
-                if (SettingPara.HardwarePLCData.Count > 0)
+                if (SettingPara.HardwarePLCData.Count > 0 && plc != null)
                 {
                     foreach (HardwarePLCModel item in SettingPara.HardwarePLCData)
                     {
                         DebugHelper.WriteLine(string.Format("PLCSetting:{0}", item.ToString()));
                         try
                         {
+                            bool written = false;
                             switch (item.AddrType)
                             {
                                 case PLCWriteType.Coil:
-                                    Convert.ToBoolean(item.Value);
+                                    written = plc.WriteValue(item.Address, Convert.ToBoolean(item.Value));
                                     break;
                                 case PLCWriteType.HoldRegisters:
-                                    Convert.ToInt16(item.Value);
+                                    written = plc.WriteValue(item.Address, Convert.ToInt16(item.Value));
                                     break;
                                 case PLCWriteType.Discrete:
                                     break;
                             }
+                            DebugHelper.WriteLine(string.Format("PLCSetting:{0};{1}", item.ToString(), written ? "写入成功!" : "写入失败!"));
                         }
                         catch (Exception ex)
                         {
@@ -737,6 +756,9 @@ namespace MasterRoutine
         /// </summary>
         public void SoftReset()
         {
+            // Like StartJob, the codes of the unfinished box are discarded.
+            OCRIndex = 0;
+            Lv1BarcodeList.Clear();
             if (smartBC != null)
             {
                 smartBC.Set(Enum_CMD.SoftReset);

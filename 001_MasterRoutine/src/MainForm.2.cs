@@ -174,7 +174,7 @@ namespace MasterRoutine
 			Controller.PrinterMode = Path.Combine(Program.TemplateFolder, Program.ParSettings.Printer12Lv2Mode);
 			// A device failure is reported but startup continues, so the form still opens without
 			// hardware.
-			DeviceReady = Controller.OpenConnect(Program.ParSettings.PmSBC, Program.ParSettings.PmScanner);
+			DeviceReady = Controller.OpenConnect(Program.ParSettings.PmSBC, Program.ParSettings.PmScanner, Program.ParSettings.PmPLC);
 			if (!DeviceReady)
 			{
 				MessageBoxTips.Show("打开设备失败:" + Controller.MessageInfo, "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -702,8 +702,10 @@ namespace MasterRoutine
 
         private void SoftResetMethod()
         {
-            // Reset clears only the temporary duplicate records of the four checkers, together
-            // with the printer counters. Persisted records are not touched.
+            // Reset tells the board, drops the unfinished box and clears the temporary duplicate
+            // records of the four checkers, together with the counters. Persisted records are not
+            // touched.
+            Controller.SoftReset();
             checkRepeat1.TempClear();
             checkRepeat2.TempClear();
             checkRepeat3.TempClear();

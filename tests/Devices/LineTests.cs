@@ -3,6 +3,7 @@ using DSkin.DirectUI;
 using MasterRoutine;
 using MasterRoutine.SpaceRelation;
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -147,23 +148,50 @@ namespace Devices.Tests
         }
 
         [Fact]
-        public void ResetButton_ClearsTemporaryRecordsAndCounters()
+        public void ResetButton_ClearsTemporaryRecordsAndCounters_TellsTheBoard_DropsTheOpenBox()
         {
             LineBench.Run("3:1", b =>
             {
                 b.Click("dButtonSwitch");
-                b.Scan(b.Code(1));
-                Assert.True(LineBench.Until(() => b.Rows("dGridListLv1Data").Length == 1));
-                Assert.Equal(1, CounterInfo.Scan12Lv1_OKCounter);
+                b.Scan(b.Code(1), b.Code(2));
+                Assert.True(LineBench.Until(() => b.Rows("dGridListLv1Data").Length == 2));
+                Assert.Equal(2, CounterInfo.Scan12Lv1_OKCounter);
 
                 b.Click("dButtonCheck");
                 Assert.Equal(0, CounterInfo.GoodsCounter);
                 Assert.Equal(0, CounterInfo.Scan12Lv1_OKCounter);
                 Assert.Equal(0, CounterInfo.Lv1_Counter);
-                // Its temporary record is gone, so the same code is no repeat.
-                b.Scan(b.Code(1));
-                Assert.True(LineBench.Until(() => b.Rows("dGridListLv1Data").Length == 2));
-                Assert.Equal("OK", b.Rows("dGridListLv1Data")[1][2]);
+                Assert.True(LineBench.Until(() => b.Board.Received.Last() == "SoftReset"));
+                // Their temporary records are gone, so the same codes are no repeats and start a
+                // fresh box.
+                b.Scan(b.Code(1), b.Code(2), b.Code(3));
+                Assert.True(LineBench.Until(() => b.Stored().Length == 3));
+                Assert.Equal(new[] { "OK", "OK", "OK" }, b.Rows("dGridListLv1Data").Skip(2).Select(r => r[2]));
+                Assert.Equal(new[] { b.Code(1), b.Code(2), b.Code(3) }, b.Stored().Select(r => r.Lv1Code));
+                output.WriteLine("board: " + string.Join(", ", b.Board.Received));
+                output.WriteLine("box: " + string.Join(" ", b.Stored().Select(r => r.Lv1Code + " -> " + r.Lv2Code)));
+            });
+        }
+
+        [Fact]
+        public void StartButton_WritesThePlcItems()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                b.Click("dButtonSwitch");
+                SiemensTcpNet plc = LineBench.Get<SiemensTcpNet>(b.Get<LevelRelation>("Controller"), "plc");
+                Assert.True(plc.ReadBitValue("M0.1"));
+                Assert.Equal(-7, plc.ReadWValue("DB1.0"));
+                string log = string.Join("\n", Directory.GetFiles(Path.Combine(SmartNet.Helpers.AppDataPath, "Logs")).Select(File.ReadAllText));
+                Assert.Contains("PLCSetting:M0.1(Coil)=true;写入成功!", log);
+                Assert.Contains("PLCSetting:DB1.0(HoldRegisters)=-7;写入成功!", log);
+            }, p =>
+            {
+                p.PmPLC.DeviceUseEnable = true;
+                p.PmPLC.IPAdress = "127.0.0.1";
+                p.PmPLC.IPPort = 102;
+                p.HardwareList.Last().HardwarePLCData.Add(new HardwarePLCModel { Address = "M0.1", AddrType = PLCWriteType.Coil, Value = "true" });
+                p.HardwareList.Last().HardwarePLCData.Add(new HardwarePLCModel { Address = "DB1.0", AddrType = PLCWriteType.HoldRegisters, Value = "-7" });
             });
         }
 

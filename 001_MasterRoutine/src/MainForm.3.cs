@@ -758,8 +758,8 @@ namespace MasterRoutine
             if (Program.ParSettings.CheckCloudFlag || Program.ParSettings.AutoUploadFlag)
             {
                 // The stopwatch acts as a gate. The host is pinged only when the stopwatch is
-                // stopped, and stopping it after 300000 ms (5 minutes) lets the next tick ping
-                // again.
+                // stopped, and resetting it (stopped, back to 0) after 300000 ms (5 minutes) lets
+                // the next tick ping again and start the next 5 minutes.
                 if (stopwatch.IsRunning == false)
                 {
                     var reply = PingHelper.PingHost(Program.ParSettings.PingAddress, 1000, 4, 100);
@@ -776,7 +776,7 @@ namespace MasterRoutine
                 //大于5分钟重新检测断网情况。
                 if (stopwatch.ElapsedMilliseconds > 300000)
                 {
-                    stopwatch.Stop();
+                    stopwatch.Reset();
                 }
             }
 

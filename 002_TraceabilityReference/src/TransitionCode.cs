@@ -60,6 +60,7 @@ namespace Traceability.Reference
             }
 
             prodId = prodid;            
+            dateOA = DateTime.Now.ToOADate().ToString().Substring(0, 5);
 
             return true;
         }

@@ -110,5 +110,14 @@ namespace Data.Tests
             int next = int.Parse(c1.Substring(4)) % 999999 + 1;
             Assert.Equal("B" + oa.Substring(2, 3) + next.ToString().PadLeft(6, '0'), second.GetCode());
         }
+
+        [Fact]
+        public void TransitionCode_IniInsteadOfOpen_GivesTheDayAndACounter()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(SmartNet.Helpers.AppDataPath, "registry"));
+            var station = new TransitionCode();
+            Assert.True(station._Ini("F"));
+            Assert.Equal("F" + oa.Substring(2, 3) + "000001", station.GetCode());
+        }
     }
 }

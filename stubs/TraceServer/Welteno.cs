@@ -88,8 +88,13 @@ namespace TraceServer
                     return StoreCodes(JArray.Parse(req.Body).Children<JObject>().ToList(), false);
                 case "produce/getqrcode":
                     {
-                        // type 1: the code and the codes packed in it; 2: the codes packed in it; else: the code only.
-                        return W(200, "查询成功", new JArray(Select(req.Q("qrcode"), req.Q("type")).Select(QueryVo)));
+                        // type 1: the code and the codes packed in it; 2: the codes packed in it; 3: the code it is
+                        // packed in; else: the code only. Nothing found is an error, as for deleteqrcode.
+                        string qr = req.Q("qrcode"), type = req.Q("type");
+                        var found = Select(qr, type);
+                        if (type == "3")
+                            found = found.SelectMany(c => Select((string)c["parent_qrcode"], "")).ToList();
+                        return found.Count == 0 ? W(404, "条码不存在:" + qr) : W(200, "查询成功", new JArray(found.Select(QueryVo)));
                     }
                 case "produce/replaceqrcode":
                     {
@@ -200,7 +205,8 @@ namespace TraceServer
                 vo[key] = o[key];
             vo["team_name"] = teams.FirstOrDefault(t => (string)t["code"] == (string)o["team_code"])?["name"];
             vo["product_name"] = products.FirstOrDefault(p => (string)p["code"] == (string)o["product_code"])?["name"];
-            vo["packing_number"] = rel?["child_quantity"]?.ToString();
+            // "items:boxes", as the program reads an order's packing ratio.
+            vo["packing_number"] = rel == null ? null : rel["child_quantity"] + ":1";
             vo["packing_unit"] = rel?["packing_unit_name"];
             vo["packing_level"] = rel?["packing_unit_levle"] ?? 1;
             return vo;

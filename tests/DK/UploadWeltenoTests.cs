@@ -43,7 +43,7 @@ namespace DK.Tests
             var messages = Run("SN-2002", "WO-2002", "P002");
 
             Assert.Contains("第1次数据上传成功..2", messages);
-            var held = InterfaceDockingWelteno.Getqrcode(Platform.Url, "S-02", 3, out string info).Single();
+            var held = InterfaceDockingWelteno.Getqrcode(Platform.Url, "S-02", 1, out string info).Single();
             Assert.Equal("1", held.packing_unit_levle);
             Assert.Equal(2, new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNumByOrderSNAndUpLoadState("SN-2002", true));
         }

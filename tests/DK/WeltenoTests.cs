@@ -43,9 +43,10 @@ namespace DK.Tests
 
             Assert.True(Replaceqrcode(Platform.Url, "Z-0003", "Z-0005", "L01", out info), info);
             Assert.Equal("Z-BOX", JsonConvert.DeserializeObject<dynamic>(Platform.Server.Held("welteno", "Z-0005")).parent_qrcode.ToString());
-            Assert.Empty(Getqrcode(Platform.Url, "Z-0003", 3, out info));
+            Assert.Equal("Z-BOX", Getqrcode(Platform.Url, "Z-0005", 3, out info).Single().qrcode);
+            Assert.Null(Getqrcode(Platform.Url, "Z-0003", 3, out info));
             Assert.True(Deleteqrcode(Platform.Url, "Z-BOX", 1, "L01", out info), info);
-            Assert.Empty(Getqrcode(Platform.Url, "Z-BOX", 1, out info));
+            Assert.Null(Getqrcode(Platform.Url, "Z-BOX", 1, out info));
 
             Assert.True(CompletionOrders(Platform.Url, "WO-3001", "B3001", "P002", 4, 1, 0, 0, out info), info);
             Assert.Empty(DownloadOrders(Platform.Url, "WO-3001", "L01", out info));

@@ -182,10 +182,15 @@ namespace DSkin.Controls
         private bool bindingDirty;
         private int firstRow;
 
+        /// <summary>Shown while the columns are wider than the grid; painting and clicks are shifted by its value.</summary>
+        private readonly System.Windows.Forms.HScrollBar horizontal = new System.Windows.Forms.HScrollBar { Dock = DockStyle.Bottom, Visible = false };
+
         public DSkinGridList()
         {
             Columns = new DSkinGridListColumnCollection(this);
             rows = new DSkinGridListRowCollection(this);
+            horizontal.ValueChanged += (s, e) => Invalidate();
+            Controls.Add(horizontal);
         }
 
         public DSkinGridListColumnCollection Columns { get; }
@@ -325,7 +330,7 @@ namespace DSkin.Controls
         /// <summary>Client rectangle of a cell of a row shown at the given place on screen.</summary>
         private Rectangle CellBounds(int visibleRow, DSkinGridListColumn column)
         {
-            int x = 0;
+            int x = -horizontal.Value;
             foreach (DSkinGridListColumn c in VisibleColumns())
             {
                 if (c == column)
@@ -342,6 +347,14 @@ namespace DSkin.Controls
             Graphics g = e.Graphics;
             Font headerFont = HeaderFont ?? Font;
             int x = 0;
+            foreach (DSkinGridListColumn c in VisibleColumns())
+                x += c.Width;
+            horizontal.Visible = x > ClientSize.Width;
+            horizontal.Maximum = Math.Max(0, x - 1);
+            horizontal.LargeChange = Math.Max(1, ClientSize.Width);
+            horizontal.SmallChange = 20;
+            horizontal.Value = Math.Max(0, Math.Min(horizontal.Value, x - ClientSize.Width));
+            x = -horizontal.Value;
             using (Pen line = new Pen(GridLineColor.IsEmpty ? Color.LightGray : GridLineColor))
             {
                 foreach (DSkinGridListColumn c in VisibleColumns())

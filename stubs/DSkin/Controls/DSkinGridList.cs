@@ -183,7 +183,7 @@ namespace DSkin.Controls
         private int firstRow;
 
         /// <summary>Shown while the columns are wider than the grid; painting and clicks are shifted by its value.</summary>
-        private readonly System.Windows.Forms.HScrollBar horizontal = new System.Windows.Forms.HScrollBar { Dock = DockStyle.Bottom, Visible = false };
+        private readonly System.Windows.Forms.HScrollBar horizontal = new System.Windows.Forms.HScrollBar { Dock = DockStyle.Bottom, Visible = false, SmallChange = 20 };
 
         public DSkinGridList()
         {
@@ -352,7 +352,6 @@ namespace DSkin.Controls
             horizontal.Visible = x > ClientSize.Width;
             horizontal.Maximum = Math.Max(0, x - 1);
             horizontal.LargeChange = Math.Max(1, ClientSize.Width);
-            horizontal.SmallChange = 20;
             horizontal.Value = Math.Max(0, Math.Min(horizontal.Value, x - ClientSize.Width));
             x = -horizontal.Value;
             using (Pen line = new Pen(GridLineColor.IsEmpty ? Color.LightGray : GridLineColor))

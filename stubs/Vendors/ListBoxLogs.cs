@@ -64,13 +64,15 @@ namespace SmartNet
                 {
                     listBox.Items.RemoveAt(0);
                 }
+                string text = time + "  " + description;
                 listBox.Items.Add(new DuiLabel
                 {
-                    Text = time + "  " + description,
+                    Text = text,
                     Tag = description,
                     ForeColor = LevelColor(level),
                     Width = listBox.Width - listBox.ScrollBarWidth,
-                    Height = 22,
+                    // 22 px for each line of the text, so a multi-line entry shows every line.
+                    Height = 22 * text.TrimEnd().Split('\n').Length,
                     TextAlign = ContentAlignment.MiddleLeft
                 });
                 listBox.Value = double.MaxValue;

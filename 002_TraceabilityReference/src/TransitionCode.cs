@@ -61,6 +61,7 @@ namespace Traceability.Reference
 
             prodId = prodid;            
             dateOA = DateTime.Now.ToOADate().ToString().Substring(0, 5);
+            int.TryParse(ReadRegister(myKey), out nuber);
 
             return true;
         }
@@ -93,9 +94,10 @@ namespace Traceability.Reference
         {
             RegistryKey cub = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion");
             object value = cub.GetValue(keyName);
+            cub.Close();
             if (value == null)
             {
-                // Writes the current nuber, 0 before _Open sets it, when the value is missing.
+                // Writes the current nuber, 0 before _Open or _Ini sets it, when the value is missing.
                 WriteRegister(myKey, nuber.ToString());
                 return "0";
             }

@@ -112,12 +112,16 @@ namespace Data.Tests
         }
 
         [Fact]
-        public void TransitionCode_IniInsteadOfOpen_GivesTheDayAndACounter()
+        public void TransitionCode_IniInsteadOfOpen_GivesTheDayAndCountsOn()
         {
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(SmartNet.Helpers.AppDataPath, "registry"));
+            var first = new TransitionCode();
+            first._Open("A");
+            int next = int.Parse(first.GetCode().Substring(4)) % 999999 + 1;
+
             var station = new TransitionCode();
             Assert.True(station._Ini("F"));
-            Assert.Equal("F" + oa.Substring(2, 3) + "000001", station.GetCode());
+            Assert.Equal("F" + oa.Substring(2, 3) + next.ToString().PadLeft(6, '0'), station.GetCode());
         }
     }
 }

@@ -47,20 +47,14 @@ namespace MasterRoutine
         public bool Loading(string[] values)
         {
             bool result = false;
+            ArrayList items = new ArrayList();
             try
             {
-                // Taken before Clear so the finally block can release it; if EnterWriteLock
-                // throws, IsWriteLockHeld stays false and nothing is released.
-                lockSlim.EnterWriteLock();
-
-                // Clear runs first, so if values is null or an item is null the catch returns
-                // false and the list is left empty or partly filled.
-                dataArrayList.Clear();
-
                 for (int i = 0; i < values.Length; i++)
                 {
                     // Pumps window messages every 100 items, e.g. after items 100, 200, 300, so a
-                    // long load keeps the UI responsive. The write lock stays held meanwhile.
+                    // long load keeps the UI responsive. The items are gathered apart meanwhile,
+                    // so calls made by those messages see the former data and no lock is held.
                     if ((i + 1) % 100 == 0)
                     {
                         Application.DoEvents();
@@ -70,9 +64,17 @@ namespace MasterRoutine
                     string item = values[i].Trim();
                     if (item.Length > 0)
                     {
-                        dataArrayList.Add(item);
+                        items.Add(item);
                     }
                 }
+
+                // Taken only once the items are gathered, inside the try so the finally block can
+                // release it; if EnterWriteLock throws, IsWriteLockHeld stays false and nothing is
+                // released. If values is null or an item is null, the catch returns false first
+                // and the former data stay.
+                lockSlim.EnterWriteLock();
+                dataArrayList.Clear();
+                dataArrayList.AddRange(items);
 
                 // Lookup's binary search depends on this order matching data.CompareTo, which
                 // compares by the current culture just as the default Sort comparer does.
@@ -218,6 +220,7 @@ namespace MasterRoutine
             int index;
             try
             {
+                lockSlim.EnterReadLock();
                 int found = Lookup(data, out bool result);
                 if (result)
                 {
@@ -232,6 +235,13 @@ namespace MasterRoutine
             {
                 Message = exc.Message;
                 index = -2;
+            }
+            finally
+            {
+                if (lockSlim.IsReadLockHeld)
+                {
+                    lockSlim.ExitReadLock();
+                }
             }
             return index;
         }
@@ -320,7 +330,7 @@ namespace MasterRoutine
                 }
                 else
                 {
-                    dataArrayList.Add(data);
+                    index = dataArrayList.Add(data);
                 }
 
                 return index;
@@ -383,6 +393,7 @@ namespace MasterRoutine
         /// </summary>
         public void Dispose()
         {
+            lockSlim.Dispose();
         }
 
         #endregion

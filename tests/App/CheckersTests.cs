@@ -2,6 +2,8 @@ using MasterRoutine;
 using SmartNet;
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace App.Tests
@@ -35,6 +37,30 @@ namespace App.Tests
             {
                 Helpers.AppDataPath = appData;
             }
+        }
+
+        [Fact]
+        public void CodeBuffer_FirstInsertSucceeds_CallsPumpedDuringALongLoadUseTheFormerCodes()
+        {
+            ProcessingBuffer buffer = new ProcessingBuffer();
+            Assert.True(buffer.InsertData("B1", out string info), info);
+            Assert.True(buffer.Checking("B1", out info), info);
+
+            bool found = false, inserted = false;
+            using (Control control = new Control())
+            {
+                // Runs on this thread while Loading pumps window messages.
+                control.CreateControl();
+                control.BeginInvoke((Action)(() =>
+                {
+                    found = buffer.Checking("B1", out _);
+                    inserted = buffer.InsertData("C1", out _);
+                }));
+                Assert.True(buffer.Loading(Enumerable.Range(0, 300).Select(i => "K" + i).ToArray()), buffer.Message);
+            }
+            Assert.True(found);
+            Assert.True(inserted);
+            Assert.True(buffer.Checking("K299", out info), info);
         }
     }
 }

@@ -82,8 +82,9 @@ namespace MasterRoutine
         /// </summary>
         public static void WaitParametersConfig()
         {
-            // Blocks only while the parameters are still missing.
-            if (ParSettings == null)
+            // Blocks only while the parameters or their default preset are still missing; the
+            // background load assigns the parameters before it fills in the preset.
+            if (ParSettings?.DefaultPara == null)
             {
                 ConfigResetEvent.WaitOne();
             }

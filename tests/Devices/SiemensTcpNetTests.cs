@@ -32,14 +32,20 @@ namespace Devices.Tests
         }
 
         [Fact]
-        public void Closed_WriteFailsAndReadsGiveMinusOne()
+        public void Closed_WriteFails_ReadsGiveMinusOneWithTheReason()
         {
             SiemensTcpNet plc = new SiemensTcpNet(SiemensPLCS.S1500);
             plc.OpenConnect("127.0.0.1", 102);
             plc.CloseConnect();
             Assert.False(plc.WriteValue("DB1.0", (short)3));
             Assert.Equal(-1, plc.ReadWValue("DB1.0"));
+            Assert.Equal("未连接PLC", plc.Message);
+            plc.Message = "";
             Assert.Equal(-1, plc.ReadDWValue("DB1.4"));
+            Assert.Equal("未连接PLC", plc.Message);
+            plc.Message = "";
+            Assert.False(plc.ReadBitValue("M100.0"));
+            Assert.Equal("未连接PLC", plc.Message);
         }
     }
 }

@@ -250,7 +250,9 @@ namespace MasterRoutine.SpaceRelation
                     }
                     else
                     {
-                        // A failed bit read returns false, the same as a bit that is off.
+                        // A failed bit read returns false, the same as a bit that is off; Message
+                        // then holds the reason.
+                        this.Message = readResult.Message;
                         return false;
                     }
                 }
@@ -282,7 +284,8 @@ namespace MasterRoutine.SpaceRelation
                     else
                     {
                         // A failed read returns -1, which looks the same as a register that really
-                        // holds -1. Callers cannot tell the two apart.
+                        // holds -1; Message then holds the reason.
+                        this.Message = readResult.Message;
                         return -1;
                     }
                 }
@@ -313,6 +316,7 @@ namespace MasterRoutine.SpaceRelation
                     }
                     else
                     {
+                        this.Message = readResult.Message;
                         return -1;
                     }
                 }

@@ -57,6 +57,25 @@ namespace Devices.Tests
         }
 
         [Fact]
+        public void PortClosedUnderTheJob_ErrorIsReported_StopEndsWork()
+        {
+            using (BoardBench bench = new BoardBench())
+            {
+                // The job writes one parameter a millisecond, so the port closes while it writes.
+                for (byte key = 100; key < 200; key++)
+                {
+                    bench.Card.Set(key, 1);
+                }
+                bench.Card.StartJob();
+                Thread.Sleep(20);
+                bench.Card.CloseConnect();
+                Assert.True(SpinWait.SpinUntil(() => bench.EventList().Length > 0, 3000));
+                bench.Card.StopJob();
+                Assert.False(bench.Card.Working);
+            }
+        }
+
+        [Fact]
         public void SilentBoard_AddressAndQueryFail()
         {
             using (BoardBench bench = new BoardBench(playBoard: false))

@@ -222,11 +222,10 @@ namespace MasterRoutine.SpaceRelation
             m_Comm.DiscardInBuffer();
             m_Comm.Write(SendBuffer, 0, i); // 发送请求命令
             Thread.Sleep(500);
-            // machineByte is updated before the reply check, so it keeps the new value even if the
-            // device never answers.
-            machineByte = hostAddr;
-            if (WaitReply() == machineByte)
+            // The device answers with the new address; only then do later frames use it.
+            if (WaitReply() == hostAddr)
             {
+                machineByte = hostAddr;
                 return true;
             }
 
@@ -277,45 +276,55 @@ namespace MasterRoutine.SpaceRelation
 
             do
             {
-                if (m_Comm.IsOpen)
+                try
                 {
-                    this.SetParameter();
-                    this.SetCommand();
-
-                    count++;
-                    if(count > 100)
+                    if (m_Comm.IsOpen)
                     {
-                        count = 0;
-                    }
+                        this.SetParameter();
+                        this.SetCommand();
 
-                    // 读取查询
-                    inReply = this.Get_Reply();
-                    // Each byte received is treated as one event code: 26 to 29 map to
-                    // InspectEvent, and anything else is reported through ErrEvent.
-                    if (inReply != -1)
-                    {
-                        switch (inReply)
+                        count++;
+                        if(count > 100)
                         {
-                            case 26: // 卡片在检测区允许通过
-                                this.InspectEvent?.Invoke(0);
-                                break;
+                            count = 0;
+                        }
 
-                            case 27: // 卡片在检测区不允许通过
-                                this.InspectEvent?.Invoke(-1);
-                                break;
+                        // 读取查询
+                        inReply = this.Get_Reply();
+                        // Each byte received is treated as one event code: 26 to 29 map to
+                        // InspectEvent, and anything else is reported through ErrEvent.
+                        if (inReply != -1)
+                        {
+                            switch (inReply)
+                            {
+                                case 26: // 卡片在检测区允许通过
+                                    this.InspectEvent?.Invoke(0);
+                                    break;
 
-                            case 28: // 卡片己装满
-                                this.InspectEvent?.Invoke(-2);
-                                break;
+                                case 27: // 卡片在检测区不允许通过
+                                    this.InspectEvent?.Invoke(-1);
+                                    break;
 
-                            case 29: // 委托方应该请求系统区的报警信息
-                                this.InspectEvent?.Invoke(-3);
-                                break;
-                            default:
-                                this.ErrEvent?.Invoke("收到SBC指令:" + inReply);
-                                break;
+                                case 28: // 卡片己装满
+                                    this.InspectEvent?.Invoke(-2);
+                                    break;
+
+                                case 29: // 委托方应该请求系统区的报警信息
+                                    this.InspectEvent?.Invoke(-3);
+                                    break;
+                                default:
+                                    this.ErrEvent?.Invoke("收到SBC指令:" + inReply);
+                                    break;
+                            }
                         }
                     }
+                }
+                catch (Exception err)
+                {
+                    // The port closed or failed under this pass: the error is reported and the
+                    // loop goes on, skipping the port while it stays closed.
+                    message = err.Message;
+                    this.ErrEvent?.Invoke(err.Message);
                 }
                 Thread.Sleep(1);
             } while (!ExitMonitorJob);

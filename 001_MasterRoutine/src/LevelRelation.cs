@@ -380,8 +380,10 @@ namespace MasterRoutine
                         Directory.CreateDirectory(FailImagePath);
                     }
 
-                    Bitmap image = new Bitmap(mStream);
-                    image.Save(Path.Combine(FailImagePath, im.FileName), im.SaveFormat);
+                    using (Bitmap image = new Bitmap(mStream))
+                    {
+                        image.Save(Path.Combine(FailImagePath, im.FileName), im.SaveFormat);
+                    }
 
                     // 关闭流
                     mStream.Close();

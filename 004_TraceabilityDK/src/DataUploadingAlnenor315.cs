@@ -68,19 +68,18 @@ namespace Traceability.DK
             var _product = ProductManager.SelectDataById(productID);
             if (_product != null && _product.Id != null)
             {
-                // RelationPackages is read as "a:b"; fewer than two parts ends the job with the
-                // failure completion message.
-                var packageArr = _product.RelationPackages.Split(new char[] { ':' });
-                if (packageArr.Length < 2)
+                // RelationPackages is read as "a:b"; fewer than two parts, a part that is not a
+                // number or a zero second part ends the job with the failure completion message.
+                var packageArr = (_product.RelationPackages ?? "").Split(new char[] { ':' });
+                if (packageArr.Length < 2 || !int.TryParse(packageArr[0], out int lv1) || !int.TryParse(packageArr[1], out int lv2) || lv2 == 0)
                 {
                     MessageEvent?.Invoke("产品包装比例不对." + _product.RelationPackages);
                     CompleteEvent?.Invoke("数据上传异常结束..");
                     exitJob = false;
                     return;
                 }
-                // Integer division, e.g. "12:2" gives 6 and "5:2" gives 2; a zero second part
-                // throws and the thread ends without a completion event.
-                Lv1GradePackageNumbers = Convert.ToInt32(packageArr[0]) / Convert.ToInt32(packageArr[1]);
+                // Integer division, e.g. "12:2" gives 6 and "5:2" gives 2.
+                Lv1GradePackageNumbers = lv1 / lv2;
 
                 MessageEvent?.Invoke("正在上传关联数据..");
                 // Failures inside the upload are only reported as messages, so the job still

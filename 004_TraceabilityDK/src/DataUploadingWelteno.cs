@@ -62,7 +62,7 @@ namespace Traceability.DK
             var workOrder = new GD_WorkOrder(DBType).GetCodeModels_FromStrWhere(" OrderSN='" + orderSN + "'");
             if (_product != null && _product.Id != null && workOrder != null)
             {
-                var packageArr = _product.RelationPackages.Split(new char[] { ':' });
+                var packageArr = (_product.RelationPackages ?? "").Split(new char[] { ':' });
                 if (packageArr.Length < 2)
                 {
                     MessageEvent?.Invoke("产品包装比例不对." + _product.RelationPackages);
@@ -70,18 +70,17 @@ namespace Traceability.DK
                     exitJob = false;
                     return;
                 }
-                // Only exactly two ratio parts are accepted; three or more go to the else branch
-                // and end with the failure completion message.
-                if (packageArr.Length == 2)
+                // Only exactly two numeric ratio parts with a non-zero second part are accepted;
+                // anything else goes to the else branch and ends with the failure completion message.
+                if (packageArr.Length == 2 && int.TryParse(packageArr[0], out int lv1) && int.TryParse(packageArr[1], out int lv2) && lv2 != 0)
                 {
 
                     // The work order is sent first and its failure is only reported, so the
                     // relation upload still runs.
                     UpLoadWorkOrder(workOrder);
-                    // Both levels get the same integer quotient, e.g. "6:1" gives 6; a zero
-                    // divisor throws and the thread ends without a completion event.
-                    Lv1GradePackageNumbers = Convert.ToInt32(packageArr[0]) / Convert.ToInt32(packageArr[1]);
-                    Lv2GradePackageNumbers = Convert.ToInt32(packageArr[0]) / Convert.ToInt32(packageArr[1]);
+                    // Both levels get the same integer quotient, e.g. "6:1" gives 6.
+                    Lv1GradePackageNumbers = lv1 / lv2;
+                    Lv2GradePackageNumbers = lv1 / lv2;
 
                     MessageEvent?.Invoke("正在上传关联数据..");
                     // A ratio of 1 means single items with no box, so codes go up flat; any other

@@ -49,5 +49,19 @@ namespace DK.Tests
             Assert.Null(Platform.Server.Held("eldeto", "M-03"));
             Assert.Equal(3, new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNumByOrderSNAndUpLoadState("SN-4002", true));
         }
+
+        [Theory]
+        [InlineData("6:0")]
+        [InlineData(null)]
+        public void Alnenor315_unusable_ratio_ends_the_job(string ratio)
+        {
+            Platform.NewDatabase();
+            Platform.AddProduct("P-R", ratio);
+
+            var messages = Platform.RunJob((m, c) => { DataUploadingAlnenor315.MessageEvent += m.Invoke; DataUploadingAlnenor315.CompleteEvent += c.Invoke; },
+                () => DataUploadingAlnenor315.StartHandle("SN-4003", "WO-4003", "BWO-4003", "P-R", DBType.Sqlite, Platform.Url));
+
+            Assert.Equal(new[] { "产品包装比例不对." + ratio, "数据上传异常结束.." }, messages);
+        }
     }
 }

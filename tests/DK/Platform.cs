@@ -56,6 +56,18 @@ namespace DK.Tests
             }
         }
 
+        /// <summary>
+        /// Adds one product with this packing ratio to ProductManager, as a download would.
+        /// </summary>
+        public static void AddProduct(string id, string ratio)
+        {
+            ProductManager.DownLoadDataEventHandler one = (string content, out List<ProductInfo> list) => list = new List<ProductInfo> { new ProductInfo { Id = id, Name = id, RelationPackages = ratio } };
+            ProductManager.DownLoadDataEvent -= Download;
+            ProductManager.DownLoadDataEvent += one;
+            ProductManager.Initialization(init_table: false, only_clear: false, create_entity: false);
+            ProductManager.DownLoadDataEvent -= one;
+        }
+
         public static void AddOrder(string orderSN, string orderNo, string productCode)
         {
             new Traceability.BLL.GD_WorkOrder(DBType.Sqlite).Add(new Traceability.Model.GD_WorkOrder

@@ -66,6 +66,22 @@ namespace DK.Tests
             Assert.Null(Platform.Server.Held("welteno", "C-02"));
         }
 
+        // A ratio with a zero or non-numeric part, or none at all, ends the job with its message.
+        [Theory]
+        [InlineData("6:0")]
+        [InlineData("6:x")]
+        [InlineData(null)]
+        public void Unusable_ratio_ends_the_job(string ratio)
+        {
+            Platform.NewDatabase();
+            Platform.AddProduct("P-R", ratio);
+            Platform.AddOrder("SN-2005", "WO-2005", "P-R");
+
+            var messages = Run("SN-2005", "WO-2005", "P-R");
+
+            Assert.Equal(new[] { "产品包装比例不对." + ratio, "数据上传异常结束.." }, messages);
+        }
+
         [Fact]
         public void Unknown_product_ends_the_job()
         {

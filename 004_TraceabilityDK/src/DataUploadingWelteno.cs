@@ -337,17 +337,16 @@ namespace Traceability.DK
                     if (firstLv2Code != item.Lv2Code)
                     {
                         var Lv2CodeModel = new InterfaceDockingWelteno.UploadQrCodeintegralityCmd();
-                        // Order, batch, product and time come from the row of the next box while
-                        // qrcode and creator belong to the finished box.
-                        Lv2CodeModel.orderno = item.OrderNo;
-                        Lv2CodeModel.batchno = item.BatchNo;
-                        Lv2CodeModel.product_code = item.ProductCode;
+                        // Order, batch, product and time come from the finished box's last row.
+                        Lv2CodeModel.orderno = Lv1CodeList[i - 1].OrderNo;
+                        Lv2CodeModel.batchno = Lv1CodeList[i - 1].BatchNo;
+                        Lv2CodeModel.product_code = Lv1CodeList[i - 1].ProductCode;
 
                         Lv2CodeModel.qrcode = firstLv2Code;
                         Lv2CodeModel.packing_unit_levle = 2;
                         Lv2CodeModel.status = 1;
                         Lv2CodeModel.create_user = firstOtherAttribute;
-                        Lv2CodeModel.produce_time = item.CodeDate.ToString("yyyy-MM-dd HH:mm:ss");
+                        Lv2CodeModel.produce_time = Lv1CodeList[i - 1].CodeDate.ToString("yyyy-MM-dd HH:mm:ss");
                         Lv2CodeModel.qrcode_property_list = Lv2CodeChildPropertys;
 
 

@@ -567,11 +567,7 @@ namespace Traceability.DK
 
         public class DeetailsData
         {
-            /// <summary>
-            /// content is a single object here, while FindAllData.content is an array. A JSON array
-            /// in the reply would make deserialization throw.
-            /// </summary>
-            public DcontentData content { get; set; }
+            public DcontentData[] content { get; set; }
             public FpageableData pageable { get; set; }
             public int totalElements { get; set; }
             public bool last { get; set; }
@@ -602,11 +598,7 @@ namespace Traceability.DK
 
         public class CollectionData
         {
-            /// <summary>
-            /// content is a single object, not an array, so the same caution as in DeetailsData
-            /// applies.
-            /// </summary>
-            public CcontentData content { get; set; }
+            public CcontentData[] content { get; set; }
             public FpageableData pageable { get; set; }
             public int totalElements { get; set; }
             public bool last { get; set; }

@@ -47,7 +47,7 @@ namespace TraceServer
                                 ["commodityName"] = l["productName"], ["commodityBarCode"] = l["productSku"], ["createTime"] = p["createTime"],
                                 ["siteCode"] = p["siteCode"], ["status"] = (bool?)l["stored"] == true ? 1 : 0
                             }));
-                        return Page(rows.ToList(), req.F("page"), req.F("size"), false);
+                        return Page(rows.ToList(), req.F("page"), req.F("size"));
                     }
                 case "/production/getWms":
                     if (purchase == null)
@@ -80,11 +80,11 @@ namespace TraceServer
                     return Page(purchase["lines"].Children<JObject>().Select(l => new JObject
                     {
                         ["amount"] = l["purchaseCount"], ["productName"] = l["productName"], ["productCode"] = l["productSku"], ["collectionNumber"] = Gathered(purchase, l).Count()
-                    }).ToList(), req.F("page"), req.F("size"), true);
+                    }).ToList(), req.F("page"), req.F("size"));
                 case "/production/collection":
                     return Page(gathered.Where(g => (req.F("purchaseCode") == "" || (string)g["purchaseCode"] == req.F("purchaseCode"))
                         && (req.F("barCode") == "" || (string)g["barCode"] == req.F("barCode"))
-                        && (req.F("commodityName") == "" || ((string)g["commodityName"]).Contains(req.F("commodityName")))).ToList(), req.F("page"), req.F("size"), true);
+                        && (req.F("commodityName") == "" || ((string)g["commodityName"]).Contains(req.F("commodityName")))).ToList(), req.F("page"), req.F("size"));
                 case "/production/newGather":
                     {
                         if (line == null)
@@ -121,9 +121,9 @@ namespace TraceServer
             => gathered.Where(g => (string)g["purchaseCode"] == (string)purchase["purchaseCode"] && (string)g["productSku"] == (string)line["productSku"]);
 
         /// <summary>
-        /// A Spring-style page (page numbers from 0); single puts only the page's first row in content.
+        /// A Spring-style page (page numbers from 0).
         /// </summary>
-        private static Reply Page(List<JObject> rows, string page, string size, bool single)
+        private static Reply Page(List<JObject> rows, string page, string size)
         {
             int p = page == "" ? 0 : Convert.ToInt32(page), s = size == "" ? 10 : Convert.ToInt32(size);
             if (s <= 0 || p < 0)
@@ -132,7 +132,7 @@ namespace TraceServer
             var sort = new JObject { ["sorted"] = false, ["unsorted"] = true };
             return E(200, "查询成功", new JObject
             {
-                ["content"] = single ? (JToken)content.FirstOrDefault() : new JArray(content),
+                ["content"] = new JArray(content),
                 ["pageable"] = new JObject { ["sort"] = sort, ["pageSize"] = s, ["pageNumber"] = p, ["offset"] = p * s, ["paged"] = true, ["unpaged"] = false },
                 ["totalElements"] = rows.Count, ["totalPages"] = (rows.Count + s - 1) / s, ["last"] = (p + 1) * s >= rows.Count, ["first"] = p == 0,
                 ["number"] = p, ["size"] = s, ["sort"] = sort, ["numberOfElements"] = content.Count

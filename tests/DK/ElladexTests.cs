@@ -28,10 +28,11 @@ namespace DK.Tests
             Assert.False(CheckFwm(Platform.Url, new CheckFwmEntity { fwCode = "FW-01" }, out info));
             Assert.True(FindBySku(Platform.Url, new FindBySkuEntity { siteCode = "S01", WMSPurchase = "PO-01", sku = "SKU-VC" }, out int count, out info), info);
             Assert.Equal(2, count);
-            Assert.True(Deetails(Platform.Url, new DeetailsEntity { page = 0, size = 1, WMSPurchase = "PO-01" }, out DeetailsData details, out info), info);
-            Assert.Equal(count, details.content.collectionNumber);
+            Assert.True(Deetails(Platform.Url, new DeetailsEntity { page = 0, size = 10, WMSPurchase = "PO-01" }, out DeetailsData details, out info), info);
+            Assert.Equal(new[] { "SKU-VC", "SKU-ZN" }, details.content.Select(c => c.productCode));
+            Assert.Equal(count, details.content[0].collectionNumber);
             Assert.True(Collection(Platform.Url, new CollectionEntity { page = "0", size = "10", barCode = "FW-02" }, out CollectionData collected, out info), info);
-            Assert.Equal("PO-01", collected.content.purchaseCode);
+            Assert.Equal("PO-01", collected.content.Single().purchaseCode);
 
             Assert.True(Untie(Platform.Url, new UntieEntity { purchaseCode = "PO-01", barCode = "FW-02" }, out info), info);
             Assert.False(Untie(Platform.Url, new UntieEntity { purchaseCode = "PO-01", barCode = "FW-02" }, out info));

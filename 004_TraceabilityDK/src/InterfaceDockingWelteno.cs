@@ -4,6 +4,7 @@ namespace Traceability.DK
     using SmartNet.Reference;
     using System;
     using System.Collections.Generic;
+    using System.Net;
 
     /// <summary>
     /// 追溯平台对接接口
@@ -20,9 +21,9 @@ namespace Traceability.DK
         public static string GetProductCodeByBarcode(string webserviceurl, string code, out string info)
         {
 
-            // The code goes into the query string as it is; the reply's data field holds the
+            // The code goes into the query string escaped; the reply's data field holds the
             // product code.
-            var request = $"{webserviceurl}/api/api/base/getproductbyqrcode?qrcode={code}";
+            var request = $"{webserviceurl}/api/api/base/getproductbyqrcode?qrcode={WebUtility.UrlEncode(code)}";
             string productCode = string.Empty;
 
             try
@@ -492,7 +493,7 @@ namespace Traceability.DK
         {
             // lineNo is sent as deleteuser, so the server records the line as the user who
             // unlinked the code.
-            string request = $"{webserviceurl}/api/api/produce/deleteqrcode?qrcode={qrCode}&type={type}&deleteuser={lineNo}";
+            string request = $"{webserviceurl}/api/api/produce/deleteqrcode?qrcode={WebUtility.UrlEncode(qrCode)}&type={type}&deleteuser={lineNo}";
             bool flag = false;
             try
             {
@@ -535,7 +536,7 @@ namespace Traceability.DK
         {
             QueryQrCodeVo[] list = null;
             // type is sent as an integer and its meaning is decided by the server.
-            string request = $"{webserviceurl}/api/api/produce/getqrcode?qrcode={qrCode}&type={type}";
+            string request = $"{webserviceurl}/api/api/produce/getqrcode?qrcode={WebUtility.UrlEncode(qrCode)}&type={type}";
             try
             {
                 var jsonResult = ASKMethods.HttpRequestGetMethod(request, 50000, "application/json");
@@ -576,7 +577,7 @@ namespace Traceability.DK
         public static bool Replaceqrcode(string webserviceurl,string oldqrcode, string newqrcode, string lineNo, out string info)
         {
             // The old and new codes go in the query string, with lineNo recorded as deleteuser.
-            string request = $"{webserviceurl}/api/api/produce/replaceqrcode?oldqrcode={oldqrcode}&newqrcode={newqrcode}&deleteuser={lineNo}";
+            string request = $"{webserviceurl}/api/api/produce/replaceqrcode?oldqrcode={WebUtility.UrlEncode(oldqrcode)}&newqrcode={WebUtility.UrlEncode(newqrcode)}&deleteuser={lineNo}";
             bool flag = false;
             try
             {

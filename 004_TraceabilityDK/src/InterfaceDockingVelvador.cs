@@ -8,6 +8,7 @@ namespace Traceability.DK
     using System.Net.Http;
     using System.Net.Http.Headers;
     using System.Text;
+    using System.Threading.Tasks;
 
     /// <summary>
     /// hsm对接
@@ -39,7 +40,7 @@ namespace Traceability.DK
             return flag;
         }
 
-        private static async void PostClient(string url, int timeout, string contentType, string postString)
+        private static async Task PostClient(string url, int timeout, string contentType, string postString)
         {
             //1. 调用方法HttpContent 的静态方法并调用方法StringContent.
 
@@ -51,7 +52,7 @@ namespace Traceability.DK
 
             //3. 创建HttpClient 进行消息处理.
 
-            using (var httpClient = new HttpClient())
+            using (var httpClient = new HttpClient { Timeout = TimeSpan.FromMilliseconds(timeout) })
 
             {
 
@@ -92,11 +93,10 @@ namespace Traceability.DK
             // two Chinese characters take 6 bytes.
             byte[] bytes = Encoding.UTF8.GetBytes(postString);
             httpWebRequest.ContentLength = (long)bytes.Length;
-            var requestStream = httpWebRequest.GetRequestStream();
-            requestStream.Write(bytes, 0, bytes.Length);
             // The request stream is closed before GetResponse so that the full body has been
-            // written when the reply is awaited.
-            requestStream.Close();
+            // written when the reply is awaited, and also when the write throws.
+            using (var requestStream = httpWebRequest.GetRequestStream())
+                requestStream.Write(bytes, 0, bytes.Length);
             string text;
             // GetResponse throws WebException on 4xx and 5xx replies, so this method only returns
             // a body for non-error statuses.

@@ -50,9 +50,8 @@ namespace MasterRoutine
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
                     {
                         string msg;
-                        // The last argument picks the remote lookup kind. Check by unit code
-                        // passes 3 here, while execute passes 1 for the same case, so check and
-                        // execute can disagree about whether links exist.
+                        // The last argument picks the remote lookup kind. Check and execute by
+                        // unit code both pass 3, so they agree about whether links exist.
                         var result = InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 3, out msg);
                         if (result != null)
                             count = result.Length;
@@ -137,7 +136,7 @@ namespace MasterRoutine
                 case EDeleteDataType.DeleteLv1Lv2TableByLv1Code:  //一级
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
                     {
-                        var result = InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, out msg);
+                        var result = InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 3, out msg);
                         if (result != null)
                             count = result.Length;
                     }
@@ -169,7 +168,7 @@ namespace MasterRoutine
                 case EDeleteDataType.DeleteLv1Lv2TableByLv2Code:  //二级
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
                     {
-                        var result = InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, out msg);
+                        var result = InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 2, out msg);
                         if (result != null)
                             count = result.Length;
                     }
@@ -321,7 +320,7 @@ namespace MasterRoutine
             if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnline.Checked)
             {
                 var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, out msg);
-                if (result != null)
+                if (result != null && result.Length > 0)
                 {
                     // Every field is taken from the first linked record. Order, batch and product
                     // are assumed to be the same for all units in one box.
@@ -388,7 +387,7 @@ namespace MasterRoutine
                 else
                 {
                     var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, out msg);
-                    if (result != null)
+                    if (result != null && result.Length > 0)
                     {
                         var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                         if (productOrderInfo != null)
@@ -539,9 +538,8 @@ namespace MasterRoutine
                         break;
                 }
 
-                // Only null is checked here, so result[0] is read as long as the service returns
-                // an array.
-                if (result != null)
+                // A null or empty result is reported as no data.
+                if (result != null && result.Length > 0)
                 {
                     var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                     if (productOrderInfo != null)
@@ -620,7 +618,7 @@ namespace MasterRoutine
                             result = InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, inputData, 2, out msg);
                             break;
                     }
-                    if (result != null)
+                    if (result != null && result.Length > 0)
                     {
                         var productOrderInfo = Traceability.DK.InterfaceDockingWelteno.SelectOrderInfo(Program.ParSettings.WebserviceUrl, result[0].orderno, result[0].batchno, result[0].product_code, out msg);
                         if (productOrderInfo != null)

@@ -2,6 +2,7 @@ using DSkin.Controls;
 using DSkin.DirectUI;
 using System;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -43,6 +44,19 @@ namespace App.Tests
                 Assert.True(TabsWindow.Pump(3000, () => w.Log().Length == 1));
                 Assert.Contains("CS9002", w.Log()[0]);
                 Assert.Empty(w.Watcher.Messages);
+
+                // The platform answers an empty list, as the fallback for a code with no local rows and online.
+                using (HttpListener empty = TabsWindow.EmptyPlatform(out string url))
+                {
+                    MasterRoutine.Program.ParSettings.WebserviceUrl = url;
+                    w.Get<DSkinTextBox>("dTextBoxCheckData").Text = "CS0404";
+                    w.Click("dButtonSelectReprint");
+                    MasterRoutine.Program.ParSettings.AutoUploadFlag = true;
+                    Assert.True(TabsWindow.Pump(5000, () => w.Get<bool>("Connected")));
+                    w.Click("dButtonSelectReprint");
+                }
+                Assert.Equal(new[] { "未查询到关联数据！CS0404" }, w.Watcher.Messages);
+                Assert.True(TabsWindow.Pump(1000, () => w.Watcher.Boxes.Count == 2));
             }
         }
 

@@ -2,7 +2,9 @@ using DSkin.Controls;
 using MasterRoutine;
 using System;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
+using Traceability.DK;
 using Xunit;
 
 namespace App.Tests
@@ -88,6 +90,13 @@ namespace App.Tests
                 Assert.Null(w.Server.Held("welteno", "BX0001"));
                 Assert.NotNull(w.Server.Held("welteno", "CS0001"));
                 Assert.Equal(new[] { "验证通过！", "删除成功！" }, w.Watcher.Messages);
+
+                // A unit code held in no box, and CS0001 now holding no codes: execute finds no links, as check does.
+                Assert.True(InterfaceDockingWelteno.UpLoadProduction(w.Server.Url, new[] { new InterfaceDockingWelteno.UploadQrCodeCmd { orderno = "WO-1001", batchno = "B1001", product_code = "P001", qrcode = "BX0009", packing_unit_levle = 1, child_relation = 1, parent_qrcode = "", create_user = "1", produce_time = "2026-12-01 09:00:00" } }, out object _, out string error), error);
+                Delete(w, 0, "BX0009", true);
+                Delete(w, 1, "CS0001", true);
+                Assert.NotNull(w.Server.Held("welteno", "BX0009"));
+                Assert.Equal(new[] { "验证通过！", "删除成功！", "需要删除的码不存在关联数据！" }, w.Watcher.Messages);
             }
         }
 
@@ -112,6 +121,18 @@ namespace App.Tests
                 Assert.Contains("生产日期:2026-12-01", w.Log()[0]);
                 Assert.Contains("CS0001", w.Log()[1]);
                 Assert.Contains("Vitamin C 100", w.Log()[1]);
+
+                // The platform answers an empty list, online and as the fallback for a code with no local rows.
+                using (HttpListener empty = TabsWindow.EmptyPlatform(out string url))
+                {
+                    Program.ParSettings.WebserviceUrl = url;
+                    w.Get<DSkinTextBox>("dTextBoxReprint").Text = "CS0404";
+                    w.Click("dButtonReprintExecute");
+                    w.Get<DSkinCheckBox>("dCheckBoxOnline").Checked = false;
+                    w.Click("dButtonReprintExecute");
+                }
+                Assert.Equal("未查询到关联数据！CS0404", w.Watcher.Messages.Last());
+                Assert.True(TabsWindow.Pump(1000, () => w.Watcher.Boxes.Count == 4));
             }
         }
     }

@@ -3,7 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 
 namespace App.Tests
@@ -68,6 +70,38 @@ namespace App.Tests
             foreach (string[] box in boxes)
                 foreach (string item in box.Skip(1))
                     new Traceability.BLL.SC_Lv1Lv2Table(type).Add(new Traceability.Model.SC_Lv1Lv2Table { Lv1Code = item, Lv2Code = box[0], OrderSN = orderSN, OrderNo = orderNo, BatchNo = batchNo, ProductCode = productCode, CodeDate = DateTime.Now, ProduceDate = new DateTime(2026, 12, 1), ExpiredDate = new DateTime(2028, 12, 1), UpLoadState = uploaded, OtherAttribute = "1" });
+        }
+
+        /// <summary>
+        /// A trace platform that finds nothing: every call is answered with status 200 and an empty list.
+        /// </summary>
+        public static HttpListener EmptyPlatform(out string url)
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(url + "/");
+            listener.Start();
+            byte[] reply = Encoding.UTF8.GetBytes("{\"status_code\":200,\"message\":\"查询成功\",\"data\":[]}");
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // Stopped.
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
         }
 
         /// <summary>

@@ -258,8 +258,8 @@ namespace MasterRoutine
 					{
 						ProductRelationVo[] array3 = InterfaceDockingWelteno.DownloadProductRelations(Program.ParSettings.WebserviceUrl, productVo.code, out info);
 						// The ratio is built from the first relation only. A child_quantity of 12
-						// gives "12:1".
-						string relationPackages = $"{array3[0].child_quantity}:1";
+						// gives "12:1"; a product without relations gets an empty ratio.
+						string relationPackages = array3 != null && array3.Length != 0 ? $"{array3[0].child_quantity}:1" : "";
 						list.Add(new ProductInfo
 						{
 							Id = productVo.code,

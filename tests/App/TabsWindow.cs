@@ -30,9 +30,9 @@ namespace App.Tests
 
         private readonly string appData = SmartNet.Helpers.AppDataPath;
 
-        public TabsWindow(Action<ParametersConfig> configure = null)
+        public TabsWindow(Action<ParametersConfig> configure = null, string data = null)
         {
-            Server.Start(0);
+            Server.Start(0, data);
 
             Program.PersonalFolder = Path.Combine(Path.GetTempPath(), "MasterRoutine.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Program.PersonalFolder);

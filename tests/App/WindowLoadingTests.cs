@@ -1,6 +1,8 @@
 using MasterRoutine;
 using MasterRoutine.SpaceRelation;
+using Newtonsoft.Json.Linq;
 using SmartNet;
+using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,6 +57,22 @@ namespace App.Tests
                 OrderManager.orderManagerForm = new OrderManagerForm(true, true);
                 OrderManager.orderCheckedForm = new OrderCheckedForm();
             }
+        }
+
+        [Fact]
+        public void Loading_ProductWithoutRelations_IsKeptWithoutRatio()
+        {
+            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json")));
+            ((JArray)seed["products"]).Add(new JObject { ["id"] = 4, ["code"] = "P004", ["name"] = "Calcium", ["product_des"] = "Factory A", ["serial_number"] = "S-CA" });
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(data, seed.ToString());
+            using (TabsWindow w = new TabsWindow(data: data))
+            {
+                Assert.Equal("3:1", ProductManager.SelectDataById("P001").RelationPackages);
+                Assert.Equal("", ProductManager.SelectDataById("P004").RelationPackages);
+            }
+            // The table outlives the window: later windows are to find the seed's products only.
+            ProductManager.Initialization(init_table: false, only_clear: true, create_entity: false);
         }
     }
 }

@@ -11,9 +11,12 @@ namespace MasterRoutine
     /// </summary>
     public partial class OrderModifyForm : FormBase
     {
+        private readonly Traceability.Model.GD_WorkOrder editedOrder;
+
         public OrderModifyForm(Traceability.Model.GD_WorkOrder workOrder)
         {
             InitializeComponent();
+            editedOrder = workOrder;
 
             // Both lists are filled before any Text is set, because a DropDownList box only
             // accepts text that matches one of its items.
@@ -106,8 +109,8 @@ namespace MasterRoutine
             #endregion
 
             Traceability.BLL.GD_WorkOrder workOrderBLL = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType);
-            // The record is built from scratch, so OrderState, HandleCount and ProduceType are
-            // written as 0 and CreationDate as the current time. The line code is taken from the
+            // The record is built from the form, while OrderState, HandleCount, ProduceType and
+            // CreationDate keep the stored order's values. The line code is taken from the
             // settings, not from the text box.
             Traceability.Model.GD_WorkOrder workOrder = new Traceability.Model.GD_WorkOrder
             {
@@ -117,13 +120,13 @@ namespace MasterRoutine
                 ProductCode = productInfo.Id,
                 ProductName = productInfo.Name,
                 PackingRatio = productInfo.RelationPackages,
-                CreationDate = DateTime.Now,
+                CreationDate = editedOrder.CreationDate,
                 ProduceDate = produceDate,
                 ExpiredDate = expiredDate,
-                ProduceType = 0,
+                ProduceType = editedOrder.ProduceType,
                 PlanNumber = Convert.ToInt32(dNudPlanNumber.Value),
-                OrderState = 0,
-                HandleCount = 0,
+                OrderState = editedOrder.OrderState,
+                HandleCount = editedOrder.HandleCount,
                 CompanyCode = Program.ParSettings.CompanyCode,
                 FactoryCode = Program.ParSettings.FactoryCode,
                 ShopCode = Program.ParSettings.ShopCode,

@@ -55,6 +55,8 @@ namespace App.Tests
                     DSkinGridList grid = TabsWindow.Field<DSkinGridList>(manager, "dGridListData");
                     Click(manager, "dButtonDownload");
                     Click(manager, "dButtonDownload");
+                    // A second later: creation dates are read back to the second, and the list is sorted by them.
+                    System.Threading.Thread.Sleep(1000);
                     Click(manager, "dButtonInsert");
                     listed = grid.Rows.Select(r => (string)r.Cells[1].Value).ToArray();
 
@@ -131,6 +133,38 @@ namespace App.Tests
                 Assert.True(steps.Done);
                 Assert.Equal(new[] { "请填写正确的工单信息！" }, watcher.Messages);
                 Assert.Equal(0, Orders.GetNumByOrderNo("WO-4001"));
+            }
+        }
+
+        [Fact]
+        public void OrderModify_Save_KeepsTheOrdersProgressAndCreationDate()
+        {
+            DateTime created = new DateTime(2026, 11, 2, 8, 30, 0);
+            using (TabsWindow w = new TabsWindow(p => p.LineCode = "L01"))
+            using (Steps steps = new Steps())
+            {
+                Orders.Add(new Traceability.Model.GD_WorkOrder
+                {
+                    OrderSN = "SN5001", OrderNo = "WO-5001", BatchNo = "B5001", ProductCode = "P001", ProductName = "Vitamin C 100", PackingRatio = "3:1",
+                    CreationDate = created, ProduceDate = DateTime.Today, ExpiredDate = DateTime.Today.AddYears(2), PlanNumber = 30, ProduceType = 1, OrderState = 5, HandleCount = 12,
+                    LineCode = "L01", TeamCode = "T01", OtherAttribute = "", CompanyCode = "", FactoryCode = "", ShopCode = ""
+                });
+                steps.Then<OrderManagerForm>(manager =>
+                {
+                    Operate(TabsWindow.Field<DSkinGridList>(manager, "dGridListData"), "WO-5001", "dButtonEdit");
+                    manager.Close();
+                });
+                steps.Then<OrderModifyForm>(modify =>
+                {
+                    TabsWindow.Field<NumericUpDown>(modify, "dNudPlanNumber").Value = 60;
+                    Click(modify, "dButtonSave");
+                });
+                TabsWindow.Field<Button>(w.Form, "dButtonOrder").PerformClick();
+
+                Assert.True(steps.Done);
+                Traceability.Model.GD_WorkOrder order = Orders.GetCodeModels_FromStrWhere(" OrderSN='SN5001'");
+                Assert.Equal(60, order.PlanNumber);
+                Assert.Equal(new object[] { 1, 5, 12, created }, new object[] { order.ProduceType, order.OrderState, order.HandleCount, order.CreationDate });
             }
         }
 

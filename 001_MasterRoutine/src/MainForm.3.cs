@@ -52,8 +52,8 @@ namespace MasterRoutine
                     {
                         lastCode = model.Lv2Code;
                         // The box-level entries collect in cmdData1 and are sent in one call after
-                        // the loop. Their child_relation is captured here, before any unit of the
-                        // box is counted, so it is always 0.
+                        // the loop. Their child_relation starts at 0 and is raised below as the
+                        // box's units are counted.
                         cmdData1.Add(new UploadQrCodeCmd
                         {
                             orderno = model.OrderNo,
@@ -199,9 +199,10 @@ namespace MasterRoutine
                         produce_time = model.CodeDate.ToString("yyyy-MM-dd HH:mm:ss"),
                         create_user = model.OtherAttribute
                     });
-                    // childRelation is incremented here but is only read when the box entry is
-                    // built, so the queued box entries always carry 0.
+                    // childRelation counts the current box's units; the box entry, the last one
+                    // queued, carries the count.
                     childRelation++;
+                    cmdData1[cmdData1.Count - 1].child_relation = childRelation;
 
                     // The last row has no following box change to trigger its upload, so the final
                     // batch is sent here. Its success and failure handling is the same as at the

@@ -32,7 +32,7 @@ namespace Devices.Tests
         public const string Prefix = "http://127.0.0.1/c/";
 
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
-        private static readonly TraceServer.TraceServer Server = StartServer();
+        public static readonly TraceServer.TraceServer Server = StartServer();
         private static int benches;
 
         private readonly string folder = Path.Combine(Path.GetTempPath(), "line-" + Guid.NewGuid().ToString("N"));

@@ -215,6 +215,25 @@ namespace Devices.Tests
         }
 
         [Fact]
+        public void UploadOneByOne_BoxEntryCarriesItsUnitCount()
+        {
+            LineBench.Run("3:1", b =>
+            {
+                b.Click("dButtonSwitch");
+                b.Scan(b.Code(1), b.Code(2), b.Code(3));
+                Assert.True(LineBench.Until(() => b.Stored().Length == 3));
+
+                // Every bench numbers its boxes from 1 on the one platform, so the box code is let go before and after.
+                string box = b.Stored()[0].Lv2Code;
+                InterfaceDockingWelteno.Deleteqrcode(b.Url, box, 1, "", out string info);
+                b.Call("UpLoadRelationData1");
+                Assert.All(b.Stored(), r => Assert.True(r.UpLoadState));
+                Assert.Contains("\"child_relation\":3", LineBench.Server.Held("welteno", box));
+                InterfaceDockingWelteno.Deleteqrcode(b.Url, box, 1, "", out info);
+            });
+        }
+
+        [Fact]
         public void AutoUpload_DuplicateOnThePlatform_LandsInTheSummaryTable()
         {
             LineBench.Run("1:1", b =>

@@ -491,7 +491,7 @@ namespace MasterRoutine
             dButtonExPort.ForeColor = System.Drawing.Color.White;
             dButtonExPort.HoverColor = System.Drawing.Color.Empty;
             dButtonExPort.HoverImage = null;
-            dButtonExPort.Location = new System.Drawing.Point(953, 28);
+            dButtonExPort.Location = new System.Drawing.Point(829, 28);
             dButtonExPort.Name = "dButtonExPort";
             dButtonExPort.NormalImage = null;
             dButtonExPort.PressColor = System.Drawing.Color.Empty;
@@ -513,7 +513,7 @@ namespace MasterRoutine
             dButtonQuery.ForeColor = System.Drawing.Color.White;
             dButtonQuery.HoverColor = System.Drawing.Color.Empty;
             dButtonQuery.HoverImage = null;
-            dButtonQuery.Location = new System.Drawing.Point(829, 28);
+            dButtonQuery.Location = new System.Drawing.Point(705, 28);
             dButtonQuery.Name = "dButtonQuery";
             dButtonQuery.NormalImage = null;
             dButtonQuery.PressColor = System.Drawing.Color.Empty;
@@ -530,7 +530,7 @@ namespace MasterRoutine
             dTextBoxQueryData.Font = new System.Drawing.Font("微软雅黑", 14.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dTextBoxQueryData.Location = new System.Drawing.Point(400, 45);
             dTextBoxQueryData.Name = "dTextBoxQueryData";
-            dTextBoxQueryData.Size = new System.Drawing.Size(400, 33);
+            dTextBoxQueryData.Size = new System.Drawing.Size(280, 33);
             dTextBoxQueryData.TabIndex = 16;
             dTextBoxQueryData.TransparencyKey = System.Drawing.Color.Empty;
             dTextBoxQueryData.WaterFont = new System.Drawing.Font("宋体", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);

@@ -183,8 +183,10 @@ namespace MasterRoutine
 
         private void DButtonInterface_Click(object sender, EventArgs e)
         {
-            LoginForm form = new LoginForm(Program.AppSettings.MainFormName);
-            form.ShowDialog(this);
+            using (LoginForm form = new LoginForm(Program.AppSettings.MainFormName))
+            {
+                form.ShowDialog(this);
+            }
         }
 
         private void DButtonUserMeter_Click(object sender, EventArgs e)

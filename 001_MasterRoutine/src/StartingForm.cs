@@ -38,7 +38,8 @@ namespace MasterRoutine
             //背景图片不为空且文件存在则设置背景图片
             if (Program.AppSettings.StartingFormImagePath.Length > 0 && File.Exists(imagePath))
             {
-                BackgroundImage = new Bitmap(imagePath);
+                // Read into memory, so the file is not held open while the bitmap lives.
+                BackgroundImage = new Bitmap(new MemoryStream(File.ReadAllBytes(imagePath)));
             }
 
 

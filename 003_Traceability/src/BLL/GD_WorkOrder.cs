@@ -59,7 +59,7 @@ namespace Traceability.BLL
         }
 
         /// <summary>
-        /// É¾³ýÒ»ÌõÊý¾Ý
+        /// 删除所有数据
         /// </summary>
         public bool Delete()
         {

@@ -59,7 +59,7 @@ namespace Traceability.BLL
         }
 
         /// <summary>
-        /// 删除一条数据
+        /// 删除所有数据
         /// </summary>
         public bool Delete()
         {

@@ -76,7 +76,7 @@ namespace Traceability.DAL.Sqlite
             strSql.Append("AuxiliaryField8=@AuxiliaryField8,");
             strSql.Append("AuxiliaryField9=@AuxiliaryField9,");
             strSql.Append("AuxiliaryField0=@AuxiliaryField0");
-            strSql.Append(" where ");
+            strSql.Append(" where OrderSN=@OrderSN");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@OrderSN", DbType.String,100),
 					new SQLiteParameter("@AuxiliaryField1", DbType.String,100),
@@ -112,13 +112,12 @@ namespace Traceability.DAL.Sqlite
         }
 
         /// <summary>
-        /// 删除一条数据
+        /// 删除所有数据
         /// </summary>
         public override bool Delete()
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from GD_OrderField ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 			};
 
@@ -141,7 +140,6 @@ namespace Traceability.DAL.Sqlite
             StringBuilder strSql = new StringBuilder();
 
             strSql.Append("select OrderSN,AuxiliaryField1,AuxiliaryField2,AuxiliaryField3,AuxiliaryField4,AuxiliaryField5,AuxiliaryField6,AuxiliaryField7,AuxiliaryField8,AuxiliaryField9,AuxiliaryField0 from GD_OrderField ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 			};
 
@@ -263,7 +261,7 @@ namespace Traceability.DAL.Sqlite
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.rowid desc");
             }
             strSql.Append(")AS Row, T.*  from GD_OrderField T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
@@ -279,7 +277,7 @@ namespace Traceability.DAL.Sqlite
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from GD_OrderField ");
-            if (strWhere.Trim() != null)
+            if (strWhere.Trim() != "")
             {
                 strSql.Append(" where ");
                 strSql.Append(strWhere);

@@ -101,7 +101,7 @@ namespace Traceability.DAL.Sqlite
 			strSql.Append("LineCode=@LineCode,");
 			strSql.Append("TeamCode=@TeamCode,");
 			strSql.Append("OtherAttribute=@OtherAttribute");
-			strSql.Append(" where ");
+			strSql.Append(" where OrderSN=@OrderSN");
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@OrderSN", DbType.String,100),
 					new SQLiteParameter("@OrderNo", DbType.String,100),
@@ -154,13 +154,12 @@ namespace Traceability.DAL.Sqlite
 		}
 
 		/// <summary>
-		/// 删除一条数据
+		/// 删除所有数据
 		/// </summary>
 		public override bool Delete()
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from GD_WorkOrder ");
-			strSql.Append(" where ");
 			SQLiteParameter[] parameters = {
 			};
 
@@ -183,7 +182,6 @@ namespace Traceability.DAL.Sqlite
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select OrderSN,OrderNo,BatchNo,ProductCode,ProductName,PackingRatio,CreationDate,ProduceDate,ExpiredDate,ProduceType,PlanNumber,OrderState,HandleCount,CompanyCode,FactoryCode,ShopCode,LineCode,TeamCode,OtherAttribute from GD_WorkOrder ");
-			strSql.Append(" where ");
 			SQLiteParameter[] parameters = {
 			};
 
@@ -357,7 +355,7 @@ namespace Traceability.DAL.Sqlite
 			}
 			else
 			{
-				strSql.Append("order by T. desc");
+				strSql.Append("order by T.rowid desc");
 			}
 			strSql.Append(")AS Row, T.*  from GD_WorkOrder T ");
 			if (!string.IsNullOrEmpty(strWhere.Trim()))

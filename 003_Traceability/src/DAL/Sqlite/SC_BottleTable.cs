@@ -84,7 +84,7 @@ namespace Traceability.DAL.Sqlite
             strSql.Append("HandleState=@HandleState,");
             strSql.Append("UpLoadState=@UpLoadState,");
             strSql.Append("OtherAttribute=@OtherAttribute");
-            strSql.Append(" where ");
+            strSql.Append(" where TopCode=@TopCode and LblCode=@LblCode");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@TopCode", DbType.String,200),
 					new SQLiteParameter("@LblCode", DbType.String,200),
@@ -124,13 +124,12 @@ namespace Traceability.DAL.Sqlite
         }
 
         /// <summary>
-        /// 删除一条数据
+        /// 删除所有数据
         /// </summary>
         public override bool Delete()
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from SC_BottleTable ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 					};
 
@@ -153,7 +152,6 @@ namespace Traceability.DAL.Sqlite
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select TopCode,LblCode,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_BottleTable ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 					};
 
@@ -293,7 +291,7 @@ namespace Traceability.DAL.Sqlite
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.rowid desc");
             }
             strSql.Append(")AS Row, T.*  from SC_BottleTable T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

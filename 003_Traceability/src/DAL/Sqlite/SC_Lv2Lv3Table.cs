@@ -78,7 +78,7 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
             strSql.Append("HandleState=@HandleState,");
             strSql.Append("UpLoadState=@UpLoadState,");
             strSql.Append("OtherAttribute=@OtherAttribute");
-            strSql.Append(" where ");
+            strSql.Append(" where Lv2Code=@Lv2Code and Lv3Code=@Lv3Code");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Lv2Code", DbType.String,200),
 					new SQLiteParameter("@Lv3Code", DbType.String,200),
@@ -118,13 +118,12 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
 
 
         /// <summary>
-        /// 删除一条数据
+        /// 删除所有数据
         /// </summary>
         public override bool Delete()
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from SC_Lv2Lv3Table ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 			};
 
@@ -144,7 +143,6 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Lv2Code,Lv3Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_Lv2Lv3Table ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 			};
 
@@ -287,7 +285,7 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.rowid desc");
             }
             strSql.Append(")AS Row, T.*  from SC_Lv2Lv3Table T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

@@ -81,7 +81,7 @@ namespace Traceability.DAL.Sqlite
 			strSql.Append("HandleState=@HandleState,");
 			strSql.Append("UpLoadState=@UpLoadState,");
 			strSql.Append("OtherAttribute=@OtherAttribute");
-			strSql.Append(" where ");
+			strSql.Append(" where Lv3Code=@Lv3Code and Lv4Code=@Lv4Code");
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Lv3Code",  System.Data.DbType.String,200),
 					new SQLiteParameter("@Lv4Code",  System.Data.DbType.String,200),
@@ -119,13 +119,12 @@ namespace Traceability.DAL.Sqlite
             }
 		}
 		/// <summary>
-		/// 删除一条数据
+		/// 删除所有数据
 		/// </summary>
 		public override bool Delete()
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from SC_Lv3Lv4Table ");
-			strSql.Append(" where ");
 			SQLiteParameter[] parameters = {
 			};
 
@@ -147,7 +146,6 @@ namespace Traceability.DAL.Sqlite
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("select Lv3Code,Lv4Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_Lv3Lv4Table ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 			};
 
@@ -283,7 +281,7 @@ namespace Traceability.DAL.Sqlite
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.rowid desc");
             }
             strSql.Append(")AS Row, T.*  from SC_Lv3Lv4Table T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

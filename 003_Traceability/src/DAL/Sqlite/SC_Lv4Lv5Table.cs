@@ -78,7 +78,7 @@ namespace Traceability.DAL.Sqlite
 			sbSql.Append("HandleState=@HandleState,");
 			sbSql.Append("UpLoadState=@UpLoadState,");
 			sbSql.Append("OtherAttribute=@OtherAttribute");
-			sbSql.Append(" where ");
+			sbSql.Append(" where Lv4Code=@Lv4Code and Lv5Code=@Lv5Code");
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Lv4Code", DbType.String,200),
 					new SQLiteParameter("@Lv5Code", DbType.String,200),
@@ -116,13 +116,12 @@ namespace Traceability.DAL.Sqlite
 			}
 		}		
 		/// <summary>
-		/// 删除一条数据
+		/// 删除所有数据
 		/// </summary>
 		public override bool Delete()
 		{
 			StringBuilder sbSql=new StringBuilder();
 			sbSql.Append("delete from SC_Lv4Lv5Table ");
-			sbSql.Append(" where ");
 			SQLiteParameter[] parameters = {
 			};
 
@@ -143,7 +142,6 @@ namespace Traceability.DAL.Sqlite
 		{
 			StringBuilder sbSql=new StringBuilder();
 			sbSql.Append("select Lv4Code,Lv5Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_Lv4Lv5Table ");
-			sbSql.Append(" where ");
 			SQLiteParameter[] parameters = {
 			};
 
@@ -282,7 +280,7 @@ namespace Traceability.DAL.Sqlite
 			}
 			else
 			{
-				strSql.Append("order by T. desc");
+				strSql.Append("order by T.rowid desc");
 			}
 			strSql.Append(")AS Row, T.*  from SC_Lv4Lv5Table T ");
 			if (!string.IsNullOrEmpty(strWhere.Trim()))

@@ -83,7 +83,7 @@ namespace Traceability.DAL.Sqlite
 			strSql.Append("HandleState=@HandleState,");
 			strSql.Append("UpLoadState=@UpLoadState,");
 			strSql.Append("OtherAttribute=@OtherAttribute");
-			strSql.Append(" where ");
+			strSql.Append(" where Lv1Code=@Lv1Code and Lv2Code=@Lv2Code");
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Lv1Code",  System.Data.DbType.String,200),
 					new SQLiteParameter("@Lv2Code",  System.Data.DbType.String,200),
@@ -123,13 +123,12 @@ namespace Traceability.DAL.Sqlite
             }
 		}
 		/// <summary>
-		/// 删除一条数据
+		/// 删除所有数据
 		/// </summary>
 		public override bool Delete()
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from SC_SummaryTable ");
-			strSql.Append(" where ");
 			SQLiteParameter[] parameters = {
 			};
 
@@ -151,7 +150,6 @@ namespace Traceability.DAL.Sqlite
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("select Lv1Code,Lv2Code,Lv3Code,OrderSN,OrderNo,BatchNo,ProductCode,CodeDate,ProduceDate,ExpiredDate,HandleState,UpLoadState,OtherAttribute from SC_SummaryTable ");
-            strSql.Append(" where ");
             SQLiteParameter[] parameters = {
 			};
 
@@ -291,7 +289,7 @@ namespace Traceability.DAL.Sqlite
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.rowid desc");
             }
             strSql.Append(")AS Row, T.*  from SC_SummaryTable T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

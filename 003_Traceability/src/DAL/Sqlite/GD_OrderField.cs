@@ -325,7 +325,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                whereParameters.Add(new SQLiteParameter("@Where" + i, Convert.ToString(model.GetType().GetProperty(fieldList[i]).GetValue(model, null))));
+                whereParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@OrderSN", DbType.String,100),
@@ -382,7 +382,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" , " + NeedList[i] + "=@Set" + i);
                 }
-                parameters.Add(new SQLiteParameter("@Set" + i, Convert.ToString(model.GetType().GetProperty(NeedList[i]).GetValue(model, null))));
+                parameters.Add(new SQLiteParameter("@Set" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null) ?? ""));
             }
             strSql.Append(" where ");
             for (int i = 0; i < fieldList.Length; i++)
@@ -395,7 +395,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                parameters.Add(new SQLiteParameter("@Where" + i, Convert.ToString(model.GetType().GetProperty(fieldList[i]).GetValue(model, null))));
+                parameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
 
             if (DbHelperSQLite.ExecuteSql(strSql.ToString(), parameters.ToArray()) > 0)

@@ -443,8 +443,8 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=" + whereName);
                 }
-                SQLiteParameter whereParameter = new SQLiteParameter(whereName, DbType.String);
-                whereParameter.Value = Convert.ToString(model.GetType().GetProperty(fieldList[i]).GetValue(model, null));
+                SQLiteParameter whereParameter = new SQLiteParameter(whereName);
+                whereParameter.Value = model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? "";
                 whereParameters.Add(whereParameter);
             }
             SQLiteParameter[] parameters = {
@@ -521,8 +521,8 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" , " + NeedList[i] + "=" + setName);
                 }
-                SQLiteParameter setParameter = new SQLiteParameter(setName, DbType.String);
-                setParameter.Value = Convert.ToString(model.GetType().GetProperty(NeedList[i]).GetValue(model, null));
+                SQLiteParameter setParameter = new SQLiteParameter(setName);
+                setParameter.Value = model.GetType().GetProperty(NeedList[i]).GetValue(model, null) ?? "";
                 parameterList.Add(setParameter);
             }
 			strSql.Append(" where ");
@@ -537,8 +537,8 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=" + whereName);
                 }
-                SQLiteParameter whereParameter = new SQLiteParameter(whereName, DbType.String);
-                whereParameter.Value = Convert.ToString(model.GetType().GetProperty(fieldList[i]).GetValue(model, null));
+                SQLiteParameter whereParameter = new SQLiteParameter(whereName);
+                whereParameter.Value = model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? "";
                 parameterList.Add(whereParameter);
             }
             SQLiteParameter[] parameters = parameterList.ToArray();

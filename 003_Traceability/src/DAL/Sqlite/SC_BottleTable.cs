@@ -361,7 +361,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                whereParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null)?.ToString() ?? ""));
+                whereParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
 
 
@@ -422,7 +422,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" , " + NeedList[i] + "=@Set" + i);
                 }
-                parameterList.Add(new SQLiteParameter("@Set" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null)?.ToString() ?? ""));
+                parameterList.Add(new SQLiteParameter("@Set" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null) ?? ""));
             }
             strSql.Append(" where ");
             for (int i = 0; i < fieldList.Length; i++)
@@ -435,7 +435,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                parameterList.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null)?.ToString() ?? ""));
+                parameterList.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
 
             SQLiteParameter[] parameters = parameterList.ToArray();

@@ -350,8 +350,8 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                SQLiteParameter whereParameter = new SQLiteParameter("@Where" + i, DbType.String);
-                whereParameter.Value = Convert.ToString(fieldValue);
+                SQLiteParameter whereParameter = new SQLiteParameter("@Where" + i);
+                whereParameter.Value = fieldValue ?? "";
                 whereParameters.Add(whereParameter);
             }
             SQLiteParameter[] parameters = {
@@ -408,8 +408,8 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" , " + NeedList[j] + "=@Set" + j);
                 }
-                SQLiteParameter setParameter = new SQLiteParameter("@Set" + j, DbType.String);
-                setParameter.Value = Convert.ToString(needValue);
+                SQLiteParameter setParameter = new SQLiteParameter("@Set" + j);
+                setParameter.Value = needValue ?? "";
                 sqlParameters.Add(setParameter);
             }
             strSql.Append(" where ");
@@ -424,8 +424,8 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                SQLiteParameter whereParameter = new SQLiteParameter("@Where" + i, DbType.String);
-                whereParameter.Value = Convert.ToString(fieldValue);
+                SQLiteParameter whereParameter = new SQLiteParameter("@Where" + i);
+                whereParameter.Value = fieldValue ?? "";
                 sqlParameters.Add(whereParameter);
             }
             SQLiteParameter[] parameters = sqlParameters.ToArray();

@@ -352,7 +352,7 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                whereParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null)?.ToString() ?? ""));
+                whereParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Lv2Code", System.Data.DbType.String,200),
@@ -409,7 +409,7 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
                 {
                     strSql.Append(" , " + NeedList[i] + "=@Set" + i);
                 }
-                valueParameters.Add(new SQLiteParameter("@Set" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null)?.ToString() ?? ""));
+                valueParameters.Add(new SQLiteParameter("@Set" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null) ?? ""));
             }
             strSql.Append(" where ");
             for (int i = 0; i < fieldList.Length; i++)
@@ -422,7 +422,7 @@ strSql.Append("@Lv2Code,@Lv3Code,@OrderSN,@OrderNo,@BatchNo,@ProductCode,@CodeDa
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Where" + i);
                 }
-                valueParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null)?.ToString() ?? ""));
+                valueParameters.Add(new SQLiteParameter("@Where" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
             SQLiteParameter[] parameters = valueParameters.ToArray();
 

@@ -349,7 +349,7 @@ namespace Traceability.DAL.Sqlite
 				{
 					sbSql.Append(" and " + fieldList[i] + "=" + paramName);
 				}
-				whereParameters.Add(new SQLiteParameter(paramName, DbType.String) { Value = value?.ToString() ?? "" });
+				whereParameters.Add(new SQLiteParameter(paramName, value ?? ""));
 			}
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@Lv4Code", DbType.String,200),
@@ -409,7 +409,7 @@ namespace Traceability.DAL.Sqlite
 				{
 					sbSql.Append(" , " + NeedList[i] + "=" + paramName);
 				}
-				parameterList.Add(new SQLiteParameter(paramName, DbType.String) { Value = value?.ToString() ?? "" });
+				parameterList.Add(new SQLiteParameter(paramName, value ?? ""));
 			}
 			sbSql.Append(" where ");
 			for (int i = 0; i < fieldList.Length; i++)
@@ -424,7 +424,7 @@ namespace Traceability.DAL.Sqlite
 				{
 					sbSql.Append(" and " + fieldList[i] + "=" + paramName);
 				}
-				parameterList.Add(new SQLiteParameter(paramName, DbType.String) { Value = value?.ToString() ?? "" });
+				parameterList.Add(new SQLiteParameter(paramName, value ?? ""));
 			}
 			SQLiteParameter[] parameters = parameterList.ToArray();
 			int rows=DbHelperSQLite.ExecuteSql(sbSql.ToString(),parameters);

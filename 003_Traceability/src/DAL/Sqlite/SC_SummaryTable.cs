@@ -359,7 +359,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Cond" + i);
                 }
-                conditionParameters.Add(new SQLiteParameter("@Cond" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null)?.ToString() ?? ""));
+                conditionParameters.Add(new SQLiteParameter("@Cond" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
             //条件字段End
 
@@ -423,7 +423,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" , " + NeedList[i] + "=@Need" + i);
                 }
-                parameterList.Add(new SQLiteParameter("@Need" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null)?.ToString() ?? ""));
+                parameterList.Add(new SQLiteParameter("@Need" + i, model.GetType().GetProperty(NeedList[i]).GetValue(model, null) ?? ""));
             }
 			strSql.Append(" where ");
 
@@ -438,7 +438,7 @@ namespace Traceability.DAL.Sqlite
                 {
                     strSql.Append(" and " + fieldList[i] + "=@Cond" + i);
                 }
-                parameterList.Add(new SQLiteParameter("@Cond" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null)?.ToString() ?? ""));
+                parameterList.Add(new SQLiteParameter("@Cond" + i, model.GetType().GetProperty(fieldList[i]).GetValue(model, null) ?? ""));
             }
             //条件字段End
 

@@ -693,8 +693,8 @@ namespace Traceability.BLL
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append(" OrderSN='" + SqlEscape(orderSN) + "' ");
-            strWhere.Append(" and Lv1Code in (select Lv1Code from SC_Lv1Lv2Table where  OrderSN='" + SqlEscape(orderSN) + "'");
-            strWhere.Append("  group by Lv1Code having Count(1)!=" + ratio + ")");
+            strWhere.Append(" and Lv2Code in (select Lv2Code from SC_Lv1Lv2Table where  OrderSN='" + SqlEscape(orderSN) + "'");
+            strWhere.Append("  group by Lv2Code having Count(1)!=" + ratio + ")");
             DataTable dataTable = dal.GetFieldList("Lv1Code", strWhere.ToString()).Tables[0];
             string[] lv1CodeArr = null;
             if (dataTable.Rows.Count > 0)

@@ -650,8 +650,8 @@ namespace Traceability.BLL
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append(" OrderSN='" + Escape(orderSN) + @"' ");
-            strWhere.Append(" and Lv2Code in (select Lv2Code from SC_Lv2Lv3Table where  OrderSN='" + Escape(orderSN) + @"'");
-            strWhere.Append(@"  group by Lv2Code having Count(1)!=" + ratio.ToString() + ")");
+            strWhere.Append(" and Lv3Code in (select Lv3Code from SC_Lv2Lv3Table where  OrderSN='" + Escape(orderSN) + @"'");
+            strWhere.Append(@"  group by Lv3Code having Count(1)!=" + ratio.ToString() + ")");
             DataTable dt = dal.GetFieldList("Lv2Code", strWhere.ToString()).Tables[0];
             string[] values = null;
             if (dt.Rows.Count > 0)

@@ -657,8 +657,8 @@ namespace Traceability.BLL
         {
             System.Text.StringBuilder strWhere = new System.Text.StringBuilder();
             strWhere.Append(" OrderSN='" + SqlValue(orderSN) + "' ");
-            strWhere.Append(" and Lv3Code in (select Lv3Code from SC_Lv3Lv4Table where  OrderSN='" + SqlValue(orderSN) + "'");
-            strWhere.Append("  group by Lv3Code having Count(1)!=" + ratio.ToString() + ")");
+            strWhere.Append(" and Lv4Code in (select Lv4Code from SC_Lv3Lv4Table where  OrderSN='" + SqlValue(orderSN) + "'");
+            strWhere.Append("  group by Lv4Code having Count(1)!=" + ratio.ToString() + ")");
             DataTable dt = this.dal.GetFieldList("Lv3Code", strWhere.ToString()).Tables[0];
             string[] returnLv3Code = null;
             if (dt.Rows.Count > 0)

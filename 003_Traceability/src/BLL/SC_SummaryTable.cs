@@ -601,8 +601,8 @@ namespace Traceability.BLL
         {
             System.Text.StringBuilder sqlString = new System.Text.StringBuilder();
             sqlString.Append(" OrderSN='" + EscapeSql(orderSN) + "' ");
-            sqlString.Append(" and Lv1Code in (select Lv1Code from SC_SummaryTable where  OrderSN='"+ EscapeSql(orderSN) + "'");
-            sqlString.Append("  group by Lv1Code having Count(1)!="+ ratio + ")");
+            sqlString.Append(" and Lv2Code in (select Lv2Code from SC_SummaryTable where  OrderSN='"+ EscapeSql(orderSN) + "'");
+            sqlString.Append("  group by Lv2Code having Count(1)!="+ ratio + ")");
             DataTable table = dal.GetFieldList("Lv1Code", sqlString.ToString()).Tables[0];
             string[] Lv2Codes = null;
             if (table.Rows.Count > 0)

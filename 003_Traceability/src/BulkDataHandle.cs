@@ -907,10 +907,10 @@ namespace Traceability
                         dt =  dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MySql:
-                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
+                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MSSql:
-                        dt =  dbHelper.Select(strSql.ToString()).Tables[0];
+                        dt =  sqlHelper.Query(strSql.ToString()).Tables[0];
                         break;
                     default:
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
@@ -946,10 +946,10 @@ namespace Traceability
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MySql:
-                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
+                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MSSql:
-                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
+                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
                         break;
                     default:
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
@@ -986,10 +986,10 @@ namespace Traceability
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MySql:
-                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
+                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MSSql:
-                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
+                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
                         break;
                     default:
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
@@ -1026,10 +1026,10 @@ namespace Traceability
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MySql:
-                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
+                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MSSql:
-                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
+                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
                         break;
                     default:
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
@@ -1070,10 +1070,10 @@ namespace Traceability
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MySql:
-                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
+                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
                         break;
                     case DBType.MSSql:
-                        dt = dbHelper.Select(strSql.ToString()).Tables[0];
+                        dt = sqlHelper.Query(strSql.ToString()).Tables[0];
                         break;
                     default:
                         dt = dbHelper.Select(strSql.ToString()).Tables[0];

@@ -13,8 +13,8 @@ namespace Traceability
     public class InitialData
     {
         /// <summary>
-        /// Set by InitialSQL; iniState2 and iniState3 are read by IniState but no shown code sets
-        /// them.
+        /// Set by InitialSQL; iniState2 is set by InitialSQLite, and iniState3 is read by IniState
+        /// but no shown code sets it.
         /// </summary>
         private static bool iniState1;
         private static bool iniState2;
@@ -204,6 +204,7 @@ namespace Traceability
                         [UpLoadState] BOOLEAN NOT NULL, 
                         [OtherAttribute] VARCHAR(100) DEFAULT NULL)");
             }
+            iniState2 = true;
         }
 
         /// <summary>

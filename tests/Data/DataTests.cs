@@ -51,6 +51,7 @@ namespace Data.Tests
         {
             Assert.True(File.Exists(dbPath));
             Assert.Equal(8, Convert.ToInt32(DbHelperSQLite.GetSingle("select count(*) from sqlite_master where type='table'")));
+            Assert.True(InitialData.IniState());
         }
 
         [Fact]
@@ -228,6 +229,102 @@ namespace Data.Tests
         {
             Assert.Equal(-1, BulkDataHandle.AddSC_Lv1Lv2TableByList(new List<Traceability.Model.SC_Lv1Lv2Table> { Lv12("A1", "BOX1") }, DBType.MSSql));
             Assert.Equal(0, new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNumByLv1Code("A1"));
+        }
+
+        private static dynamic Dal(string table)
+        {
+            return Activator.CreateInstance(typeof(InitialData).Assembly.GetType("Traceability.DAL.Sqlite." + table));
+        }
+
+        /// <summary>A row of the table whose text fields hold their own name followed by n.</summary>
+        private static dynamic Row(string table, string n)
+        {
+            object row = Activator.CreateInstance(typeof(InitialData).Assembly.GetType("Traceability.Model." + table));
+            foreach (var p in row.GetType().GetProperties())
+            {
+                if (p.PropertyType == typeof(string)) p.SetValue(row, p.Name + n);
+                else if (p.PropertyType == typeof(DateTime)) p.SetValue(row, DateTime.Today);
+            }
+            return row;
+        }
+
+        [Theory]
+        [InlineData("GD_OrderField")]
+        [InlineData("GD_WorkOrder")]
+        [InlineData("SC_BottleTable")]
+        [InlineData("SC_Lv1Lv2Table")]
+        [InlineData("SC_Lv2Lv3Table")]
+        [InlineData("SC_Lv3Lv4Table")]
+        [InlineData("SC_Lv4Lv5Table")]
+        [InlineData("SC_SummaryTable")]
+        public void UpdateChangesItsOwnRow_GetModelPagingAndDeleteCoverTheTable(string table)
+        {
+            dynamic dal = Dal(table), first = Row(table, "1");
+            dal.Add(first);
+            dal.Add(Row(table, "2"));
+            var last = ((object)first).GetType().GetProperties().Last(p => p.PropertyType == typeof(string));
+            last.SetValue(first, "changed");
+
+            Assert.True(dal.Update(first));
+            Assert.Equal(1, dal.GetRecordCount(last.Name + "='changed'"));
+            Assert.NotNull(dal.GetModel());
+            Assert.Equal(2, dal.GetListByPage("", "", 1, 5).Tables[0].Rows.Count);
+            Assert.True(dal.Delete());
+            Assert.Equal(0, dal.GetRecordCount(""));
+        }
+
+        [Theory]
+        [InlineData("GD_WorkOrder")]
+        [InlineData("SC_BottleTable")]
+        [InlineData("SC_Lv1Lv2Table")]
+        [InlineData("SC_Lv2Lv3Table")]
+        [InlineData("SC_Lv3Lv4Table")]
+        [InlineData("SC_Lv4Lv5Table")]
+        [InlineData("SC_SummaryTable")]
+        public void UpdateByField_MatchesAndWritesDatesAndStatesAsAddStoresThem(string table)
+        {
+            dynamic dal = Dal(table), row = Row(table, "1");
+            dal.Add(row);
+            row.ExpiredDate = DateTime.Today.AddYears(2);
+
+            Assert.True(dal.UpdateFieldByField(row, new[] { "ExpiredDate" }, new[] { "ProduceDate" }));
+            Assert.True(dal.UpdateModelByField(row, new[] { "ExpiredDate" }));
+            if (table != "GD_WorkOrder")
+            {
+                row.HandleState = true;
+                Assert.True(dal.UpdateFieldByField(row, new[] { "HandleState" }, new[] { "UpLoadState" }));
+                Assert.Equal(1, dal.GetRecordCount("HandleState=1"));
+            }
+        }
+
+        [Theory]
+        [InlineData("SC_Lv1Lv2Table", "Lv1Code", "Lv2Code")]
+        [InlineData("SC_Lv2Lv3Table", "Lv2Code", "Lv3Code")]
+        [InlineData("SC_Lv3Lv4Table", "Lv3Code", "Lv4Code")]
+        [InlineData("SC_SummaryTable", "Lv1Code", "Lv2Code")]
+        public void RatioLookup_ReturnsOnlyTheCodesOfIncompletePackages(string table, string child, string parent)
+        {
+            foreach (string pair in new[] { "C1:P1", "C2:P1", "C3:P2" })
+            {
+                object row = Row(table, "");
+                row.GetType().GetProperty(child).SetValue(row, pair.Split(':')[0]);
+                row.GetType().GetProperty(parent).SetValue(row, pair.Split(':')[1]);
+                Dal(table).Add((dynamic)row);
+            }
+            object bll = Activator.CreateInstance(typeof(InitialData).Assembly.GetType("Traceability.BLL." + table), DBType.Sqlite);
+            var codes = (string[])bll.GetType().GetMethod("Get_" + child + "_FromOrderSN", new[] { typeof(string), typeof(int) }).Invoke(bll, new object[] { "OrderSN", 2 });
+            Assert.Equal(new[] { "C3" }, codes);
+        }
+
+        [Fact]
+        public void JoinedLookupsAskTheHelperOfTheirStoreType()
+        {
+            BulkDataHandle.AddSC_Lv1Lv2TableByList(new List<Traceability.Model.SC_Lv1Lv2Table> { Lv12("A1", "BOX1") }, DBType.Sqlite);
+            BulkDataHandle.AddSC_Lv2Lv3TableByList(new List<Traceability.Model.SC_Lv2Lv3Table> { Lv23("BOX1", "CASE1") }, DBType.Sqlite);
+
+            Assert.Single(BulkDataHandle.SelectLv1Lv2Lv3TableByLv1Code("A1", DBType.MySql).Rows);
+            // no SQL Server was set up, so an MSSql lookup fails rather than answering from the local file
+            Assert.Null(BulkDataHandle.SelectLv1Lv2Lv3TableByLv1Code("A1", DBType.MSSql));
         }
 
         [Fact]

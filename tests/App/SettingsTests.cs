@@ -44,6 +44,9 @@ namespace App.Tests
                 }
                 SettingManager.WaitParametersConfig();
                 Assert.Equal("P1", SettingManager.GetHardwarePara("P1").Name);
+                // The load signals after the preset is set; waiting for it keeps a late signal of
+                // this round from releasing the next round's wait.
+                loaded.WaitOne();
             }
         }
     }

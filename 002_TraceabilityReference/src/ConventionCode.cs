@@ -61,7 +61,6 @@ namespace Traceability.Reference
             string min = dateTime.Minute.ToString().PadLeft(2, '0');
             string sec = dateTime.Second.ToString().PadLeft(2, '0');
 
-            var tempstr = "";
             int charlen = blendChar.Length;
             tn1 += 1;
             // Wraps at 36*36 = 1296, the most that two base-36 characters can hold. The first
@@ -73,7 +72,7 @@ namespace Traceability.Reference
 
             // For example, tn1 = 100 gives 100 / 36 = 2 and 100 % 36 = 28, which is "2S".
             var ti = tn1 / charlen;
-            var top = tempstr + blendChar[ti].ToString();
+            var top = blendChar[ti].ToString();
 
             ti = tn1 % charlen;
             var t = top + blendChar[ti].ToString() + lineCode + "1";
@@ -141,7 +140,6 @@ namespace Traceability.Reference
             string min = dateTime.Minute.ToString().PadLeft(2, '0');
             string sec = dateTime.Second.ToString().PadLeft(2, '0');
 
-            var tempstr = "";
             int charlen = blendChar.Length;
             tn2 += 1;
             if (tn2 >= charlen * charlen)
@@ -150,7 +148,7 @@ namespace Traceability.Reference
             }
 
             var ti = tn2 / charlen;
-            var top = tempstr + blendChar[ti].ToString();
+            var top = blendChar[ti].ToString();
 
             ti = tn2 % charlen;
             var t = top + blendChar[ti].ToString() + lineCode + "2";
@@ -209,7 +207,6 @@ namespace Traceability.Reference
             string min = dateTime.Minute.ToString().PadLeft(2, '0');
             string sec = dateTime.Second.ToString().PadLeft(2, '0');
 
-            var tempstr = "";
             int charlen = blendChar.Length;
             tn3 += 1;
             if (tn3 >= charlen * charlen)
@@ -218,7 +215,7 @@ namespace Traceability.Reference
             }
 
             var ti = tn3 / charlen;
-            var top = tempstr + blendChar[ti].ToString();
+            var top = blendChar[ti].ToString();
 
             ti = tn3 % charlen;
             var t = top + blendChar[ti].ToString() + lineCode + "3";
@@ -277,7 +274,6 @@ namespace Traceability.Reference
             string min = dateTime.Minute.ToString().PadLeft(2, '0');
             string sec = dateTime.Second.ToString().PadLeft(2, '0');
 
-            var tempstr = "";
             int charlen = blendChar.Length;
             tn4 += 1;
             if (tn4 >= charlen * charlen)
@@ -286,7 +282,7 @@ namespace Traceability.Reference
             }
 
             var ti = tn4 / charlen;
-            var top = tempstr + blendChar[ti].ToString();
+            var top = blendChar[ti].ToString();
 
             ti = tn4 % charlen;
             var t = top + blendChar[ti].ToString() + lineCode + "4";

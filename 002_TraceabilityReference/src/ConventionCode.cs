@@ -75,13 +75,13 @@ namespace Traceability.Reference
             var top = blendChar[ti].ToString();
 
             ti = tn1 % charlen;
-            var t = top + blendChar[ti].ToString() + lineCode + "1";
+            var upToMarker = top + blendChar[ti].ToString() + lineCode + "1";
 
             // The tens digit of the second, put in front of the two-digit minute, is at most 559.
             // Two base-36 characters hold up to 1295, so it fits. Example: 47 s at minute 05 gives
             // 405, which is "B9".
             ti = Int32.Parse(sec.Substring(0, 1) + (min));
-            var min38 = t + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
+            var upToYear = upToMarker + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
 
             // The units digit of the second follows a random 0 or 1 (or 0, 1 or 2), giving at most
             // 29 (or 25). That keeps the index under 36. Random.Next excludes the upper bound.
@@ -94,12 +94,12 @@ namespace Traceability.Reference
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
 
-            var sec4 = min38 + blendChar[ti] + month;
+            var upToMonth = upToYear + blendChar[ti] + month;
 
             // sn1 in 0..5 placed before the two-digit day gives at most 531, which fits in two
             // base-36 characters. Example: sn1 = 3 on day 07 gives 307, which is "8J".
             ti = Int32.Parse(sn1.ToString() + day);
-            var day83 = sec4 + blendChar[ti / charlen] + blendChar[ti % charlen];
+            var upToDay = upToMonth + blendChar[ti / charlen] + blendChar[ti % charlen];
 
             // This recomputes the same second string from the same dateTime, so only the random
             // prefix differs from the earlier character.
@@ -112,7 +112,7 @@ namespace Traceability.Reference
             {
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
-            var res = day83 + blendChar[ti].ToString();
+            var res = upToDay + blendChar[ti].ToString();
 
             sn1 += 1;
             if (sn1 > 5)
@@ -151,10 +151,10 @@ namespace Traceability.Reference
             var top = blendChar[ti].ToString();
 
             ti = tn2 % charlen;
-            var t = top + blendChar[ti].ToString() + lineCode + "2";
+            var upToMarker = top + blendChar[ti].ToString() + lineCode + "2";
 
             ti = Int32.Parse(sec.Substring(0, 1) + (min));
-            var min38 = t + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
+            var upToYear = upToMarker + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
 
             if (Int32.Parse(sec.Substring(1, 1)) > 5)
             {
@@ -165,10 +165,10 @@ namespace Traceability.Reference
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
 
-            var sec4 = min38 + blendChar[ti] + month;
+            var upToMonth = upToYear + blendChar[ti] + month;
 
             ti = Int32.Parse(sn2.ToString() + day);
-            var day83 = sec4 + blendChar[ti / charlen] + blendChar[ti % charlen];
+            var upToDay = upToMonth + blendChar[ti / charlen] + blendChar[ti % charlen];
 
             sec = dateTime.Second.ToString().PadLeft(2, '0');
             if (Int32.Parse(sec.Substring(1, 1)) > 5)
@@ -179,7 +179,7 @@ namespace Traceability.Reference
             {
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
-            var res = day83 + blendChar[ti].ToString();
+            var res = upToDay + blendChar[ti].ToString();
 
             sn2 += 1;
             if (sn2 > 5)
@@ -218,10 +218,10 @@ namespace Traceability.Reference
             var top = blendChar[ti].ToString();
 
             ti = tn3 % charlen;
-            var t = top + blendChar[ti].ToString() + lineCode + "3";
+            var upToMarker = top + blendChar[ti].ToString() + lineCode + "3";
 
             ti = Int32.Parse(sec.Substring(0, 1) + (min));
-            var min38 = t + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
+            var upToYear = upToMarker + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
 
             if (Int32.Parse(sec.Substring(1, 1)) > 5)
             {
@@ -232,10 +232,10 @@ namespace Traceability.Reference
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
 
-            var sec4 = min38 + blendChar[ti] + month;
+            var upToMonth = upToYear + blendChar[ti] + month;
 
             ti = Int32.Parse(sn3.ToString() + day);
-            var day83 = sec4 + blendChar[ti / charlen] + blendChar[ti % charlen];
+            var upToDay = upToMonth + blendChar[ti / charlen] + blendChar[ti % charlen];
 
             sec = dateTime.Second.ToString().PadLeft(2, '0');
             if (Int32.Parse(sec.Substring(1, 1)) > 5)
@@ -246,7 +246,7 @@ namespace Traceability.Reference
             {
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
-            var res = day83 + blendChar[ti].ToString();
+            var res = upToDay + blendChar[ti].ToString();
 
             sn3 += 1;
             if (sn3 > 5)
@@ -285,10 +285,10 @@ namespace Traceability.Reference
             var top = blendChar[ti].ToString();
 
             ti = tn4 % charlen;
-            var t = top + blendChar[ti].ToString() + lineCode + "4";
+            var upToMarker = top + blendChar[ti].ToString() + lineCode + "4";
 
             ti = Int32.Parse(sec.Substring(0, 1) + (min));
-            var min38 = t + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
+            var upToYear = upToMarker + blendChar[ti / charlen].ToString() + blendChar[ti % charlen].ToString() + hour + year;
 
             if (Int32.Parse(sec.Substring(1, 1)) > 5)
             {
@@ -299,10 +299,10 @@ namespace Traceability.Reference
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
 
-            var sec4 = min38 + blendChar[ti] + month;
+            var upToMonth = upToYear + blendChar[ti] + month;
 
             ti = Int32.Parse(sn4.ToString() + day);
-            var day83 = sec4 + blendChar[ti / charlen] + blendChar[ti % charlen];
+            var upToDay = upToMonth + blendChar[ti / charlen] + blendChar[ti % charlen];
 
             sec = dateTime.Second.ToString().PadLeft(2, '0');
             if (Int32.Parse(sec.Substring(1, 1)) > 5)
@@ -313,7 +313,7 @@ namespace Traceability.Reference
             {
                 ti = Int32.Parse(RandNum(0, 3) + sec.Substring(1, 1));
             }
-            var res = day83 + blendChar[ti].ToString();
+            var res = upToDay + blendChar[ti].ToString();
 
             sn4 += 1;
             if (sn4 > 5)

@@ -685,16 +685,16 @@ namespace Traceability.Reference
             // Line code, 5-digit OA day, then 8 random digits. With a 2-character line code this
             // gives 15 characters before the check digit.
             string code = lineNo + DateTime.Now.ToOADate().ToString().Substring(0, 5) + GenerateCheckCodeNum(8);
-            int code5 = 0;
+            int codeSum = 0;
             for (int i = 0; i < code.Length; i++)
             {
                 // Convert.ToInt32(char) gives the UTF-16 code, so this sums character codes, not
                 // digit values.
-                code5 = code5 + Convert.ToInt32(code[i]);
+                codeSum = codeSum + Convert.ToInt32(code[i]);
             }
             // The check digit is the last decimal digit of that sum. Example: "12" sums 49 + 50 =
             // 99, which gives "9".
-            code = code + code5.ToString().Substring(code5.ToString().Length - 1, 1);
+            code = code + codeSum.ToString().Substring(codeSum.ToString().Length - 1, 1);
             return code;
         }
 
@@ -831,14 +831,14 @@ namespace Traceability.Reference
             string str = string.Empty;
             // The seed mixes the clock ticks with rep, shifted further on each call, so seeds
             // built within one tick still differ.
-            long num2 = DateTime.Now.Ticks + rep;
+            long seed = DateTime.Now.Ticks + rep;
             rep++;
-            Random random = new Random(((int)(((ulong)num2) & 0xffffffffL)) | ((int)(num2 >> rep)));
+            Random random = new Random(((int)(((ulong)seed) & 0xffffffffL)) | ((int)(seed >> rep)));
             for (int i = 0; i < codeCount; i++)
             {
-                int num = random.Next();
-                // num % 10 added to 0x30 always gives one of the characters '0' to '9'.
-                str = str + ((char)(0x30 + ((ushort)(num % 10)))).ToString();
+                int value = random.Next();
+                // value % 10 added to 0x30 always gives one of the characters '0' to '9'.
+                str = str + ((char)(0x30 + ((ushort)(value % 10)))).ToString();
             }
             return str;
         }
@@ -851,22 +851,22 @@ namespace Traceability.Reference
         private static string GenerateCheckCode(int codeCount)
         {
             string str = string.Empty;
-            long num2 = DateTime.Now.Ticks + rep;
+            long seed = DateTime.Now.Ticks + rep;
             rep++;
-            Random random = new Random(((int)(((ulong)num2) & 0xffffffffL)) | ((int)(num2 >> rep)));
+            Random random = new Random(((int)(((ulong)seed) & 0xffffffffL)) | ((int)(seed >> rep)));
             for (int i = 0; i < codeCount; i++)
             {
                 char ch;
-                int num = random.Next();
-                if ((num % 2) == 0)
+                int value = random.Next();
+                if ((value % 2) == 0)
                 {
                     // On even numbers a character comes from '0'..'9', on odd numbers from
                     // 'A'..'Z' (0x41 plus 0..25).
-                    ch = (char)(0x30 + ((ushort)(num % 10)));
+                    ch = (char)(0x30 + ((ushort)(value % 10)));
                 }
                 else
                 {
-                    ch = (char)(0x41 + ((ushort)(num % 0x1a)));
+                    ch = (char)(0x41 + ((ushort)(value % 0x1a)));
                 }
                 str = str + ch.ToString();
             }

@@ -778,33 +778,32 @@ namespace Traceability.Reference
         /// <summary>
         /// 采用部分字母、数字组合成固定长度唯一码类型
         /// </summary>
-        /// <param name="num"></param>
+        /// <param name="length"></param>
         /// <returns></returns>
-        private static string GenerateUniqueText(int num)
+        private static string GenerateUniqueText(int length)
         {
             //获取可反馈次数
-            int length = num / 8;
+            int fullChunks = length / 8;
             // The output is built in chunks of at most 8 characters, with one new Guid per chunk.
-            // Example: num 11 gives one chunk of 8 and one of 3.
-            int surplus = num % 8;
-            int count = surplus > 0 ? length + 1 : length;
+            // Example: length 11 gives one chunk of 8 and one of 3.
+            int surplus = length % 8;
+            int count = surplus > 0 ? fullChunks + 1 : fullChunks;
             string result = string.Empty;
             for (int i = 0; i < count; i++)
             {
-                int codeCount = ((i + 1) > length ? surplus : 8);
-                string Letter = string.Empty;
+                int codeCount = ((i + 1) > fullChunks ? surplus : 8);
                 string code = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
-                char[] char0 = new char[codeCount];
+                char[] chars = new char[codeCount];
                 Guid guid = Guid.NewGuid();
                 var guidArray = guid.ToByteArray();
                 for (int j = 0; j < codeCount; j++)
                 {
                     // Each chunk reads bytes 0..2*codeCount-1 of the 16-byte Guid, so a chunk may
                     // hold at most 8 characters. Modulo 35 never picks 'Z'.
-                    char0[j] = code[(guidArray[j] +
+                    chars[j] = code[(guidArray[j] +
                                      guidArray[codeCount + j]) % 35];
                 }
-                result += char0.Aggregate(Letter, (current, r) => current + r);
+                result += chars.Aggregate(string.Empty, (current, r) => current + r);
             }
             return result;
         }

@@ -12,7 +12,7 @@ namespace Traceability.Reference
     {
         readonly string myKey = "TransitionCode";
 
-        int nuber;
+        int number;
         string dateOA = "";
         string prodId = "D";
 
@@ -35,12 +35,12 @@ namespace Traceability.Reference
             try
             {
                 // A missing or non-numeric value starts the counter at 0 and writes it back.
-                nuber = Convert.ToInt32(value);
+                number = Convert.ToInt32(value);
             }
             catch (Exception)
             {
-                nuber = 0;
-                WriteRegister(myKey, nuber.ToString());
+                number = 0;
+                WriteRegister(myKey, number.ToString());
             }
 
             return true;
@@ -61,14 +61,14 @@ namespace Traceability.Reference
 
             prodId = prodid;            
             dateOA = DateTime.Now.ToOADate().ToString().Substring(0, 5);
-            int.TryParse(ReadRegister(myKey), out nuber);
+            int.TryParse(ReadRegister(myKey), out number);
 
             return true;
         }
 
         public bool _Close()
         {
-            WriteRegister(myKey, nuber.ToString());
+            WriteRegister(myKey, number.ToString());
             return true;
         }
 
@@ -77,16 +77,16 @@ namespace Traceability.Reference
         {
             // The counter runs 1..999999 and then goes back to 1. Every code writes the new value
             // to the registry.
-            nuber++;
-            if (nuber > 999999)
+            number++;
+            if (number > 999999)
             {
-                nuber = 1;
+                number = 1;
             }
 
             // Prefix character, last 3 digits of the OA day, then a 6-digit counter, which is
             // exactly 10 characters.
-            string productOAId = prodId.Substring(0, 1) + dateOA.Substring(2, 3) + nuber.ToString().PadLeft(6, '0');
-            WriteRegister(myKey, nuber.ToString());
+            string productOAId = prodId.Substring(0, 1) + dateOA.Substring(2, 3) + number.ToString().PadLeft(6, '0');
+            WriteRegister(myKey, number.ToString());
             return productOAId.Substring(0, 10);
         }
 
@@ -97,8 +97,8 @@ namespace Traceability.Reference
             cub.Close();
             if (value == null)
             {
-                // Writes the current nuber, 0 before _Open or _Ini sets it, when the value is missing.
-                WriteRegister(myKey, nuber.ToString());
+                // Writes the current number, 0 before _Open or _Ini sets it, when the value is missing.
+                WriteRegister(myKey, number.ToString());
                 return "0";
             }
             return value.ToString();

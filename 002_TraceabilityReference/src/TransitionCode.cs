@@ -108,7 +108,7 @@ namespace Traceability.Reference
         {
             RegistryKey lm = Registry.LocalMachine;
             RegistryKey cu = lm.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion");
-            cu.SetValue(keyName, (object)keyValue);
+            cu.SetValue(keyName, keyValue);
             cu.Close();
             lm.Close();
             return true;

@@ -13,15 +13,15 @@ namespace Traceability.Reference
         /// <summary>
         /// 31 characters, enough for days 1..31 and for the years 2021..2051.
         /// </summary>
-        private readonly static char[] DataChar1 = { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'C', 'D', 'E', 'F', 'G', 'H', 'J', 'K', 'L', 'M', 'N', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'W', 'X', 'Y' };
+        private readonly static char[] DayChar = { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'C', 'D', 'E', 'F', 'G', 'H', 'J', 'K', 'L', 'M', 'N', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'W', 'X', 'Y' };
         /// <summary>
         /// 12 characters, one per month.
         /// </summary>
-        private readonly static char[] DataChar2 = { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'C', 'E' };
+        private readonly static char[] MonthChar = { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'C', 'E' };
         /// <summary>
         /// 24 characters, one per hour 0..23.
         /// </summary>
-        private readonly static char[] DataChar3 = { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'C', 'D', 'E', 'F', 'G', 'H', 'J', 'K', 'L', 'M', 'N', 'P', 'Q', 'R' };
+        private readonly static char[] HourChar = { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'C', 'D', 'E', 'F', 'G', 'H', 'J', 'K', 'L', 'M', 'N', 'P', 'Q', 'R' };
 
         /// <summary>
         /// 工单级别流水自增码1
@@ -33,10 +33,10 @@ namespace Traceability.Reference
             DateTime dateTime = DateTime.Now;
 
             // Any year before 2021 or after 2051 throws IndexOutOfRangeException.
-            string year = DataChar1[dateTime.Year - 2021].ToString();
-            string month = DataChar2[dateTime.Month - 1].ToString();
-            string day = DataChar1[dateTime.Day - 1].ToString();
-            string hour = DataChar3[dateTime.Hour].ToString();
+            string year = DayChar[dateTime.Year - 2021].ToString();
+            string month = MonthChar[dateTime.Month - 1].ToString();
+            string day = DayChar[dateTime.Day - 1].ToString();
+            string hour = HourChar[dateTime.Hour].ToString();
 
             // The 5 characters are "S" and the four date/time characters. The remainder of length
             // is the counter width. Example: length 16 with a 2-character lineCode gives 9 digits.
@@ -108,10 +108,10 @@ namespace Traceability.Reference
             // Same as GetLevelPureCode1 but uses the WeltenoLevelPure2.dat counter.
             DateTime dateTime = DateTime.Now;
 
-            string year = DataChar1[dateTime.Year - 2021].ToString();
-            string month = DataChar2[dateTime.Month - 1].ToString();
-            string day = DataChar1[dateTime.Day - 1].ToString();
-            string hour = DataChar3[dateTime.Hour].ToString();
+            string year = DayChar[dateTime.Year - 2021].ToString();
+            string month = MonthChar[dateTime.Month - 1].ToString();
+            string day = DayChar[dateTime.Day - 1].ToString();
+            string hour = HourChar[dateTime.Hour].ToString();
 
             int number = length - lineCode.Length - 5;
 
@@ -178,10 +178,10 @@ namespace Traceability.Reference
             // Same as GetLevelPureCode1 but uses the WeltenoLevelPure3.dat counter.
             DateTime dateTime = DateTime.Now;
 
-            string year = DataChar1[dateTime.Year - 2021].ToString();
-            string month = DataChar2[dateTime.Month - 1].ToString();
-            string day = DataChar1[dateTime.Day - 1].ToString();
-            string hour = DataChar3[dateTime.Hour].ToString();
+            string year = DayChar[dateTime.Year - 2021].ToString();
+            string month = MonthChar[dateTime.Month - 1].ToString();
+            string day = DayChar[dateTime.Day - 1].ToString();
+            string hour = HourChar[dateTime.Hour].ToString();
 
             int number = length - lineCode.Length - 5;
 

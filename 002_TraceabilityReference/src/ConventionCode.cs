@@ -672,7 +672,7 @@ namespace Traceability.Reference
             string oaNumber = dateTime.ToOADate().ToString().Substring(0, 5);
             // DateTime.Now is read again here, so near a minute boundary this timestamp can differ
             // from the OA date taken from dateTime.
-            return oaNumber + lineCode + System.DateTime.Now.ToString("yyyyMMddHHmm") + increaseCode.ToString().PadLeft(5, '0');
+            return oaNumber + lineCode + System.DateTime.Now.ToString("yyyyMMddHHmm") + increaseCode.ToString().PadLeft(number, '0');
         }
         #endregion
 

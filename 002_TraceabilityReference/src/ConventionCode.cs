@@ -711,7 +711,7 @@ namespace Traceability.Reference
             sn.Append(level);
             sn.Append(DateTime.Now.ToString("yyMMdd"));
             sn.Append(GenerateUniqueText(11));
-            sn.Append(RandNum(0, 99).ToString().PadLeft(2, '0'));
+            sn.Append(RandNum(0, 99).PadLeft(2, '0'));
             return sn.ToString();
         }
 

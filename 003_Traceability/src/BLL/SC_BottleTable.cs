@@ -456,7 +456,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 修改其他属性
         /// </summary>
-        public bool UpdateOtherAttributebyTopCode(string value, string[] listCode)
+        public bool UpdateOtherAttributeByTopCode(string value, string[] listCode)
         {
             // Array overload of the IN-list builder. The closing bracket has no leading space,
             // unlike the List-based versions.
@@ -480,7 +480,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 修改其他属性
         /// </summary>
-        public bool UpdateOtherAttributebyLblCode(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLblCode(string value, string[] listCode)
         {
             // Array overload of the IN-list builder over LblCode.
             StringBuilder sb = new StringBuilder();

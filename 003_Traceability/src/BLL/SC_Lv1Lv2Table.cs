@@ -424,7 +424,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 更新 其它属性 根据一级码
         /// </summary>
-        public bool UpdateOtherAttributebyLv1Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv1Code(string value, string[] listCode)
         {
             StringBuilder str = new StringBuilder();
             str.Append("Lv1Code in (");
@@ -446,7 +446,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 更新 其它属性 根据二级码
         /// </summary>
-        public bool UpdateOtherAttributebyLv2Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv2Code(string value, string[] listCode)
         {
             StringBuilder str = new StringBuilder();
             str.Append("Lv2Code in (");

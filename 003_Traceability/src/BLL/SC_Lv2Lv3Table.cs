@@ -403,7 +403,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据二级码更新备用字段
         /// </summary>
-        public bool UpdateOtherAttributebyLv2Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv2Code(string value, string[] listCode)
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append("Lv2Code in (");
@@ -424,7 +424,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据三级码更新备用字段
         /// </summary>
-        public bool UpdateOtherAttributebyLv3Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv3Code(string value, string[] listCode)
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append("Lv3Code in (");

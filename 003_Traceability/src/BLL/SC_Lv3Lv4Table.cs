@@ -445,7 +445,7 @@ namespace Traceability.BLL
             return dal.UpdateOtherAttribute(value, "Lv4Code='" + SqlValue(lv4Code) + "'");
         }
 
-        public bool UpdateOtherAttributebyLv3Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv3Code(string value, string[] listCode)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("Lv3Code in (");
@@ -464,7 +464,7 @@ namespace Traceability.BLL
             return dal.UpdateOtherAttribute(value, strSql.ToString());
         }
 
-        public bool UpdateOtherAttributebyLv4Code(string value,string[] listCode)
+        public bool UpdateOtherAttributeByLv4Code(string value,string[] listCode)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("Lv4Code in (");

@@ -476,7 +476,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 更新OtherAttribute信息（二级码组）
         /// </summary>
-        public bool UpdateOtherAttributebyLv4Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv4Code(string value, string[] listCode)
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append("Lv4Code in (");
@@ -499,7 +499,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 更新OtherAttribute信息（三级码组）
         /// </summary>
-        public bool UpdateOtherAttributebyLv5Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv5Code(string value, string[] listCode)
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append("Lv5Code in (");

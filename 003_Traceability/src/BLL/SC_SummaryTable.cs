@@ -405,7 +405,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 通过一级码列表更新附加属性数据
         /// </summary>
-        public bool UpdateOtherAttributebyLv1Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv1Code(string value, string[] listCode)
         {
             System.Text.StringBuilder sqlString = new System.Text.StringBuilder();  
             sqlString.Append("Lv1Code in (");
@@ -426,7 +426,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 通过二级码列表更新附加属性数据
         /// </summary>
-        public bool UpdateOtherAttributebyLv2Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv2Code(string value, string[] listCode)
         {
             System.Text.StringBuilder sqlString = new System.Text.StringBuilder();
             sqlString.Append("Lv2Code in (");

@@ -187,9 +187,9 @@ namespace Traceability.BLL
         {
             return dal.DeleteByStrWhere(strWhere);
         }
-        public bool UpdateModelByField(Traceability.Model.GD_WorkOrder model, string[] fileId)
+        public bool UpdateModelByField(Traceability.Model.GD_WorkOrder model, string[] fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
 
         public int GetNumByOrderSN(string orderSN)

@@ -279,8 +279,8 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据字段，更新数据
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_BottleTable model, string[] fileId) {
-            return dal.UpdateModelByField(model, fileId);
+        public bool UpdateModelByField(Traceability.Model.SC_BottleTable model, string[] fieldList) {
+            return dal.UpdateModelByField(model, fieldList);
         }
         /// <summary>
         /// 修改条码

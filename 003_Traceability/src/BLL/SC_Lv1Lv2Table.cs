@@ -267,9 +267,9 @@ namespace Traceability.BLL
         /// <summary>
         /// 更新model相关数据
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_Lv1Lv2Table model, string[] fileId)
+        public bool UpdateModelByField(Traceability.Model.SC_Lv1Lv2Table model, string[] fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
 
         /// <summary>

@@ -256,9 +256,9 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据需求，更新若干个字段
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_Lv2Lv3Table model, string[] fileId)
+        public bool UpdateModelByField(Traceability.Model.SC_Lv2Lv3Table model, string[] fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
         /// <summary>
         /// 修改二级码

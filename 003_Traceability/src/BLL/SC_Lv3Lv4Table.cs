@@ -289,10 +289,10 @@ namespace Traceability.BLL
         /// 用model更新字段值
         /// </summary>
         /// <param name="model">需更新model字段赋值</param>
-        /// <param name="fileId">用于更新的字段</param>
-        public bool UpdateModelByField(Traceability.Model.SC_Lv3Lv4Table model, string[] fileId)
+        /// <param name="fieldList">用于更新的字段</param>
+        public bool UpdateModelByField(Traceability.Model.SC_Lv3Lv4Table model, string[] fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
         /// <summary>
         /// 更改数据库Lv3Code字段的值（Lv3Code值为oldCode的均会修改为newCode）

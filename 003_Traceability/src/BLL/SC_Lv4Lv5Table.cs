@@ -307,11 +307,11 @@ namespace Traceability.BLL
         /// <summary>
         /// 更新后指定属性介绍
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_Lv4Lv5Table model,string[] fileId)
+        public bool UpdateModelByField(Traceability.Model.SC_Lv4Lv5Table model,string[] fieldList)
         {
-            // Which columns are written is chosen by the names in fileId. How those names are
+            // Which columns are written is chosen by the names in fieldList. How those names are
             // checked is up to the DAL.
-            return dal.UpdateModelByField(model,fileId);
+            return dal.UpdateModelByField(model,fieldList);
         }
 
         /// <summary>

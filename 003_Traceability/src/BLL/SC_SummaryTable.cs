@@ -234,9 +234,9 @@ namespace Traceability.BLL
         /// <summary>
         /// 通过指定条件更新数据库数据
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_SummaryTable model,string[]fileId)
+        public bool UpdateModelByField(Traceability.Model.SC_SummaryTable model,string[]fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
 
         /// <summary>

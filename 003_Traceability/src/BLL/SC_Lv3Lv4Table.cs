@@ -681,16 +681,16 @@ namespace Traceability.BLL
             strWhere.Append(" and Lv4Code in (select Lv4Code from SC_Lv3Lv4Table where  OrderSN='" + SqlValue(orderSN) + "'");
             strWhere.Append("  group by Lv4Code having Count(1)!=" + ratio.ToString() + ")");
             DataTable dt = this.dal.GetFieldList("Lv4Code", strWhere.ToString()).Tables[0];
-            string[] returnLv3Code = null;
+            string[] returnLv4Code = null;
             if (dt.Rows.Count > 0)
             {
-                returnLv3Code = new string[dt.Rows.Count];
+                returnLv4Code = new string[dt.Rows.Count];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    returnLv3Code[i] = dt.Rows[i]["Lv4Code"].ToString();
+                    returnLv4Code[i] = dt.Rows[i]["Lv4Code"].ToString();
                 }
             }
-            return returnLv3Code;
+            return returnLv4Code;
         }
 
         /// <summary>

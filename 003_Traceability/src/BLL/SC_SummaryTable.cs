@@ -604,16 +604,16 @@ namespace Traceability.BLL
             sqlString.Append(" and Lv2Code in (select Lv2Code from SC_SummaryTable where  OrderSN='"+ EscapeSql(orderSN) + "'");
             sqlString.Append("  group by Lv2Code having Count(1)!="+ ratio + ")");
             DataTable table = dal.GetFieldList("Lv1Code", sqlString.ToString()).Tables[0];
-            string[] Lv2Codes = null;
+            string[] lv1Codes = null;
             if (table.Rows.Count > 0)
             {
-                Lv2Codes = new string[table.Rows.Count];
+                lv1Codes = new string[table.Rows.Count];
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    Lv2Codes[i] = table.Rows[i]["Lv1Code"].ToString();
+                    lv1Codes[i] = table.Rows[i]["Lv1Code"].ToString();
                 }
             }
-            return Lv2Codes;
+            return lv1Codes;
         }
         /// <summary>
         /// 通过工单号查询没有达到条件的二级码
@@ -625,16 +625,16 @@ namespace Traceability.BLL
             sqlString.Append(" and Lv2Code in (select Lv2Code from SC_SummaryTable where  OrderSN='" + EscapeSql(orderSN) + "'");
             sqlString.Append("  group by Lv2Code having Count(1)!=" + ratio + ")");
             DataTable table = dal.GetFieldList("Lv2Code", sqlString.ToString()).Tables[0];
-            string[] Lv2Codes = null;
+            string[] lv2Codes = null;
             if (table.Rows.Count > 0)
             {
-                Lv2Codes = new string[table.Rows.Count];
+                lv2Codes = new string[table.Rows.Count];
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    Lv2Codes[i] = table.Rows[i]["Lv2Code"].ToString();
+                    lv2Codes[i] = table.Rows[i]["Lv2Code"].ToString();
                 }
             }
-            return Lv2Codes;
+            return lv2Codes;
         }
 
         /// <summary>
@@ -647,16 +647,16 @@ namespace Traceability.BLL
             sqlString.Append(" and Lv1Code in (select Lv1Code from SC_SummaryTable where  OrderSN='" + EscapeSql(orderSN) + "'");
             sqlString.Append("  group by Lv1Code having Count(1)>1)");
             DataTable table = dal.GetFieldList("Lv1Code", sqlString.ToString()).Tables[0];
-            string[] Lv2Codes = null;
+            string[] lv1Codes = null;
             if (table.Rows.Count > 0)
             {
-                Lv2Codes = new string[table.Rows.Count];
+                lv1Codes = new string[table.Rows.Count];
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    Lv2Codes[i] = table.Rows[i]["Lv1Code"].ToString();
+                    lv1Codes[i] = table.Rows[i]["Lv1Code"].ToString();
                 }
             }
-            return Lv2Codes;
+            return lv1Codes;
         }
 
 

@@ -34,9 +34,9 @@ namespace Traceability.DAL.Base
         public abstract bool UpdateFieldByField(Traceability.Model.GD_WorkOrder model, string[] NeedList, string[] fieldList);
 
         #region FieldUpdate
-        public abstract bool UpdateProduceType(int count, string strWhere);
+        public abstract bool UpdateProduceType(int produceType, string strWhere);
         public abstract bool UpdatePlanNumber(int count, string strWhere);
-        public abstract bool UpdateOrderState(int count, string strWhere);
+        public abstract bool UpdateOrderState(int orderState, string strWhere);
         public abstract bool UpdateHandleCount(int count, string strWhere);
         #endregion
         public abstract Traceability.Model.GD_WorkOrder GetModel(string strWhere);

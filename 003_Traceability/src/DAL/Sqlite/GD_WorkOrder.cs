@@ -556,7 +556,7 @@ namespace Traceability.DAL.Sqlite
 		/// <summary>
 		/// 更新生产状态
 		/// </summary>
-		public override bool UpdateProduceType(int count, string strWhere)
+		public override bool UpdateProduceType(int produceType, string strWhere)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update GD_WorkOrder set ");
@@ -567,7 +567,7 @@ namespace Traceability.DAL.Sqlite
 			}
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@ProduceType", DbType.Int32,4)};
-			parameters[0].Value = count;
+			parameters[0].Value = produceType;
 			int rows=DbHelperSQLite.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
 			{
@@ -607,7 +607,7 @@ namespace Traceability.DAL.Sqlite
 		/// <summary>
 		/// 更新订单状态
 		/// </summary>
-		public override bool UpdateOrderState(int count, string strWhere)
+		public override bool UpdateOrderState(int orderState, string strWhere)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update GD_WorkOrder set ");
@@ -618,7 +618,7 @@ namespace Traceability.DAL.Sqlite
 			}
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@OrderState", DbType.Int32,4)};
-			parameters[0].Value = count;
+			parameters[0].Value = orderState;
 			int rows=DbHelperSQLite.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
 			{

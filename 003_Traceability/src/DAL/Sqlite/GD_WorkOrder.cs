@@ -372,9 +372,7 @@ namespace Traceability.DAL.Sqlite
 		/// </summary>
 		public override int VacuumDB()
 		{
-			int iRet = 0;
-			iRet = DbHelperSQLite.VacuumDB();
-			return iRet;
+			return DbHelperSQLite.VacuumDB();
 		}
 
 

@@ -81,7 +81,7 @@ namespace MasterRoutine
             Parameter = new SQLiteParameter();
             Parameter.ParameterName = "Printed"; Parameter.SourceColumn = "Printed";
             parameters.Add(Parameter);
-            return dbHelper.MultyInsert(sql, parameters, dt);
+            return dbHelper.MultiInsert(sql, parameters, dt);
         }
         private static bool QueryCodeExists(string file, string Code)
         {            

@@ -210,22 +210,22 @@ namespace Traceability
                     // SQLite helper with the parameterised INSERT, so the returned count comes
                     // from that helper.
                     case DBType.Sqlite:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MySql:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     // Bulk copy hands over the whole DataTable by target table name. The DataTable
                     // column names and order are what the copy works from, not the INSERT text
                     // above.
                     case DBType.MSSql:
-                        sqlHelper.MultyInsert(dt, "SC_BottleTable");//批量复制
+                        sqlHelper.MultiInsert(dt, "SC_BottleTable");//批量复制
                         // Taken from the table rather than from the copy, so this is the number of
                         // rows submitted, and 0 for an empty list.
                         count = dt.Rows.Count;
                         break;
                     default:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                 }
 
@@ -345,19 +345,19 @@ namespace Traceability
                 {
                     case DBType.Sqlite:
                        // The same prepared INSERT serves the SQLite, MySql and default cases.
-                       count= dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                       count= dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MySql:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MSSql:
                         // The count returned for this path is the submitted row count, not a
                         // figure from the copy.
-                        sqlHelper.MultyInsert(dt, "SC_Lv1Lv2Table");//批量复制
+                        sqlHelper.MultiInsert(dt, "SC_Lv1Lv2Table");//批量复制
                         count = dt.Rows.Count;
                         break;
                     default:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                 }
                 
@@ -470,18 +470,18 @@ namespace Traceability
                 switch (type)
                 {
                     case DBType.Sqlite:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MySql:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MSSql:
                         // Bulk copy of the whole DataTable into SC_Lv2Lv3Table by name.
-                        sqlHelper.MultyInsert(dt, "SC_Lv2Lv3Table");//批量复制
+                        sqlHelper.MultiInsert(dt, "SC_Lv2Lv3Table");//批量复制
                         count = dt.Rows.Count;
                         break;
                     default:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                 }
                 
@@ -594,18 +594,18 @@ namespace Traceability
                 switch (type)
                 {
                     case DBType.Sqlite:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MySql:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MSSql:
                         // Bulk copy of the whole DataTable into SC_Lv3Lv4Table by name.
-                        sqlHelper.MultyInsert(dt, "SC_Lv3Lv4Table");//批量复制
+                        sqlHelper.MultiInsert(dt, "SC_Lv3Lv4Table");//批量复制
                         count = dt.Rows.Count;
                         break;
                     default:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                 }
 
@@ -719,18 +719,18 @@ namespace Traceability
                 switch (type)
                 {
                     case DBType.Sqlite:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MySql:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MSSql:
                         // Bulk copy of the whole DataTable into SC_Lv4Lv5Table by name.
-                        sqlHelper.MultyInsert(dt, "SC_Lv4Lv5Table");//批量复制
+                        sqlHelper.MultiInsert(dt, "SC_Lv4Lv5Table");//批量复制
                         count = dt.Rows.Count;
                         break;
                     default:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                 }
 
@@ -852,18 +852,18 @@ namespace Traceability
                 switch (type)
                 {
                     case DBType.Sqlite:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MySql:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                     case DBType.MSSql:
                         // Bulk copy of the whole DataTable into SC_SummaryTable by name.
-                        sqlHelper.MultyInsert(dt, "SC_SummaryTable");//批量复制
+                        sqlHelper.MultiInsert(dt, "SC_SummaryTable");//批量复制
                         count = dt.Rows.Count;
                         break;
                     default:
-                        count = dbHelper.MultyInsert(strSql.ToString(), parameters, dt);//事务批量修改
+                        count = dbHelper.MultiInsert(strSql.ToString(), parameters, dt);//事务批量修改
                         break;
                 }
 

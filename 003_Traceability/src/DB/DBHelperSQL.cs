@@ -20,7 +20,7 @@ namespace Traceability
         /// Copies every row of dt into tableName with SqlBulkCopy in one transaction. Columns are
         /// matched by name.
         /// </summary>
-        public void MultyInsert(DataTable dt, string tableName)
+        public void MultiInsert(DataTable dt, string tableName)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
             {

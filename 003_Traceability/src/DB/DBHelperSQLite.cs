@@ -19,7 +19,7 @@ namespace Traceability
 
         /// <summary>
         /// Parameter whose value is taken from the DataTable column sourceColumn on each row of
-        /// MultyInsert.
+        /// MultiInsert.
         /// </summary>
         public SQLiteParameter CreateMapParameter(string name, string sourceColumn)
         {
@@ -75,7 +75,7 @@ namespace Traceability
         /// parameter to its SourceColumn, and returns the number of inserted rows. Nothing is kept
         /// when a row fails.
         /// </summary>
-        public int MultyInsert(string sql, List<SQLiteParameter> parameters, DataTable dt)
+        public int MultiInsert(string sql, List<SQLiteParameter> parameters, DataTable dt)
         {
             using (SQLiteConnection connection = new SQLiteConnection(connectionString))
             {

@@ -59,13 +59,13 @@ namespace Traceability
             {
                 // GetDirectoryName gives null for a root path and an empty string for a bare file
                 // name, and the next check skips creation in both cases.
-                string pathFloder = Path.GetDirectoryName(path);
+                string folderPath = Path.GetDirectoryName(path);
 
                 // The folder must exist before the first statement opens the file, or SQLite
                 // cannot create it.
-                if (!string.IsNullOrEmpty(pathFloder) && !(Directory.Exists(pathFloder)))
+                if (!string.IsNullOrEmpty(folderPath) && !(Directory.Exists(folderPath)))
                 {
-                    Directory.CreateDirectory(pathFloder);
+                    Directory.CreateDirectory(folderPath);
                 }
 
 
@@ -239,11 +239,11 @@ namespace Traceability
                 }
 
                 //压缩文件
-                string GZpath = Path.Combine(target, newName + ".zip") ;
-                DebugHelper.WriteLine("压缩备份文件：" + GZpath);
+                string zipPath = Path.Combine(target, newName + ".zip") ;
+                DebugHelper.WriteLine("压缩备份文件：" + zipPath);
                 // The entry is named relative to tmpPath, so the archive holds just newName.db
                 // with no folder path.
-                ZipManager.Compress(GZpath, new List<string> { newFileName }, tmpPath, CompressionLevel.Optimal);
+                ZipManager.Compress(zipPath, new List<string> { newFileName }, tmpPath, CompressionLevel.Optimal);
 
                 //删除临时文件
                 if (File.Exists(newPath))

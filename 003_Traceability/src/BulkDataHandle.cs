@@ -20,13 +20,13 @@ namespace Traceability
         /// that call throws, and the enclosing catch turns that into the method's failure value.
         /// </summary>
         static DBHelperSQL sqlHelper;
-        public static void InitialSql(string dataString)
+        public static void InitialSql(string connectionString)
         {
-            sqlHelper=new DBHelperSQL(dataString);
+            sqlHelper=new DBHelperSQL(connectionString);
         }
-        public static void InitialSqlite(string dataString)
+        public static void InitialSqlite(string path)
         {
-            dbHelper = new DBHelperSQLite(dataString);  
+            dbHelper = new DBHelperSQLite(path);  
         }
 
         /// <summary>

@@ -867,17 +867,17 @@ namespace Traceability.BLL
         {
             // Returns null, not an empty array, when nothing matches. Unlike DataTableToList,
             // entries are stored even if DataRowToModel yields null.
-            Traceability.Model.SC_BottleTable[] model = null;
+            Traceability.Model.SC_BottleTable[] models = null;
             DataTable dt = dal.GetList(" TopCode='" + SqlValue(topCode) + "'").Tables[0];
             if (dt != null && dt.Rows.Count > 0)
             {
-                model = new Traceability.Model.SC_BottleTable[dt.Rows.Count];
+                models = new Traceability.Model.SC_BottleTable[dt.Rows.Count];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    model[i] = dal.DataRowToModel(dt.Rows[i]);
+                    models[i] = dal.DataRowToModel(dt.Rows[i]);
                 }
             }
-            return model;
+            return models;
         }
         /// <summary>
         /// 通过包装条码查询数据模型
@@ -885,32 +885,32 @@ namespace Traceability.BLL
         public Traceability.Model.SC_BottleTable[] GetModelList_FromLblCode(string lblCode)
         {
             // Returns null when no row matches, and array slots can hold null models.
-            Traceability.Model.SC_BottleTable[] model = null;
+            Traceability.Model.SC_BottleTable[] models = null;
             DataTable dt = dal.GetList(" LblCode='" + SqlValue(lblCode) + "'").Tables[0];
             if (dt != null && dt.Rows.Count > 0)
             {
-                model = new Traceability.Model.SC_BottleTable[dt.Rows.Count];
+                models = new Traceability.Model.SC_BottleTable[dt.Rows.Count];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    model[i] = dal.DataRowToModel(dt.Rows[i]);
+                    models[i] = dal.DataRowToModel(dt.Rows[i]);
                 }
             }
-            return model;
+            return models;
         }
         public Traceability.Model.SC_BottleTable[] GetModelList_FromStrWhere(string strWhere)
         {
-            Traceability.Model.SC_BottleTable[] model = null;
+            Traceability.Model.SC_BottleTable[] models = null;
             // strWhere goes to the DAL unchanged, and the result is null when the table is empty.
             DataTable dt = dal.GetList(strWhere).Tables[0];
             if (dt != null && dt.Rows.Count > 0)
             {
-                model = new Traceability.Model.SC_BottleTable[dt.Rows.Count];
+                models = new Traceability.Model.SC_BottleTable[dt.Rows.Count];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    model[i] = dal.DataRowToModel(dt.Rows[i]);
+                    models[i] = dal.DataRowToModel(dt.Rows[i]);
                 }
             }
-            return model;
+            return models;
         }
         #endregion  BasicMethod
     }

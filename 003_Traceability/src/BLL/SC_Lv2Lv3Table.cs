@@ -256,9 +256,9 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据需求，更新若干个字段
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_Lv2Lv3Table model, string[] fileId)
+        public bool UpdateModelByField(Traceability.Model.SC_Lv2Lv3Table model, string[] fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
         /// <summary>
         /// 修改二级码
@@ -403,7 +403,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据二级码更新备用字段
         /// </summary>
-        public bool UpdateOtherAttributebyLv2Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv2Code(string value, string[] listCode)
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append("Lv2Code in (");
@@ -424,7 +424,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 根据三级码更新备用字段
         /// </summary>
-        public bool UpdateOtherAttributebyLv3Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv3Code(string value, string[] listCode)
         {
             StringBuilder strWhere = new StringBuilder();
             strWhere.Append("Lv3Code in (");

@@ -289,10 +289,10 @@ namespace Traceability.BLL
         /// 用model更新字段值
         /// </summary>
         /// <param name="model">需更新model字段赋值</param>
-        /// <param name="fileId">用于更新的字段</param>
-        public bool UpdateModelByField(Traceability.Model.SC_Lv3Lv4Table model, string[] fileId)
+        /// <param name="fieldList">用于更新的字段</param>
+        public bool UpdateModelByField(Traceability.Model.SC_Lv3Lv4Table model, string[] fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
         /// <summary>
         /// 更改数据库Lv3Code字段的值（Lv3Code值为oldCode的均会修改为newCode）
@@ -445,7 +445,7 @@ namespace Traceability.BLL
             return dal.UpdateOtherAttribute(value, "Lv4Code='" + SqlValue(lv4Code) + "'");
         }
 
-        public bool UpdateOtherAttributebyLv3Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv3Code(string value, string[] listCode)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("Lv3Code in (");
@@ -464,7 +464,7 @@ namespace Traceability.BLL
             return dal.UpdateOtherAttribute(value, strSql.ToString());
         }
 
-        public bool UpdateOtherAttributebyLv4Code(string value,string[] listCode)
+        public bool UpdateOtherAttributeByLv4Code(string value,string[] listCode)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("Lv4Code in (");
@@ -681,16 +681,16 @@ namespace Traceability.BLL
             strWhere.Append(" and Lv4Code in (select Lv4Code from SC_Lv3Lv4Table where  OrderSN='" + SqlValue(orderSN) + "'");
             strWhere.Append("  group by Lv4Code having Count(1)!=" + ratio.ToString() + ")");
             DataTable dt = this.dal.GetFieldList("Lv4Code", strWhere.ToString()).Tables[0];
-            string[] returnLv3Code = null;
+            string[] returnLv4Code = null;
             if (dt.Rows.Count > 0)
             {
-                returnLv3Code = new string[dt.Rows.Count];
+                returnLv4Code = new string[dt.Rows.Count];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    returnLv3Code[i] = dt.Rows[i]["Lv4Code"].ToString();
+                    returnLv4Code[i] = dt.Rows[i]["Lv4Code"].ToString();
                 }
             }
-            return returnLv3Code;
+            return returnLv4Code;
         }
 
         /// <summary>

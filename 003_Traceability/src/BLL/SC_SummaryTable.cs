@@ -234,9 +234,9 @@ namespace Traceability.BLL
         /// <summary>
         /// 通过指定条件更新数据库数据
         /// </summary>
-        public bool UpdateModelByField(Traceability.Model.SC_SummaryTable model,string[]fileId)
+        public bool UpdateModelByField(Traceability.Model.SC_SummaryTable model,string[]fieldList)
         {
-            return dal.UpdateModelByField(model, fileId);
+            return dal.UpdateModelByField(model, fieldList);
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 通过一级码列表更新附加属性数据
         /// </summary>
-        public bool UpdateOtherAttributebyLv1Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv1Code(string value, string[] listCode)
         {
             System.Text.StringBuilder sqlString = new System.Text.StringBuilder();  
             sqlString.Append("Lv1Code in (");
@@ -426,7 +426,7 @@ namespace Traceability.BLL
         /// <summary>
         /// 通过二级码列表更新附加属性数据
         /// </summary>
-        public bool UpdateOtherAttributebyLv2Code(string value, string[] listCode)
+        public bool UpdateOtherAttributeByLv2Code(string value, string[] listCode)
         {
             System.Text.StringBuilder sqlString = new System.Text.StringBuilder();
             sqlString.Append("Lv2Code in (");
@@ -604,16 +604,16 @@ namespace Traceability.BLL
             sqlString.Append(" and Lv2Code in (select Lv2Code from SC_SummaryTable where  OrderSN='"+ EscapeSql(orderSN) + "'");
             sqlString.Append("  group by Lv2Code having Count(1)!="+ ratio + ")");
             DataTable table = dal.GetFieldList("Lv1Code", sqlString.ToString()).Tables[0];
-            string[] Lv2Codes = null;
+            string[] lv1Codes = null;
             if (table.Rows.Count > 0)
             {
-                Lv2Codes = new string[table.Rows.Count];
+                lv1Codes = new string[table.Rows.Count];
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    Lv2Codes[i] = table.Rows[i]["Lv1Code"].ToString();
+                    lv1Codes[i] = table.Rows[i]["Lv1Code"].ToString();
                 }
             }
-            return Lv2Codes;
+            return lv1Codes;
         }
         /// <summary>
         /// 通过工单号查询没有达到条件的二级码
@@ -625,16 +625,16 @@ namespace Traceability.BLL
             sqlString.Append(" and Lv2Code in (select Lv2Code from SC_SummaryTable where  OrderSN='" + EscapeSql(orderSN) + "'");
             sqlString.Append("  group by Lv2Code having Count(1)!=" + ratio + ")");
             DataTable table = dal.GetFieldList("Lv2Code", sqlString.ToString()).Tables[0];
-            string[] Lv2Codes = null;
+            string[] lv2Codes = null;
             if (table.Rows.Count > 0)
             {
-                Lv2Codes = new string[table.Rows.Count];
+                lv2Codes = new string[table.Rows.Count];
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    Lv2Codes[i] = table.Rows[i]["Lv2Code"].ToString();
+                    lv2Codes[i] = table.Rows[i]["Lv2Code"].ToString();
                 }
             }
-            return Lv2Codes;
+            return lv2Codes;
         }
 
         /// <summary>
@@ -647,16 +647,16 @@ namespace Traceability.BLL
             sqlString.Append(" and Lv1Code in (select Lv1Code from SC_SummaryTable where  OrderSN='" + EscapeSql(orderSN) + "'");
             sqlString.Append("  group by Lv1Code having Count(1)>1)");
             DataTable table = dal.GetFieldList("Lv1Code", sqlString.ToString()).Tables[0];
-            string[] Lv2Codes = null;
+            string[] lv1Codes = null;
             if (table.Rows.Count > 0)
             {
-                Lv2Codes = new string[table.Rows.Count];
+                lv1Codes = new string[table.Rows.Count];
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    Lv2Codes[i] = table.Rows[i]["Lv1Code"].ToString();
+                    lv1Codes[i] = table.Rows[i]["Lv1Code"].ToString();
                 }
             }
-            return Lv2Codes;
+            return lv1Codes;
         }
 
 

@@ -84,7 +84,7 @@ namespace Traceability.DK
                 MessageEvent?.Invoke("正在上传关联数据..");
                 // Failures inside the upload are only reported as messages, so the job still
                 // finishes with the normal completion message.
-                UpLaodLv1Lv2DataToService();
+                UpLoadLv1Lv2DataToService();
 
                 MessageEvent?.Invoke("关联数据上传完成..");
 
@@ -105,7 +105,7 @@ namespace Traceability.DK
 
         //箱码和盒码的关系数据
 
-        private static void UpLaodLv1Lv2DataToService()
+        private static void UpLoadLv1Lv2DataToService()
         {
             //将Service中不存在的数据写入.
             var orderModel = new GD_WorkOrder(DBType).GetCodeModels_FromStrWhere(" OrderSN='" + orderSN + "'");

@@ -54,7 +54,7 @@ namespace Traceability.DK
             // message.
             exitJob = true;
             MessageEvent?.Invoke("正在上传关联数据..");
-            UpLaodLv1Lv2DataToElladex();
+            UpLoadLv1Lv2DataToElladex();
             MessageEvent?.Invoke("关联数据上传完成..");
             //执行索引整理
             new GD_WorkOrder(DBType).VacuumDB();
@@ -67,7 +67,7 @@ namespace Traceability.DK
         /// <summary>
         /// 上传数据
         /// </summary>
-        private static void UpLaodLv1Lv2DataToElladex()
+        private static void UpLoadLv1Lv2DataToElladex()
         {
             MessageEvent?.Invoke("进行批量上传.查询本地未上传的数据");
             //批量上传

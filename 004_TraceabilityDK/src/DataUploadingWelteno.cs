@@ -147,7 +147,7 @@ namespace Traceability.DK
 
         //箱码和盒码的关系数据
 
-        private static void UpLoadLv1Lv2Data1(int Lv1Ratio, int Lv2Ratio)
+        private static void UpLoadLv1Lv2DataFlat(int Lv1Ratio, int Lv2Ratio)
         {
 
             // Ordered by Lv2Code so all items of one box are adjacent; the box change detection

@@ -327,8 +327,8 @@ namespace Traceability.DK
                 string firstLv2Code = Lv1CodeList[0].Lv2Code;
                 string firstOtherAttribute = Lv1CodeList[0].OtherAttribute;
                 List<InterfaceDockingWelteno.QrCodeProperty> Lv2CodeChildPropertys = new List<InterfaceDockingWelteno.QrCodeProperty>();
-                List<string> Lv1CodeList_InLv2 = new List<string>();
-                List<string> lv2CodeList = new List<string>();
+                List<string> uploadedLv2Codes = new List<string>();
+                List<string> lv1CodesInBox = new List<string>();
                 for (int i = 0; i < Lv1CodeList.Length; i++)
                 {
                     var item = Lv1CodeList[i];
@@ -357,7 +357,7 @@ namespace Traceability.DK
                             var result = InterfaceDockingWelteno.UpLoadProduction(webserviceUrl, Lv2CodeModel, out object errorcmd, out string message);
                             if (result)
                             {
-                                Lv1CodeList_InLv2.Add(firstLv2Code);
+                                uploadedLv2Codes.Add(firstLv2Code);
                                 MessageEvent?.Invoke("箱码:" + firstLv2Code + " 关联数据上传成功.");
                             }
                             else
@@ -381,15 +381,15 @@ namespace Traceability.DK
                         {
                             MessageEvent?.Invoke("箱码:" + firstLv2Code + " 关联数据上传异常，" + ex.Message);
                         }
-                        lv2CodeList.Clear();
+                        lv1CodesInBox.Clear();
                         // The property list object itself was given to the request model, so it is
                         // cleared only after the request returns.
                         Lv2CodeChildPropertys.Clear();
                     }
                     // Item codes repeated within one box are added once.
-                    if (!lv2CodeList.Contains(item.Lv1Code))
+                    if (!lv1CodesInBox.Contains(item.Lv1Code))
                     {
-                        lv2CodeList.Add(item.Lv1Code);
+                        lv1CodesInBox.Add(item.Lv1Code);
                         Lv2CodeChildPropertys.Add(new InterfaceDockingWelteno.QrCodeProperty { qrcode = item.Lv1Code, status = 0, produce_time = item.CodeDate.ToString("yyyy-MM-dd HH:mm:ss"), qrcode_property_list = null });
                     }
 
@@ -416,7 +416,7 @@ namespace Traceability.DK
                             var result = InterfaceDockingWelteno.UpLoadProduction(webserviceUrl, Lv2CodeModel, out object errorcmd, out string message);
                             if (result)
                             {
-                                Lv1CodeList_InLv2.Add(firstLv2Code);
+                                uploadedLv2Codes.Add(firstLv2Code);
                                 MessageEvent?.Invoke("箱码:" + firstLv2Code + " 关联数据上传成功.");
                             }
                             else
@@ -441,16 +441,16 @@ namespace Traceability.DK
                             MessageEvent?.Invoke("箱码:" + firstLv2Code + " 关联数据上传异常，" + ex.Message);
                         }
 
-                        lv2CodeList.Clear();
+                        lv1CodesInBox.Clear();
                         Lv2CodeChildPropertys.Clear();
                     }
                 }
-                if (Lv1CodeList_InLv2.Count > 0)
+                if (uploadedLv2Codes.Count > 0)
                 {
-                    MessageEvent?.Invoke(string.Format("盒箱关联数据上传结束，共上传:{0}箱.", Lv1CodeList_InLv2.Count));
+                    MessageEvent?.Invoke(string.Format("盒箱关联数据上传结束，共上传:{0}箱.", uploadedLv2Codes.Count));
                     // Rows are marked by box code only after all boxes are sent, so a crash before
                     // here leaves even accepted boxes pending.
-                    new SC_Lv1Lv2Table(DBType).UpdateUpLoadStateByLv2Code(true, Lv1CodeList_InLv2);
+                    new SC_Lv1Lv2Table(DBType).UpdateUpLoadStateByLv2Code(true, uploadedLv2Codes);
                 }
                 else
                 {

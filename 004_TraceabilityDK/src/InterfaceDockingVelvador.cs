@@ -25,19 +25,19 @@ namespace Traceability.DK
         public static bool UpLoadProduction(string webserviceurl, RequestEntity entity, out string info)
         {
             string url = webserviceurl + "/velvador-admin/produce/updateProductDate";
-            bool flag = false;
+            bool success = false;
             try
             {
                 var content = JsonConvert.SerializeObject(entity);
                 InterfaceDockingVelvador.HttpRequestPostMethod(url, 10000, "application/json", content);
                 info = "";
-                flag = true;
+                success = true;
             }
             catch (System.Exception ex)
             {
                 info = "上传生产数据失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         private static async Task PostClient(string url, int timeout, string contentType, string postString)

@@ -313,7 +313,7 @@ namespace Traceability.DK
             var request = $"{webserviceurl}/api/api/produce/finishorder?orderno={orderNo}&batchno={batchNo}&product_code={productCode}&upload_l1_number={uploadLv1Count}&upload_l2_number={uploadLv2Count}&upload_l3_number={uploadLv3Count}&upload_l4_number={uploadLv4Count}";
 
             // Returns true only when status_code is 200; every other path leaves the flag false.
-            bool flag = false;
+            bool success = false;
 
             try
             {
@@ -326,7 +326,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -342,7 +342,7 @@ namespace Traceability.DK
             {
                 info = "完成工单失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Traceability.DK
             // The body is a single UploadQrCodeintegralityCmd tree, with child codes nested in
             // qrcode_property_list.
             string request = $"{site}/api/api/produce/uploadqrcodeintegrality";
-            bool flag = false;
+            bool success = false;
             data  = null;
             try
             {
@@ -372,7 +372,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -388,7 +388,7 @@ namespace Traceability.DK
             {
                 info = "上传生产数据失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ namespace Traceability.DK
             // The body is a flat JSON array of codes; parent links are carried in each item's
             // parent_qrcode.
             string request = $"{webserviceurl}/api/api/produce/uploadqrcode";
-            bool flag = false;
+            bool success = false;
             data  = null; 
             try
             {
@@ -420,7 +420,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -436,7 +436,7 @@ namespace Traceability.DK
             {
                 info = "上传生产数据失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace Traceability.DK
         {
             // Posts one order as a JSON object; only status_code decides the result.
             string request = $"{webserviceurl}/api/api/produce/addorders";
-            bool flag = false;
+            bool success = false;
             try
             {
                 var content = JsonConvert.SerializeObject(qrCodeCmds);
@@ -461,7 +461,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -477,7 +477,7 @@ namespace Traceability.DK
             {
                 info = "上传工单信息失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace Traceability.DK
             // lineNo is sent as deleteuser, so the server records the line as the user who
             // unlinked the code.
             string request = $"{webserviceurl}/api/api/produce/deleteqrcode?qrcode={WebUtility.UrlEncode(qrCode)}&type={type}&deleteuser={lineNo}";
-            bool flag = false;
+            bool success = false;
             try
             {
                 var jsonResult = ASKMethods.HttpRequestGetMethod(request, 50000, "application/json");
@@ -504,7 +504,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -520,7 +520,7 @@ namespace Traceability.DK
             {
                 info = "解除关联失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
 
@@ -578,7 +578,7 @@ namespace Traceability.DK
         {
             // The old and new codes go in the query string, with lineNo recorded as deleteuser.
             string request = $"{webserviceurl}/api/api/produce/replaceqrcode?oldqrcode={WebUtility.UrlEncode(oldqrcode)}&newqrcode={WebUtility.UrlEncode(newqrcode)}&deleteuser={lineNo}";
-            bool flag = false;
+            bool success = false;
             try
             {
                 var jsonResult = ASKMethods.HttpRequestGetMethod(request, 50000, "application/json");
@@ -588,7 +588,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -604,7 +604,7 @@ namespace Traceability.DK
             {
                 info = "替换条码失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace Traceability.DK
             // Takes the same payload shape as the flat upload, but sends it to the verification
             // endpoint.
             string request = $"{webserviceurl}/api/api/produce/verifyqrcode";
-            bool flag = false;
+            bool success = false;
             data = null;
             try
             {
@@ -634,7 +634,7 @@ namespace Traceability.DK
                     if (result.status_code == 200)
                     {
                         info = result.message;
-                        flag = true;
+                        success = true;
                     }
                     else
                     {
@@ -650,7 +650,7 @@ namespace Traceability.DK
             {
                 info = "校验生产数据失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>

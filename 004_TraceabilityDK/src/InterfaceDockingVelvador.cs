@@ -84,15 +84,14 @@ namespace Traceability.DK
             // connection and the reply.
             httpWebRequest.Timeout = timeout;
             // A null or empty contentType leaves the Content-Type header unset.
-            bool flag = !string.IsNullOrEmpty(contentType);
-            if (flag)
+            if (!string.IsNullOrEmpty(contentType))
             {
                 httpWebRequest.ContentType = contentType;
             }
             // ContentLength must be the UTF-8 byte count, not the character count; for example,
             // two Chinese characters take 6 bytes.
             byte[] bytes = Encoding.UTF8.GetBytes(postString);
-            httpWebRequest.ContentLength = (long)bytes.Length;
+            httpWebRequest.ContentLength = bytes.Length;
             // The request stream is closed before GetResponse so that the full body has been
             // written when the reply is awaited, and also when the write throws.
             using (var requestStream = httpWebRequest.GetRequestStream())
@@ -108,8 +107,7 @@ namespace Traceability.DK
                 httpWebResponse.Close();
                 streamReader.Close();
             }
-            bool flag2 = httpWebRequest != null;
-            if (flag2)
+            if (httpWebRequest != null)
             {
                 // The request is aborted after the body has been read, so the kept-alive
                 // connection is released instead of being held.

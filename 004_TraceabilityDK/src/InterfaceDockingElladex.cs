@@ -272,7 +272,6 @@ namespace Traceability.DK
             var webapi = webserviceurl + "/production/newGather";
             try
             {
-                var x = JsonConvert.SerializeObject(entity);
                 // This call uses an 80000 ms timeout, far above the 5000 ms used elsewhere.
                 // Shortening it would cut off large submissions.
                 var sresponse = ASKMethods.HttpRequestMultipartPostMethod(webapi, 80000,ObjectExtensions.EntityToDictionary(entity));

@@ -258,7 +258,7 @@ namespace Traceability.DK
         {
             var request = $"{webserviceurl}/api/api/produce/getorderinfo?orderno={orderNo}&batchno={batchno}&productcode={productcode}";
 
-            ProduceOrderVo list = null;
+            ProduceOrderVo order = null;
 
             try
             {
@@ -273,7 +273,7 @@ namespace Traceability.DK
                         info = result.message;
                         // data is expected to be a single object here, not an array; an array
                         // reply throws and ends in the catch.
-                        list = JsonConvert.DeserializeObject<ProduceOrderVo>(result.data.ToString());
+                        order = JsonConvert.DeserializeObject<ProduceOrderVo>(result.data.ToString());
                     }
                     else
                     {
@@ -289,7 +289,7 @@ namespace Traceability.DK
             {
                 info = "下载工单失败," + ex.Message;
             }
-            return list;
+            return order;
         }
 
 

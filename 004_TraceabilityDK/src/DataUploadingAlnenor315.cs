@@ -117,19 +117,19 @@ namespace Traceability.DK
                 var _list = new List<string>();
                 bool boolLv1FirstLine = true;
                 int count = 0;
-                StringBuilder pkIndex = new StringBuilder();
+                StringBuilder joinedCodes = new StringBuilder();
                 var entity = new InterfaceDockingAlnenor315.PackingRelationEntity();
                 for (int i = 0; i < Lv1CodeList.Length; i++)
                 {
                     _list.Add(Lv1CodeList[i]);
                     if (boolLv1FirstLine)
                     {
-                        pkIndex.Append(Lv1CodeList[i]);
+                        joinedCodes.Append(Lv1CodeList[i]);
                         boolLv1FirstLine = false;
                     }
                     else
                     {
-                        pkIndex.AppendFormat(",{0}", Lv1CodeList[i]);
+                        joinedCodes.AppendFormat(",{0}", Lv1CodeList[i]);
                     }
 
                     // A batch is sent once 50 codes collect; the second condition never changes
@@ -143,7 +143,7 @@ namespace Traceability.DK
                         entity.shdlid = orderModel.TeamCode;
                         entity.proid = orderModel.ProductCode;
                         // The batch goes as one comma-joined string, e.g. "A,B,C" with num "3".
-                        entity.code = pkIndex.ToString();
+                        entity.code = joinedCodes.ToString();
                         var IsOk = InterfaceDockingAlnenor315.PackingRelation(webserviceUrl, entity, out result);
                         count += 1;
                         if (IsOk)
@@ -164,7 +164,7 @@ namespace Traceability.DK
                         // The batch is reset whether or not it succeeded, so a failure does not
                         // stop later batches.
                         _list.Clear();
-                        pkIndex.Clear();
+                        joinedCodes.Clear();
                         boolLv1FirstLine = true;
                     }
                 }
@@ -174,7 +174,7 @@ namespace Traceability.DK
                 entity.num = _list.Count.ToString();
                 entity.shdlid = orderModel.TeamCode;
                 entity.proid = orderModel.ProductCode;
-                entity.code = pkIndex.ToString();
+                entity.code = joinedCodes.ToString();
                 if (_list.Count > 0)
                 {
                     string result;
@@ -195,7 +195,7 @@ namespace Traceability.DK
                         MessageEvent?.Invoke(string.Format("第{0}数据上传失败,原因为：", count) + result);
                     }
                     _list.Clear();
-                    pkIndex.Clear();
+                    joinedCodes.Clear();
                     boolLv1FirstLine = true;
                 }
             }

@@ -75,17 +75,17 @@ namespace Traceability.DK
             if (arr != null && arr.Length > 0)
             {
                 var successList = new List<string>();
-                StringBuilder pkIndex = new StringBuilder();
+                StringBuilder joinedCodes = new StringBuilder();
                 int count = 0;
                 for (int i = 0; i < arr.Length; i++)
                 {
-                    if (pkIndex.Length == 0)
+                    if (joinedCodes.Length == 0)
                     {
-                        pkIndex.Append(arr[i]);
+                        joinedCodes.Append(arr[i]);
                     }
                     else
                     {
-                        pkIndex.Append("," + arr[i]);
+                        joinedCodes.Append("," + arr[i]);
                     }
                     successList.Add(arr[i]);
 
@@ -96,7 +96,7 @@ namespace Traceability.DK
                         MessageEvent?.Invoke("第" + count.ToString() + "次数据上传开始.");
                         InterfaceDockingElladex.NewGatherEntity entity = new InterfaceDockingElladex.NewGatherEntity
                         {
-                            fwmS = pkIndex.ToString(),
+                            fwmS = joinedCodes.ToString(),
                             productSku = productID,
                             WMSPurchase = orderNO
                         };
@@ -112,7 +112,7 @@ namespace Traceability.DK
                         // Batch state resets after a failure too; the unmarked codes are picked up
                         // by the single-code pass below.
                         successList.Clear();
-                        pkIndex.Clear();
+                        joinedCodes.Clear();
                     }
                 }
                 if (successList.Count > 0)
@@ -121,7 +121,7 @@ namespace Traceability.DK
                     MessageEvent?.Invoke("第" + count.ToString() + "次数据上传开始.");
                     InterfaceDockingElladex.NewGatherEntity entity = new InterfaceDockingElladex.NewGatherEntity
                     {
-                        fwmS = pkIndex.ToString(),
+                        fwmS = joinedCodes.ToString(),
                         productSku = productID,
                         WMSPurchase = orderNO
                     };

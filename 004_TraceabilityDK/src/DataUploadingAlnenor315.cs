@@ -26,7 +26,7 @@ namespace Traceability.DK
         /// Set true while Job runs and false on every exit path; callers can poll it to see whether
         /// a job is still in progress.
         /// </summary>
-        public static bool exitJob = false;
+        public static bool jobRunning = false;
 
         public static int Lv1GradePackageNumbers = 1;
         public static int Lv2GradePackageNumbers = 6;
@@ -64,7 +64,7 @@ namespace Traceability.DK
         {
 
             // Raised before any check so every return path below must reset it to false.
-            exitJob = true;
+            jobRunning = true;
             var _product = ProductManager.SelectDataById(productID);
             if (_product != null && _product.Id != null)
             {
@@ -75,7 +75,7 @@ namespace Traceability.DK
                 {
                     MessageEvent?.Invoke("产品包装比例不对." + _product.RelationPackages);
                     CompleteEvent?.Invoke("数据上传异常结束..");
-                    exitJob = false;
+                    jobRunning = false;
                     return;
                 }
                 // Integer division, e.g. "12:2" gives 6 and "5:2" gives 2.
@@ -92,13 +92,13 @@ namespace Traceability.DK
                 new GD_WorkOrder(DBType).VacuumDB();
 
                 CompleteEvent?.Invoke("数据上传正常结束..");
-                exitJob = false;
+                jobRunning = false;
             }
             else
             {
                 MessageEvent?.Invoke("系统中不存在此产品." + productID);
                 CompleteEvent?.Invoke("数据上传异常结束..");
-                exitJob = false;
+                jobRunning = false;
             }
         }
 

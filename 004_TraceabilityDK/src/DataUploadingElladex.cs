@@ -22,7 +22,7 @@ namespace Traceability.DK
 
         public static event CompleteEventHandler CompleteEvent;
 
-        public static bool exitJob = false;
+        public static bool jobRunning = false;
 
         private static DBType DBType;
 
@@ -52,14 +52,14 @@ namespace Traceability.DK
 
             // No product or ratio check here; the job always ends with the normal completion
             // message.
-            exitJob = true;
+            jobRunning = true;
             MessageEvent?.Invoke("正在上传关联数据..");
             UpLoadLv1Lv2DataToElladex();
             MessageEvent?.Invoke("关联数据上传完成..");
             //执行索引整理
             new GD_WorkOrder(DBType).VacuumDB();
             CompleteEvent?.Invoke("数据上传正常结束..");
-            exitJob = false;
+            jobRunning = false;
         }
 
 

@@ -22,7 +22,7 @@ namespace Traceability.DK
 
         public static event CompleteEventHandler CompleteEvent;
 
-        public static bool exitJob = false;
+        public static bool jobRunning = false;
 
         public static int Lv1GradePackageNumbers = 1;
         public static int Lv2GradePackageNumbers = 6;
@@ -55,7 +55,7 @@ namespace Traceability.DK
         private static void Job()
         {
 
-            exitJob = true;
+            jobRunning = true;
             var _product = ProductManager.SelectDataById(productID);
             // A missing work order falls into the same branch as a missing product, so the message
             // names the product even when the product exists.
@@ -67,7 +67,7 @@ namespace Traceability.DK
                 {
                     MessageEvent?.Invoke("产品包装比例不对." + _product.RelationPackages);
                     CompleteEvent?.Invoke("数据上传异常结束..");
-                    exitJob = false;
+                    jobRunning = false;
                     return;
                 }
                 // Only exactly two numeric ratio parts with a non-zero second part are accepted;
@@ -95,7 +95,7 @@ namespace Traceability.DK
                 {
                     MessageEvent?.Invoke("产品包装比例不对." + _product.RelationPackages);
                     CompleteEvent?.Invoke("数据上传异常结束..");
-                    exitJob = false;
+                    jobRunning = false;
                     return;
                 }
                 //执行索引整理
@@ -103,13 +103,13 @@ namespace Traceability.DK
                 //数据库整理
                 new GD_WorkOrder(DBType).VacuumDB();
                 CompleteEvent?.Invoke("数据上传正常结束..");
-                exitJob = false;
+                jobRunning = false;
             }
             else
             {
                 MessageEvent?.Invoke("系统中不存在此产品." + productID);
                 CompleteEvent?.Invoke("数据上传异常结束..");
-                exitJob = false;
+                jobRunning = false;
             }
         }
 

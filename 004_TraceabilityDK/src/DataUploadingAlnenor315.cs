@@ -26,7 +26,7 @@ namespace Traceability.DK
         /// Set true while Job runs and false on every exit path; callers can poll it to see whether
         /// a job is still in progress.
         /// </summary>
-        public static bool exitJob = false;
+        public static bool jobRunning = false;
 
         public static int Lv1GradePackageNumbers = 1;
         public static int Lv2GradePackageNumbers = 6;
@@ -64,7 +64,7 @@ namespace Traceability.DK
         {
 
             // Raised before any check so every return path below must reset it to false.
-            exitJob = true;
+            jobRunning = true;
             var _product = ProductManager.SelectDataById(productID);
             if (_product != null && _product.Id != null)
             {
@@ -75,7 +75,7 @@ namespace Traceability.DK
                 {
                     MessageEvent?.Invoke("产品包装比例不对." + _product.RelationPackages);
                     CompleteEvent?.Invoke("数据上传异常结束..");
-                    exitJob = false;
+                    jobRunning = false;
                     return;
                 }
                 // Integer division, e.g. "12:2" gives 6 and "5:2" gives 2.
@@ -84,7 +84,7 @@ namespace Traceability.DK
                 MessageEvent?.Invoke("正在上传关联数据..");
                 // Failures inside the upload are only reported as messages, so the job still
                 // finishes with the normal completion message.
-                UpLaodLv1Lv2DataToService();
+                UpLoadLv1Lv2DataToService();
 
                 MessageEvent?.Invoke("关联数据上传完成..");
 
@@ -92,20 +92,20 @@ namespace Traceability.DK
                 new GD_WorkOrder(DBType).VacuumDB();
 
                 CompleteEvent?.Invoke("数据上传正常结束..");
-                exitJob = false;
+                jobRunning = false;
             }
             else
             {
                 MessageEvent?.Invoke("系统中不存在此产品." + productID);
                 CompleteEvent?.Invoke("数据上传异常结束..");
-                exitJob = false;
+                jobRunning = false;
             }
         }
 
 
         //箱码和盒码的关系数据
 
-        private static void UpLaodLv1Lv2DataToService()
+        private static void UpLoadLv1Lv2DataToService()
         {
             //将Service中不存在的数据写入.
             var orderModel = new GD_WorkOrder(DBType).GetCodeModels_FromStrWhere(" OrderSN='" + orderSN + "'");
@@ -117,19 +117,19 @@ namespace Traceability.DK
                 var _list = new List<string>();
                 bool boolLv1FirstLine = true;
                 int count = 0;
-                StringBuilder pkIndex = new StringBuilder();
+                StringBuilder joinedCodes = new StringBuilder();
                 var entity = new InterfaceDockingAlnenor315.PackingRelationEntity();
                 for (int i = 0; i < Lv1CodeList.Length; i++)
                 {
                     _list.Add(Lv1CodeList[i]);
                     if (boolLv1FirstLine)
                     {
-                        pkIndex.Append(Lv1CodeList[i]);
+                        joinedCodes.Append(Lv1CodeList[i]);
                         boolLv1FirstLine = false;
                     }
                     else
                     {
-                        pkIndex.AppendFormat(",{0}", Lv1CodeList[i]);
+                        joinedCodes.AppendFormat(",{0}", Lv1CodeList[i]);
                     }
 
                     // A batch is sent once 50 codes collect; the second condition never changes
@@ -143,7 +143,7 @@ namespace Traceability.DK
                         entity.shdlid = orderModel.TeamCode;
                         entity.proid = orderModel.ProductCode;
                         // The batch goes as one comma-joined string, e.g. "A,B,C" with num "3".
-                        entity.code = pkIndex.ToString();
+                        entity.code = joinedCodes.ToString();
                         var IsOk = InterfaceDockingAlnenor315.PackingRelation(webserviceUrl, entity, out result);
                         count += 1;
                         if (IsOk)
@@ -164,7 +164,7 @@ namespace Traceability.DK
                         // The batch is reset whether or not it succeeded, so a failure does not
                         // stop later batches.
                         _list.Clear();
-                        pkIndex.Clear();
+                        joinedCodes.Clear();
                         boolLv1FirstLine = true;
                     }
                 }
@@ -174,7 +174,7 @@ namespace Traceability.DK
                 entity.num = _list.Count.ToString();
                 entity.shdlid = orderModel.TeamCode;
                 entity.proid = orderModel.ProductCode;
-                entity.code = pkIndex.ToString();
+                entity.code = joinedCodes.ToString();
                 if (_list.Count > 0)
                 {
                     string result;
@@ -195,7 +195,7 @@ namespace Traceability.DK
                         MessageEvent?.Invoke(string.Format("第{0}数据上传失败,原因为：", count) + result);
                     }
                     _list.Clear();
-                    pkIndex.Clear();
+                    joinedCodes.Clear();
                     boolLv1FirstLine = true;
                 }
             }

@@ -22,7 +22,7 @@ namespace Traceability.DK
 
         public static event CompleteEventHandler CompleteEvent;
 
-        public static bool exitJob = false;
+        public static bool jobRunning = false;
 
         private static DBType DBType;
 
@@ -52,14 +52,14 @@ namespace Traceability.DK
 
             // No product or ratio check here; the job always ends with the normal completion
             // message.
-            exitJob = true;
+            jobRunning = true;
             MessageEvent?.Invoke("正在上传关联数据..");
-            UpLaodLv1Lv2DataToElladex();
+            UpLoadLv1Lv2DataToElladex();
             MessageEvent?.Invoke("关联数据上传完成..");
             //执行索引整理
             new GD_WorkOrder(DBType).VacuumDB();
             CompleteEvent?.Invoke("数据上传正常结束..");
-            exitJob = false;
+            jobRunning = false;
         }
 
 
@@ -67,7 +67,7 @@ namespace Traceability.DK
         /// <summary>
         /// 上传数据
         /// </summary>
-        private static void UpLaodLv1Lv2DataToElladex()
+        private static void UpLoadLv1Lv2DataToElladex()
         {
             MessageEvent?.Invoke("进行批量上传.查询本地未上传的数据");
             //批量上传
@@ -75,17 +75,17 @@ namespace Traceability.DK
             if (arr != null && arr.Length > 0)
             {
                 var successList = new List<string>();
-                StringBuilder pkIndex = new StringBuilder();
+                StringBuilder joinedCodes = new StringBuilder();
                 int count = 0;
                 for (int i = 0; i < arr.Length; i++)
                 {
-                    if (pkIndex.Length == 0)
+                    if (joinedCodes.Length == 0)
                     {
-                        pkIndex.Append(arr[i]);
+                        joinedCodes.Append(arr[i]);
                     }
                     else
                     {
-                        pkIndex.Append("," + arr[i]);
+                        joinedCodes.Append("," + arr[i]);
                     }
                     successList.Add(arr[i]);
 
@@ -96,7 +96,7 @@ namespace Traceability.DK
                         MessageEvent?.Invoke("第" + count.ToString() + "次数据上传开始.");
                         InterfaceDockingElladex.NewGatherEntity entity = new InterfaceDockingElladex.NewGatherEntity
                         {
-                            fwmS = pkIndex.ToString(),
+                            fwmS = joinedCodes.ToString(),
                             productSku = productID,
                             WMSPurchase = orderNO
                         };
@@ -112,7 +112,7 @@ namespace Traceability.DK
                         // Batch state resets after a failure too; the unmarked codes are picked up
                         // by the single-code pass below.
                         successList.Clear();
-                        pkIndex.Clear();
+                        joinedCodes.Clear();
                     }
                 }
                 if (successList.Count > 0)
@@ -121,7 +121,7 @@ namespace Traceability.DK
                     MessageEvent?.Invoke("第" + count.ToString() + "次数据上传开始.");
                     InterfaceDockingElladex.NewGatherEntity entity = new InterfaceDockingElladex.NewGatherEntity
                     {
-                        fwmS = pkIndex.ToString(),
+                        fwmS = joinedCodes.ToString(),
                         productSku = productID,
                         WMSPurchase = orderNO
                     };

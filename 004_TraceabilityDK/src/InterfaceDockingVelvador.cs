@@ -25,19 +25,19 @@ namespace Traceability.DK
         public static bool UpLoadProduction(string webserviceurl, RequestEntity entity, out string info)
         {
             string url = webserviceurl + "/velvador-admin/produce/updateProductDate";
-            bool flag = false;
+            bool success = false;
             try
             {
                 var content = JsonConvert.SerializeObject(entity);
                 InterfaceDockingVelvador.HttpRequestPostMethod(url, 10000, "application/json", content);
                 info = "";
-                flag = true;
+                success = true;
             }
             catch (System.Exception ex)
             {
                 info = "上传生产数据失败," + ex.Message;
             }
-            return flag;
+            return success;
         }
 
         private static async Task PostClient(string url, int timeout, string contentType, string postString)
@@ -84,15 +84,14 @@ namespace Traceability.DK
             // connection and the reply.
             httpWebRequest.Timeout = timeout;
             // A null or empty contentType leaves the Content-Type header unset.
-            bool flag = !string.IsNullOrEmpty(contentType);
-            if (flag)
+            if (!string.IsNullOrEmpty(contentType))
             {
                 httpWebRequest.ContentType = contentType;
             }
             // ContentLength must be the UTF-8 byte count, not the character count; for example,
             // two Chinese characters take 6 bytes.
             byte[] bytes = Encoding.UTF8.GetBytes(postString);
-            httpWebRequest.ContentLength = (long)bytes.Length;
+            httpWebRequest.ContentLength = bytes.Length;
             // The request stream is closed before GetResponse so that the full body has been
             // written when the reply is awaited, and also when the write throws.
             using (var requestStream = httpWebRequest.GetRequestStream())
@@ -108,8 +107,7 @@ namespace Traceability.DK
                 httpWebResponse.Close();
                 streamReader.Close();
             }
-            bool flag2 = httpWebRequest != null;
-            if (flag2)
+            if (httpWebRequest != null)
             {
                 // The request is aborted after the body has been read, so the kept-alive
                 // connection is released instead of being held.

@@ -56,7 +56,7 @@ namespace MasterRoutine
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ProductManagerForm_Load(object sender, EventArgs e)
+        private void OrderManagerForm_Load(object sender, EventArgs e)
         {
             if (Owner != null)
             {
@@ -761,7 +761,7 @@ namespace MasterRoutine
             this.NormalBox.ToolTip = "还原";
             this.ShowInTaskbar = false;
             this.Text = "工单管理";
-            this.Load += new EventHandler(this.ProductManagerForm_Load);
+            this.Load += new EventHandler(this.OrderManagerForm_Load);
             this.dPanelOperation.ResumeLayout(false);
             this.dPanelOperation.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dGridListData)).EndInit();

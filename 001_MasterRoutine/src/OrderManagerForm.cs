@@ -23,8 +23,8 @@ namespace MasterRoutine
     /// </summary>
     public class OrderManagerForm : FormBase
     {
-        private readonly bool downLoadReust;
-        private readonly bool handleReust;
+        private readonly bool downloadEnabled;
+        private readonly bool handleEnabled;
 
         private System.ComponentModel.IContainer components = null;
         private DSkinPanel dPanelOperation;
@@ -40,14 +40,14 @@ namespace MasterRoutine
         private DSkinButton dButtonImport;
 
         /// <summary>
-        /// reust shows or hides the download button. handle shows or hides the insert button and
+        /// download shows or hides the download button. handle shows or hides the insert button and
         /// the operation column. Both default to true.
         /// </summary>
-        public OrderManagerForm(bool reust = true, bool handle = true)
+        public OrderManagerForm(bool download = true, bool handle = true)
         {
             InitializeComponent();
-            downLoadReust = reust;
-            handleReust = handle;
+            downloadEnabled = download;
+            handleEnabled = handle;
         }
 
         #region "窗体加载"
@@ -80,7 +80,7 @@ namespace MasterRoutine
         {
             List<Traceability.Model.GD_WorkOrder> GD_WorkOrderList = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).GetModelList(strWhere, " CreationDate desc");
             // Columns are rebuilt on every load, so the operation column appears or disappears to
-            // match handleReust. The order of the Add calls is the display order.
+            // match handleEnabled. The order of the Add calls is the display order.
             dGridListData.Columns.Clear();
             dGridListData.Columns.Add(new DSkinGridListColumn
             {
@@ -198,7 +198,7 @@ namespace MasterRoutine
             });
             // The edit and delete cell is only added when handling is allowed. Without it,
             // AcceptTask receives no Edit or Delete tasks from the grid.
-            if (handleReust)
+            if (handleEnabled)
             {
                 dGridListData.Columns.Add(new DSkinGridListColumn
                 {
@@ -215,8 +215,8 @@ namespace MasterRoutine
                 dGridListData.DataSource = GD_WorkOrderList;
             }
             // Button visibility is set again on each load from the constructor flags.
-            dButtonDownload.Visible = downLoadReust;
-            dButtonInsert.Visible = handleReust;
+            dButtonDownload.Visible = downloadEnabled;
+            dButtonInsert.Visible = handleEnabled;
         }
         #endregion
 

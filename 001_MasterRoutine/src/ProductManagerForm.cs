@@ -9,7 +9,7 @@ namespace MasterRoutine
     /// </summary>
     public class ProductManagerForm : RecordsForm
     {
-        public ProductManagerForm(bool reust = true, bool handle = true)
+        public ProductManagerForm(bool download = true, bool handle = true)
             : base("产品管理", "产品代码", "产品名称", "包装比例", "包装规格", "描述")
         {
             foreach (ProductInfo product in ProductManager.GetAll())

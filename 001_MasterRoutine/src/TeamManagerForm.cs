@@ -9,7 +9,7 @@ namespace MasterRoutine
     /// </summary>
     public class TeamManagerForm : RecordsForm
     {
-        public TeamManagerForm(bool reust = true, bool handle = true)
+        public TeamManagerForm(bool download = true, bool handle = true)
             : base("班组管理", "班组代码", "班组名称", "班次时长", "成员", "备注")
         {
             foreach (WorkTeamInfo team in WorkTeamManager.GetAll())

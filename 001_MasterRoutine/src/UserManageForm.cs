@@ -7,7 +7,7 @@ namespace MasterRoutine
     /// </summary>
     public class UserManageForm : RecordsForm
     {
-        public UserManageForm(bool reust = true, bool handle = true)
+        public UserManageForm(bool download = true, bool handle = true)
             : base("用户管理", "用户名", "角色", "备注")
         {
         }

@@ -78,7 +78,7 @@ namespace MasterRoutine
         /// </summary>
         private void LoadData(string strWhere)
         {
-            List<Traceability.Model.GD_WorkOrder> GD_WorkOrderList = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).GetModelList(strWhere, " CreationDate desc");
+            List<Traceability.Model.GD_WorkOrder> workOrders = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).GetModelList(strWhere, " CreationDate desc");
             // Columns are rebuilt on every load, so the operation column appears or disappears to
             // match handleEnabled. The order of the Add calls is the display order.
             dGridListData.Columns.Clear();
@@ -210,9 +210,9 @@ namespace MasterRoutine
             }
             
             // A null list leaves the previous data source in place instead of clearing the grid.
-            if (GD_WorkOrderList != null)
+            if (workOrders != null)
             {
-                dGridListData.DataSource = GD_WorkOrderList;
+                dGridListData.DataSource = workOrders;
             }
             // Button visibility is set again on each load from the constructor flags.
             dButtonDownload.Visible = downloadEnabled;
@@ -276,48 +276,48 @@ namespace MasterRoutine
             string message;
             // The text in the query box is sent along as a filter, so the same box serves both
             // search and download.
-            InterfaceDockingWelteno.ProduceOrderVo[] DWTJ_PLAN_BASEVos = InterfaceDockingWelteno.DownloadOrders(Program.ParSettings.WebserviceUrl, dTextBoxQueryData.Text, Program.ParSettings.LineCode,out message);
+            InterfaceDockingWelteno.ProduceOrderVo[] orders = InterfaceDockingWelteno.DownloadOrders(Program.ParSettings.WebserviceUrl, dTextBoxQueryData.Text, Program.ParSettings.LineCode,out message);
             // An empty result counts as a failed download, and nothing is written.
-            if (DWTJ_PLAN_BASEVos.Length > 0)
+            if (orders.Length > 0)
             {
-                for (int i = 0; i < DWTJ_PLAN_BASEVos.Length; i++)
+                for (int i = 0; i < orders.Length; i++)
                 {
-                    Traceability.BLL.GD_WorkOrder gD_WorkOrder = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType);
+                    Traceability.BLL.GD_WorkOrder workOrderBLL = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType);
                     // An order whose OrderNo already exists is skipped with one message each, so
                     // downloading the same orders twice does not create duplicates.
-                    if (gD_WorkOrder.GetNumByOrderNo(DWTJ_PLAN_BASEVos[i].orderno) > 0)
+                    if (workOrderBLL.GetNumByOrderNo(orders[i].orderno) > 0)
                     {
-                        MessageBoxTips.Show("此工单编号已经存在工单表中！" + DWTJ_PLAN_BASEVos[i].orderno, "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBoxTips.Show("此工单编号已经存在工单表中！" + orders[i].orderno, "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         continue;
                     }
 
                     // OrderSN is a new GUID in upper case with the dashes removed, giving 32 hex
                     // characters, for example "3F2504E04F8911D39A0C0305E82C3301".
-                    Traceability.Model.GD_WorkOrder GD_WorkOrderTemp = new Traceability.Model.GD_WorkOrder
+                    Traceability.Model.GD_WorkOrder workOrder = new Traceability.Model.GD_WorkOrder
                     {
                         OrderSN = Guid.NewGuid().ToString().ToUpper().Replace("-", ""),
-                        OrderNo = DWTJ_PLAN_BASEVos[i].orderno,
-                        BatchNo = DWTJ_PLAN_BASEVos[i].batchno,
-                        ProductCode = DWTJ_PLAN_BASEVos[i].product_code,
-                        ProductName = DWTJ_PLAN_BASEVos[i].product_name,
-                        PackingRatio = DWTJ_PLAN_BASEVos[i].packing_number,
+                        OrderNo = orders[i].orderno,
+                        BatchNo = orders[i].batchno,
+                        ProductCode = orders[i].product_code,
+                        ProductName = orders[i].product_name,
+                        PackingRatio = orders[i].packing_number,
                         CreationDate = DateTime.Now,
-                        ProduceDate = DWTJ_PLAN_BASEVos[i].plan_date,
-                        ExpiredDate = DWTJ_PLAN_BASEVos[i].period_date,
+                        ProduceDate = orders[i].plan_date,
+                        ExpiredDate = orders[i].period_date,
                         ProduceType = 0,
-                        PlanNumber = DWTJ_PLAN_BASEVos[i].plan_number,
+                        PlanNumber = orders[i].plan_number,
                         OrderState = 0,
                         HandleCount = 0,
                         CompanyCode = Program.ParSettings.CompanyCode,
-                        FactoryCode = DWTJ_PLAN_BASEVos[i].factory_code,
-                        ShopCode = DWTJ_PLAN_BASEVos[i].workshop_code,
-                        LineCode = DWTJ_PLAN_BASEVos[i].line_code,
-                        TeamCode = DWTJ_PLAN_BASEVos[i].team_code,
+                        FactoryCode = orders[i].factory_code,
+                        ShopCode = orders[i].workshop_code,
+                        LineCode = orders[i].line_code,
+                        TeamCode = orders[i].team_code,
                         OtherAttribute = ""
                     };
                     // A failed insert only skips this order. The loop goes on, and the success
                     // message below is still shown.
-                    if (!new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).Add(GD_WorkOrderTemp))
+                    if (!new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).Add(workOrder))
                     {
                         MessageBoxTips.Show("新增工单信息失败！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         continue;
@@ -353,12 +353,12 @@ namespace MasterRoutine
                     {
                         // e.Data holds the row's OrderSN. It is quoted the same way as in the
                         // search, because the where clause is built by concatenation.
-                        Traceability.Model.GD_WorkOrder GD_WorkOrder = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).GetCodeModels_FromStrWhere(" OrderSN='" + e.Data.ToString().Replace("'", "''") + "'");
+                        Traceability.Model.GD_WorkOrder workOrder = new Traceability.BLL.GD_WorkOrder(Program.AppSettings.DateBaseType).GetCodeModels_FromStrWhere(" OrderSN='" + e.Data.ToString().Replace("'", "''") + "'");
                         // If the row was removed meanwhile, no dialog opens, but the list is still
                         // reloaded below.
-                        if (GD_WorkOrder != null)
+                        if (workOrder != null)
                         {
-                            using (OrderModifyForm orderModifyForm = new OrderModifyForm(GD_WorkOrder))
+                            using (OrderModifyForm orderModifyForm = new OrderModifyForm(workOrder))
                             {
                                 orderModifyForm.ShowDialog(this);
                             }
@@ -370,8 +370,8 @@ namespace MasterRoutine
                     {
                         // Deletion is refused while any packing record in SC_Lv1Lv2Table refers to
                         // this OrderSN. This keeps linked traceability data from losing its order.
-                        int temp = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetLv1NumByOrderSN(e.Data.ToString());
-                        if (temp > 0)
+                        int linkedCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetLv1NumByOrderSN(e.Data.ToString());
+                        if (linkedCount > 0)
                         {
                             MessageBoxTips.Show("工单序列为:" + e.Data?.ToString() + "的工单已经存在关联数据不能进行删除！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }

@@ -201,8 +201,8 @@ namespace MasterRoutine
                 // Walks from the head; the codes before the first end marker are this box's
                 // contents. Example with 3 per box: [A,B,C,end,D] yields A,B,C, removes the marker
                 // and leaves D for the next box.
-                int num = Lv1BarcodeList.Count();
-                for (int i = 0; i < num; i++)
+                int queued = Lv1BarcodeList.Count();
+                for (int i = 0; i < queued; i++)
                 {
                     // -1 is the end marker written by AddEndFlgToLv2DataGroup; its GroupFlag is
                     // the group the box was filled under.
@@ -435,13 +435,13 @@ namespace MasterRoutine
                     // Group 1 maps to true and group 2 to false, following the alternation in
                     // AddEndFlgToLv2DataGroup.
                     bool groupby = mark.GroupFlag == 1;
-                    string grouIndex = mark.IndexFlag.ToString();
+                    string boxIndex = mark.IndexFlag.ToString();
 
                     //数据出栈
                     Relationlist.RemoveAt(0);
 
                     //补充关联
-                    Lv1Lv2CompleteFinishedEvent?.Invoke(OrderInfo, subcode, parentcode, groupby, grouIndex);
+                    Lv1Lv2CompleteFinishedEvent?.Invoke(OrderInfo, subcode, parentcode, groupby, boxIndex);
                 }
                 Thread.Sleep(10);
             } while (!this.ExitState);
@@ -855,7 +855,7 @@ namespace MasterRoutine
         public delegate void MakeCodeDataEventHandler(int level, int index, out string code);
         public delegate void OCR12Lv1DataArrivedEventHandler(string data, out bool ok, out string info);
         public delegate void OCR12Lv1DataCheckedEventHandler(string[] datas, OrderModel orderInfo, out bool ok, out string info);
-        public delegate void OCR12Lv2DataArrivedEventHandler(int index, string data, bool gourp, out bool ok, out string info);
+        public delegate void OCR12Lv2DataArrivedEventHandler(int index, string data, bool group, out bool ok, out string info);
         public delegate void RelatedDisplayEventHandler(int index, string code);
         public delegate void ScannerDataEventHandler(string data);
         #endregion

@@ -175,7 +175,7 @@ namespace MasterRoutine.SpaceRelation
             byte[] SendBuffer = new byte[200];
             i = 0;
             SendBuffer[i] = 0x02; i++;
-            SendBuffer[i] = (byte)machineByte; i++;
+            SendBuffer[i] = machineByte; i++;
             SendBuffer[i] = 0x09; i++;//查询
             SendBuffer[i] = 0x03; i++;
 
@@ -216,7 +216,7 @@ namespace MasterRoutine.SpaceRelation
             SendBuffer[i] = 0x02; i++;
             // The address-set frame uses 0 in the address slot and the new address as the payload.
             SendBuffer[i] = (byte)0; i++;
-            SendBuffer[i] = (byte)hostAddr; i++;
+            SendBuffer[i] = hostAddr; i++;
             SendBuffer[i] = 0x03; i++;
 
             m_Comm.DiscardInBuffer();
@@ -433,7 +433,7 @@ namespace MasterRoutine.SpaceRelation
             byte[] SendBuffer = new byte[201];
             int i = 0;
             SendBuffer[i] = 0x02; i++;
-            SendBuffer[i] = (byte)machineByte; i++;
+            SendBuffer[i] = machineByte; i++;
             SendBuffer[i] = number; i++;
             SendBuffer[i] = 0x03; i++;
 
@@ -456,8 +456,8 @@ namespace MasterRoutine.SpaceRelation
             string _strData;
             int i = 0;
             SendBuffer[i] = 0x02; i++;
-            SendBuffer[i] = (byte)machineByte; i++;
-            SendBuffer[i] = (byte)key; i++;
+            SendBuffer[i] = machineByte; i++;
+            SendBuffer[i] = key; i++;
             // The value is sent as 4 ASCII hex digits. For example, 300 becomes "12C", which is
             // padded to "012C". Only data[0..3] are copied, so values above 0xFFFF lose their
             // trailing digits.

@@ -484,7 +484,7 @@ namespace MasterRoutine.SpaceRelation
         {
 
             DateTime startTime=DateTime.Now;
-            long dq=startTime.Ticks;
+            long startTicks=startTime.Ticks;
 
             // 等待回复数据
             do
@@ -495,7 +495,7 @@ namespace MasterRoutine.SpaceRelation
                 }
 
                 startTime = DateTime.Now; //获得当前时间
-            } while ((startTime.Ticks - dq) <= 200000);//延时20毫秒
+            } while ((startTime.Ticks - startTicks) <= 200000);//延时20毫秒
             return -2;// 返回失败， 未收到回复
         }
 

@@ -164,7 +164,7 @@ namespace MasterRoutine
                     case PrinterDataType.Lv2Number:
                         // Left-pads to at least 3 characters: "7" becomes "007", while "1234"
                         // stays as it is.
-                        value = number.ToString().PadLeft(3, '0');
+                        value = number.PadLeft(3, '0');
                         break;
                     case PrinterDataType.OrderNo:
                         value = workOrder.OrderNo;
@@ -254,7 +254,7 @@ namespace MasterRoutine
                         value = Program.ParSettings.Lv2ReplaceURL + code;
                         break;
                     case PrinterDataType.Lv2Number:
-                        value = number.ToString().PadLeft(3, '0');
+                        value = number.PadLeft(3, '0');
                         break;
                     case PrinterDataType.OrderNo:
                         value = orderInfo.OrderNo;
@@ -342,7 +342,7 @@ namespace MasterRoutine
                         value = Program.ParSettings.Lv2ReplaceURL + code;
                         break;
                     case PrinterDataType.Lv2Number:
-                        value = number.ToString().PadLeft(3, '0');
+                        value = number.PadLeft(3, '0');
                         break;
                     case PrinterDataType.OrderNo:
                         value = orderNo;

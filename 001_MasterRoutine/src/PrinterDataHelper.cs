@@ -322,12 +322,12 @@ namespace MasterRoutine
 
 
         /// <summary>
-        /// Same mapping from loose values: date1 is the production date and date2 the expiry date.
+        /// Same mapping from loose values.
         /// </summary>
         public static Dictionary<string, string> GetPrintDatas(PrinterVariable[] variables,
             string code, string number, string orderNo, 
             string batchNo,string productId, string productName,
-            DateTime date1, DateTime date2)
+            DateTime produceDate, DateTime expiredDate)
         {
             Dictionary<string, string> Result = new Dictionary<string, string>();
             foreach (var item in variables.Where(v => v.Enable))
@@ -359,11 +359,11 @@ namespace MasterRoutine
                     case PrinterDataType.ProduceDate:
                         if (item.Format != "")
                         {
-                            value = "生产日期:" + date1.ToString(item.Format);
+                            value = "生产日期:" + produceDate.ToString(item.Format);
                         }
                         else
                         {
-                            value = "生产日期:" + date1.ToString();
+                            value = "生产日期:" + produceDate.ToString();
                         }
                         break;
                     case PrinterDataType.ExpiredDate:
@@ -373,22 +373,22 @@ namespace MasterRoutine
                         {
                             if (item.Format != "")
                             {
-                                value = date2.ToString(item.Format);
+                                value = expiredDate.ToString(item.Format);
                             }
                             else
                             {
-                                value = date2.ToString();
+                                value = expiredDate.ToString();
                             }
                         }
                         else
                         {
                             if (item.Format != "")
                             {
-                                value = "限期使用日期:" + date2.ToString(item.Format);
+                                value = "限期使用日期:" + expiredDate.ToString(item.Format);
                             }
                             else
                             {
-                                value = "限期使用日期:" + date2.ToString();
+                                value = "限期使用日期:" + expiredDate.ToString();
                             }
                         }
                         break;

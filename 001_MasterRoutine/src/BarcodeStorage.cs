@@ -34,7 +34,7 @@ namespace MasterRoutine
         /// The helper is constructed before the file check; the table is created only when the file
         /// does not exist yet, so an existing file is never altered.
         /// </summary>
-        private static void CreatDataBase(string file)
+        private static void CreateDataBase(string file)
         {
             DBHelperSQLite dbHelper = new DBHelperSQLite(file);
             if (!File.Exists(file))
@@ -137,7 +137,7 @@ namespace MasterRoutine
                         }
                         else
                         {
-                            CreatDataBase(DXSMpath);
+                            CreateDataBase(DXSMpath);
                         }
 
                         // The insert runs under a loading dialog; the log line after it reports

@@ -102,10 +102,10 @@ namespace MasterRoutine
         {
             try
             {
-                OpenFileDialog OpenFileDialog = new OpenFileDialog();
-                if (OpenFileDialog.ShowDialog() == DialogResult.OK)
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    var filePath = OpenFileDialog.FileName;
+                    var filePath = openFileDialog.FileName;
 
                     var lines = File.ReadAllLines(filePath, Encoding.Default);
                     if (lines != null && lines.Length > 0)
@@ -123,13 +123,13 @@ namespace MasterRoutine
                             return false;
                         }
 
-                        var DXSMpath = Path.Combine(folder, productCode);
+                        var storagePath = Path.Combine(folder, productCode);
                         Application.DoEvents();
                         // Duplicate import is detected only by the first line's code; other lines
                         // are inserted without any per-code check.
-                        if (File.Exists(DXSMpath))
+                        if (File.Exists(storagePath))
                         {
-                            if (QueryCodeExists(DXSMpath, lv2Code))
+                            if (QueryCodeExists(storagePath, lv2Code))
                             {                                
                                 MessageBoxTips.Show("导入失败,该批数据已经导入！", "消 息");
                                 return false;
@@ -137,7 +137,7 @@ namespace MasterRoutine
                         }
                         else
                         {
-                            CreateDataBase(DXSMpath);
+                            CreateDataBase(storagePath);
                         }
 
                         // The insert runs under a loading dialog; the log line after it reports
@@ -158,7 +158,7 @@ namespace MasterRoutine
                                 string[] item = new string[] { codeitem[codeitem.Length - 1], "", "", "", "", "False" };
                                 dt.Rows.Add(item);
                             }
-                            MultyAdd(DXSMpath, dt);
+                            MultyAdd(storagePath, dt);
                         });                        
                         RecordDebug.RecordLog($"导入码包文件:{productCode};导入数量:{lines.Length}");
                     }
@@ -179,12 +179,12 @@ namespace MasterRoutine
         /// </summary>
         public static bool DeleteData(string fileName)
         {
-            var DXSMpath = Path.Combine(folder, fileName);
+            var storagePath = Path.Combine(folder, fileName);
             try
             {
-                if (File.Exists(DXSMpath))
+                if (File.Exists(storagePath))
                 {
-                    File.Delete(DXSMpath);
+                    File.Delete(storagePath);
                 }
                 return true;
             }
@@ -201,10 +201,10 @@ namespace MasterRoutine
         /// </summary>
         public static bool Exist(string fileName, out int quantity)
         {
-            var DXSMpath = Path.Combine(folder, fileName);
-            if (File.Exists(DXSMpath))
+            var storagePath = Path.Combine(folder, fileName);
+            if (File.Exists(storagePath))
             {
-                DBHelperSQLite dbHelper = new DBHelperSQLite(DXSMpath);
+                DBHelperSQLite dbHelper = new DBHelperSQLite(storagePath);
                 String sql = "select count(DataCode) from StorageTable where printed=0";
                 DataTable dt = dbHelper.Select(sql).Tables[0];
                 if (dt.Rows.Count > 0)
@@ -230,27 +230,27 @@ namespace MasterRoutine
         /// </summary>
         public static string[] ReadData(string fileName)
         {
-            List<string> SN9 = new List<string>();
-            var DXSMpath = Path.Combine(folder, fileName);
+            List<string> codes = new List<string>();
+            var storagePath = Path.Combine(folder, fileName);
             try
             {
-                DBHelperSQLite dbHelper = new DBHelperSQLite(DXSMpath);
+                DBHelperSQLite dbHelper = new DBHelperSQLite(storagePath);
                 String sql = "select * from StorageTable where printed=0";
                 DataTable dt = dbHelper.Select(sql).Tables[0];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    SN9.Add(dt.Rows[i]["DataCode"].ToString());
+                    codes.Add(dt.Rows[i]["DataCode"].ToString());
                     // Keeps the UI responsive while large code sets are copied.
                     Application.DoEvents();
                 }                                               
-                RecordDebug.RecordLog($"打开码包文件:{fileName};可用数量:{SN9.Count}");
+                RecordDebug.RecordLog($"打开码包文件:{fileName};可用数量:{codes.Count}");
             }
             catch (Exception e)
             {
                 RecordDebug.RecordLog("打开码包文件:" + fileName + ";出现问题！");
                 MessageBoxTips.Show(e.Message, "消 息");
             }
-            return SN9.ToArray();
+            return codes.ToArray();
         }
 
         /// <summary>

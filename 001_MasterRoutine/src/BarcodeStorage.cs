@@ -98,7 +98,7 @@ namespace MasterRoutine
         /// example "x/y/ABC123" gives "ABC123". Returns true also when the dialog is cancelled or
         /// the file is empty, and the completion message is still shown.
         /// </summary>
-        public static bool ImportData(char interval = '/')
+        public static bool ImportData(char separator = '/')
         {
             try
             {
@@ -112,7 +112,7 @@ namespace MasterRoutine
                     {
                         // The product is resolved from the first line only, and every line is
                         // assumed to belong to that same product.
-                        var headerItem = lines[0].Split(interval);
+                        var headerItem = lines[0].Split(separator);
                         var lv2Code = headerItem[headerItem.Length-1];
 
                         string errDescription;
@@ -152,7 +152,7 @@ namespace MasterRoutine
                             dt.Columns.Add("Printed", typeof(Boolean));
                             for (int i = 0; i < lines.Length; i++)
                             {
-                                var codeitem = lines[i].Split(interval);
+                                var codeitem = lines[i].Split(separator);
                                 // New rows start as unprinted, so they are counted by Exist and
                                 // returned by ReadData.
                                 string[] item = new string[] { codeitem[codeitem.Length - 1], "", "", "", "", "False" };

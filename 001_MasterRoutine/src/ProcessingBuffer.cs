@@ -169,15 +169,15 @@ namespace MasterRoutine
         {
             // Returns true only if every item was inserted. Earlier inserts stay when a later one
             // fails, and an empty array gives true.
-            int r = 0;
+            int inserted = 0;
             foreach (string item in values)
             {
                 if (InsertData(item, out _))
                 {
-                    r++;
+                    inserted++;
                 }
             }
-            return r == values.Length;
+            return inserted == values.Length;
         }
 
         /// <summary>

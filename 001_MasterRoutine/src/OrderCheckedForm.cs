@@ -55,8 +55,8 @@ namespace MasterRoutine
             }
             Traceability.Model.GD_WorkOrder workOrder = orders[dataGridOrders.SelectedRows[0].Index];
             // The packing ratio reads "items:boxes", e.g. "12:1" gives 12 items to a box.
-            string[] array = (workOrder.PackingRatio ?? "").Split(':');
-            if (array.Length < 2 || !int.TryParse(array[0], out int items) || !int.TryParse(array[1], out int boxes) || boxes == 0)
+            string[] ratio = (workOrder.PackingRatio ?? "").Split(':');
+            if (ratio.Length < 2 || !int.TryParse(ratio[0], out int items) || !int.TryParse(ratio[1], out int boxes) || boxes == 0)
             {
                 MessageBoxTips.Show("包装关系没有确定，请定义！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;

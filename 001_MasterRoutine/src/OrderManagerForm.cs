@@ -345,7 +345,7 @@ namespace MasterRoutine
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void DSkGridListData_AcceptTask(object sender, AcceptTaskEventArgs e)
+        private void DGridListData_AcceptTask(object sender, AcceptTaskEventArgs e)
         {
             switch (e.TaskName)
             {
@@ -678,7 +678,7 @@ namespace MasterRoutine
             this.dGridListData.VScrollBar.Size = new Size(12, 247);
             this.dGridListData.VScrollBar.SmallChange = 500;
             this.dGridListData.VScrollBar.Visible = false;
-            this.dGridListData.AcceptTask += new EventHandler<AcceptTaskEventArgs>(this.DSkGridListData_AcceptTask);
+            this.dGridListData.AcceptTask += new EventHandler<AcceptTaskEventArgs>(this.DGridListData_AcceptTask);
             // 
             // dPanelMain
             // 

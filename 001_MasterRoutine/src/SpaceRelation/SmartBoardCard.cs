@@ -373,9 +373,9 @@ namespace MasterRoutine.SpaceRelation
             {
                 if (parameter.Count > 0)
                 {
-                    foreach (var _info in parameter)
+                    foreach (var entry in parameter)
                     {
-                        this.Write(_info.Key, _info.Value);
+                        this.Write(entry.Key, entry.Value);
                     }
                     parameter.Clear();
                 }
@@ -453,7 +453,7 @@ namespace MasterRoutine.SpaceRelation
             }
 
             byte[] SendBuffer = new byte[201];
-            string _strData;
+            string hexText;
             int i = 0;
             SendBuffer[i] = 0x02; i++;
             SendBuffer[i] = machineByte; i++;
@@ -461,9 +461,9 @@ namespace MasterRoutine.SpaceRelation
             // The value is sent as 4 ASCII hex digits. For example, 300 becomes "12C", which is
             // padded to "012C". Only data[0..3] are copied, so values above 0xFFFF lose their
             // trailing digits.
-            _strData = SmartNet.ConvertHelpers.DEC_to_HEX(value).PadLeft(4, '0');
+            hexText = SmartNet.ConvertHelpers.DEC_to_HEX(value).PadLeft(4, '0');
 
-            Byte[] data = System.Text.Encoding.ASCII.GetBytes(_strData);
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes(hexText);
 
             for (int j = 0; j <= 3; j++)
             {

@@ -34,7 +34,7 @@ namespace MasterRoutine
         /// The helper is constructed before the file check; the table is created only when the file
         /// does not exist yet, so an existing file is never altered.
         /// </summary>
-        private static void CreatDataBase(string file)
+        private static void CreateDataBase(string file)
         {
             DBHelperSQLite dbHelper = new DBHelperSQLite(file);
             if (!File.Exists(file))
@@ -98,21 +98,21 @@ namespace MasterRoutine
         /// example "x/y/ABC123" gives "ABC123". Returns true also when the dialog is cancelled or
         /// the file is empty, and the completion message is still shown.
         /// </summary>
-        public static bool ImportData(char interval = '/')
+        public static bool ImportData(char separator = '/')
         {
             try
             {
-                OpenFileDialog OpenFileDialog = new OpenFileDialog();
-                if (OpenFileDialog.ShowDialog() == DialogResult.OK)
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    var filePath = OpenFileDialog.FileName;
+                    var filePath = openFileDialog.FileName;
 
                     var lines = File.ReadAllLines(filePath, Encoding.Default);
                     if (lines != null && lines.Length > 0)
                     {
                         // The product is resolved from the first line only, and every line is
                         // assumed to belong to that same product.
-                        var headerItem = lines[0].Split(interval);
+                        var headerItem = lines[0].Split(separator);
                         var lv2Code = headerItem[headerItem.Length-1];
 
                         string errDescription;
@@ -123,13 +123,13 @@ namespace MasterRoutine
                             return false;
                         }
 
-                        var DXSMpath = Path.Combine(folder, productCode);
+                        var storagePath = Path.Combine(folder, productCode);
                         Application.DoEvents();
                         // Duplicate import is detected only by the first line's code; other lines
                         // are inserted without any per-code check.
-                        if (File.Exists(DXSMpath))
+                        if (File.Exists(storagePath))
                         {
-                            if (QueryCodeExists(DXSMpath, lv2Code))
+                            if (QueryCodeExists(storagePath, lv2Code))
                             {                                
                                 MessageBoxTips.Show("导入失败,该批数据已经导入！", "消 息");
                                 return false;
@@ -137,7 +137,7 @@ namespace MasterRoutine
                         }
                         else
                         {
-                            CreatDataBase(DXSMpath);
+                            CreateDataBase(storagePath);
                         }
 
                         // The insert runs under a loading dialog; the log line after it reports
@@ -152,13 +152,13 @@ namespace MasterRoutine
                             dt.Columns.Add("Printed", typeof(Boolean));
                             for (int i = 0; i < lines.Length; i++)
                             {
-                                var codeitem = lines[i].Split(interval);
+                                var codeitem = lines[i].Split(separator);
                                 // New rows start as unprinted, so they are counted by Exist and
                                 // returned by ReadData.
                                 string[] item = new string[] { codeitem[codeitem.Length - 1], "", "", "", "", "False" };
                                 dt.Rows.Add(item);
                             }
-                            MultyAdd(DXSMpath, dt);
+                            MultyAdd(storagePath, dt);
                         });                        
                         RecordDebug.RecordLog($"导入码包文件:{productCode};导入数量:{lines.Length}");
                     }
@@ -179,12 +179,12 @@ namespace MasterRoutine
         /// </summary>
         public static bool DeleteData(string fileName)
         {
-            var DXSMpath = Path.Combine(folder, fileName);
+            var storagePath = Path.Combine(folder, fileName);
             try
             {
-                if (File.Exists(DXSMpath))
+                if (File.Exists(storagePath))
                 {
-                    File.Delete(DXSMpath);
+                    File.Delete(storagePath);
                 }
                 return true;
             }
@@ -201,10 +201,10 @@ namespace MasterRoutine
         /// </summary>
         public static bool Exist(string fileName, out int quantity)
         {
-            var DXSMpath = Path.Combine(folder, fileName);
-            if (File.Exists(DXSMpath))
+            var storagePath = Path.Combine(folder, fileName);
+            if (File.Exists(storagePath))
             {
-                DBHelperSQLite dbHelper = new DBHelperSQLite(DXSMpath);
+                DBHelperSQLite dbHelper = new DBHelperSQLite(storagePath);
                 String sql = "select count(DataCode) from StorageTable where printed=0";
                 DataTable dt = dbHelper.Select(sql).Tables[0];
                 if (dt.Rows.Count > 0)
@@ -230,27 +230,27 @@ namespace MasterRoutine
         /// </summary>
         public static string[] ReadData(string fileName)
         {
-            List<string> SN9 = new List<string>();
-            var DXSMpath = Path.Combine(folder, fileName);
+            List<string> codes = new List<string>();
+            var storagePath = Path.Combine(folder, fileName);
             try
             {
-                DBHelperSQLite dbHelper = new DBHelperSQLite(DXSMpath);
+                DBHelperSQLite dbHelper = new DBHelperSQLite(storagePath);
                 String sql = "select * from StorageTable where printed=0";
                 DataTable dt = dbHelper.Select(sql).Tables[0];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    SN9.Add(dt.Rows[i]["DataCode"].ToString());
+                    codes.Add(dt.Rows[i]["DataCode"].ToString());
                     // Keeps the UI responsive while large code sets are copied.
                     Application.DoEvents();
                 }                                               
-                RecordDebug.RecordLog($"打开码包文件:{fileName};可用数量:{SN9.Count}");
+                RecordDebug.RecordLog($"打开码包文件:{fileName};可用数量:{codes.Count}");
             }
             catch (Exception e)
             {
                 RecordDebug.RecordLog("打开码包文件:" + fileName + ";出现问题！");
                 MessageBoxTips.Show(e.Message, "消 息");
             }
-            return SN9.ToArray();
+            return codes.ToArray();
         }
 
         /// <summary>

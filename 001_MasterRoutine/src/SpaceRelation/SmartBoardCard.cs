@@ -175,7 +175,7 @@ namespace MasterRoutine.SpaceRelation
             byte[] SendBuffer = new byte[200];
             i = 0;
             SendBuffer[i] = 0x02; i++;
-            SendBuffer[i] = (byte)machineByte; i++;
+            SendBuffer[i] = machineByte; i++;
             SendBuffer[i] = 0x09; i++;//查询
             SendBuffer[i] = 0x03; i++;
 
@@ -216,7 +216,7 @@ namespace MasterRoutine.SpaceRelation
             SendBuffer[i] = 0x02; i++;
             // The address-set frame uses 0 in the address slot and the new address as the payload.
             SendBuffer[i] = (byte)0; i++;
-            SendBuffer[i] = (byte)hostAddr; i++;
+            SendBuffer[i] = hostAddr; i++;
             SendBuffer[i] = 0x03; i++;
 
             m_Comm.DiscardInBuffer();
@@ -373,9 +373,9 @@ namespace MasterRoutine.SpaceRelation
             {
                 if (parameter.Count > 0)
                 {
-                    foreach (var _info in parameter)
+                    foreach (var entry in parameter)
                     {
-                        this.Write(_info.Key, _info.Value);
+                        this.Write(entry.Key, entry.Value);
                     }
                     parameter.Clear();
                 }
@@ -433,7 +433,7 @@ namespace MasterRoutine.SpaceRelation
             byte[] SendBuffer = new byte[201];
             int i = 0;
             SendBuffer[i] = 0x02; i++;
-            SendBuffer[i] = (byte)machineByte; i++;
+            SendBuffer[i] = machineByte; i++;
             SendBuffer[i] = number; i++;
             SendBuffer[i] = 0x03; i++;
 
@@ -453,17 +453,17 @@ namespace MasterRoutine.SpaceRelation
             }
 
             byte[] SendBuffer = new byte[201];
-            string _strData;
+            string hexText;
             int i = 0;
             SendBuffer[i] = 0x02; i++;
-            SendBuffer[i] = (byte)machineByte; i++;
-            SendBuffer[i] = (byte)key; i++;
+            SendBuffer[i] = machineByte; i++;
+            SendBuffer[i] = key; i++;
             // The value is sent as 4 ASCII hex digits. For example, 300 becomes "12C", which is
             // padded to "012C". Only data[0..3] are copied, so values above 0xFFFF lose their
             // trailing digits.
-            _strData = SmartNet.ConvertHelpers.DEC_to_HEX(value).PadLeft(4, '0');
+            hexText = SmartNet.ConvertHelpers.DEC_to_HEX(value).PadLeft(4, '0');
 
-            Byte[] data = System.Text.Encoding.ASCII.GetBytes(_strData);
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes(hexText);
 
             for (int j = 0; j <= 3; j++)
             {
@@ -484,7 +484,7 @@ namespace MasterRoutine.SpaceRelation
         {
 
             DateTime startTime=DateTime.Now;
-            long dq=startTime.Ticks;
+            long startTicks=startTime.Ticks;
 
             // 等待回复数据
             do
@@ -495,7 +495,7 @@ namespace MasterRoutine.SpaceRelation
                 }
 
                 startTime = DateTime.Now; //获得当前时间
-            } while ((startTime.Ticks - dq) <= 200000);//延时20毫秒
+            } while ((startTime.Ticks - startTicks) <= 200000);//延时20毫秒
             return -2;// 返回失败， 未收到回复
         }
 

@@ -10,7 +10,7 @@ namespace MasterRoutine
         /// <summary>
         /// Sets layout, columns and handlers; every control field must already be constructed.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeCameraDataAndQueryPages()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
             DSkin.Controls.DSkinGridListColumn dSkinGridListColumn = new DSkin.Controls.DSkinGridListColumn();

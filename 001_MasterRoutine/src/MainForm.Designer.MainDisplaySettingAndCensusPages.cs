@@ -3,7 +3,7 @@ namespace MasterRoutine
     partial class MainForm
     {
         #region Windows 窗体设计器生成的代码
-        private void InitializeComponentPart4()
+        private void InitializeMainDisplaySettingAndCensusPages()
         {
             DSkin.Controls.DSkinGridListColumn dSkinGridListColumn5 = new DSkin.Controls.DSkinGridListColumn();
             DSkin.Controls.DSkinGridListColumn dSkinGridListColumn6 = new DSkin.Controls.DSkinGridListColumn();

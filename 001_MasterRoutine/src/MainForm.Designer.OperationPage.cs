@@ -2,7 +2,7 @@ namespace MasterRoutine
 {
     public partial class MainForm : DSkin.Forms.DSkinForm
     {
-        private void InitializeComponentPart3()
+        private void InitializeOperationPage()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.dPanelOperation.BackColor = System.Drawing.Color.Transparent;

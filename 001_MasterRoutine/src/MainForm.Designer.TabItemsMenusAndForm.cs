@@ -3,7 +3,7 @@ namespace MasterRoutine
     partial class MainForm
     {
         #region Windows 窗体设计器生成的代码
-        private void InitializeComponentPart5()
+        private void InitializeTabItemsMenusAndForm()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             DSkin.Forms.SystemButton systemButton1 = new DSkin.Forms.SystemButton();

@@ -8,14 +8,14 @@ namespace MasterRoutine
         /// </summary>
         private void InitializeComponent()
         {
-            this.InitializeComponentPart1();
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.CreateControls();
+            this.InitializeCameraDataAndQueryPages();
+            this.InitializeOperationPage();
+            this.InitializeMainDisplaySettingAndCensusPages();
+            this.InitializeTabItemsMenusAndForm();
         }
 
-        private void InitializeComponentPart1()
+        private void CreateControls()
         {
             this.components = new System.ComponentModel.Container();
             this.dPanelMainPage = new DSkin.Controls.DSkinPanel();

@@ -26,7 +26,7 @@ namespace MasterRoutine
         /// <summary>
         /// 数据上传（单盒-箱）
         /// </summary>
-        private void UpLoadRelationData1()
+        private void UpLoadRelationDataOneByOne()
         {
             // Only rows of the current order that are neither uploaded nor already flagged as
             // duplicates are read, and the ORDER BY Lv2Code keeps each box's units next to each

@@ -226,7 +226,7 @@ namespace Devices.Tests
                 // Every bench numbers its boxes from 1 on the one platform, so the box code is let go before and after.
                 string box = b.Stored()[0].Lv2Code;
                 InterfaceDockingWelteno.Deleteqrcode(b.Url, box, 1, "", out string info);
-                b.Call("UpLoadRelationData1");
+                b.Call("UpLoadRelationDataOneByOne");
                 Assert.All(b.Stored(), r => Assert.True(r.UpLoadState));
                 Assert.Contains("\"child_relation\":3", LineBench.Server.Held("welteno", box));
                 InterfaceDockingWelteno.Deleteqrcode(b.Url, box, 1, "", out info);

@@ -503,7 +503,7 @@ namespace MasterRoutine
             dButtonExPort.Text = "导出";
             dButtonExPort.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             dButtonExPort.TextPadding = 0;
-            dButtonExPort.Click += new System.EventHandler(DButtonExPort_Click);
+            dButtonExPort.Click += new System.EventHandler(DButtonExport_Click);
             dButtonQuery.AdaptImage = true;
             dButtonQuery.BaseColor = System.Drawing.Color.FromArgb(20, 185, 80);
             dButtonQuery.ButtonBorderColor = System.Drawing.Color.FromArgb(20, 185, 80);

@@ -311,7 +311,7 @@ namespace MasterRoutine
             this.tsmiMoreUpdates.Name = "tsmiMoreUpdates";
             this.tsmiMoreUpdates.Size = new System.Drawing.Size(180, 22);
             this.tsmiMoreUpdates.Text = "更新";
-            this.tsmiMoreUpdates.Click += new System.EventHandler(this.tsmiMoreUpdates_Click);
+            this.tsmiMoreUpdates.Click += new System.EventHandler(this.TsmiMoreUpdates_Click);
 
             //tsmiMoreDebug                        
             this.tsmiMoreDebug.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {

@@ -111,18 +111,18 @@ namespace MasterRoutine
 
 
      
-        private void DButtonExPort_Click(object sender, EventArgs e)
+        private void DButtonExport_Click(object sender, EventArgs e)
         {
             // Export takes whatever table is bound to the grid, so it writes the last successful
             // query, not the current text in the query box.
             DataTable dt = (DataTable)dGridListQuery.DataSource;
             if (dt != null && dt.Rows.Count > 0)
             {
-                string ExPortDir = "";
+                string exportDir = "";
                 FolderBrowserDialog dialog = new FolderBrowserDialog();      //选择文件夹
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    ExPortDir = dialog.SelectedPath;
+                    exportDir = dialog.SelectedPath;
                 }
                 else
                 {
@@ -131,7 +131,7 @@ namespace MasterRoutine
                 // The millisecond timestamp gives each export its own file name, e.g.
                 // 20240101120000123.csv, so repeated exports to one folder do not overwrite each
                 // other.
-                string filename = string.Format("{0}\\{1}.csv", ExPortDir, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+                string filename = string.Format("{0}\\{1}.csv", exportDir, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
                 // The CSV write runs inside Processing, with dt and filename captured by the
                 // lambda.
                 MessageBoxTips.Processing(() => {

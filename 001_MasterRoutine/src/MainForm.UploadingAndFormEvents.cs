@@ -784,7 +784,7 @@ namespace MasterRoutine
             timer.Enabled = true;
         }
 
-        private void tsmiMoreUpdates_Click(object sender, EventArgs args)
+        private void TsmiMoreUpdates_Click(object sender, EventArgs args)
         {
             Updater.Instance.BeginCheckUpdateInProcess();
         }

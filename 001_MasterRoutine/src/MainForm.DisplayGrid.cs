@@ -16,7 +16,7 @@ namespace MasterRoutine
         /// <summary>
         /// 清除界面显示的连接和和下发记录
         /// </summary>
-        private void TimerAction()
+        private void ClearDisplayGrid()
         {
             // Clears every row of the display grid. It touches a control, so it must run on the UI
             // thread.

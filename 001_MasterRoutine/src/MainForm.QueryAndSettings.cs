@@ -191,25 +191,25 @@ namespace MasterRoutine
 
         private void DButtonUserMeter_Click(object sender, EventArgs e)
         {
-            using (UserManageForm userManageFrom = new UserManageForm(true, true))
+            using (UserManageForm userManageForm = new UserManageForm(true, true))
             {
-                userManageFrom.ShowDialog(this);
+                userManageForm.ShowDialog(this);
             }
         }
 
         private void DButtonProductMeter_Click(object sender, EventArgs e)
         {
-            using (ProductManagerForm productManagerFrom = new ProductManagerForm(true, true))
+            using (ProductManagerForm productManagerForm = new ProductManagerForm(true, true))
             {
-                productManagerFrom.ShowDialog(this);
+                productManagerForm.ShowDialog(this);
             }
         }
 
         private void DButtonTeamMeter_Click(object sender, EventArgs e)
         {
-            using (TeamManagerForm teamManagerFrom = new TeamManagerForm(true, true))
+            using (TeamManagerForm teamManagerForm = new TeamManagerForm(true, true))
             {
-                teamManagerFrom.ShowDialog(this);
+                teamManagerForm.ShowDialog(this);
             }
         }
 

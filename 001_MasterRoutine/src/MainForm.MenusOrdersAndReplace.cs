@@ -288,7 +288,7 @@ namespace MasterRoutine
         private void DButtonSorting_Click(object sender, EventArgs e)
         {
             // Closing an order is only allowed while the line is stopped.
-            if ((RunningState) == true)
+            if (RunningState == true)
             {
                 MessageBoxTips.Show("请停止运行，在操作！");
                 return;
@@ -329,7 +329,7 @@ namespace MasterRoutine
                 Traceability.InitialData.BackupsSqlite(Program.DataFilePath, SettingManager.BackupFolder, OrderSN + "-" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff"));
                 // The server is told the order is complete. The last two counts are always sent as
                 // 0.
-                if (Traceability.DK.InterfaceDockingWelteno.CompletionOrders(Program.ParSettings.WebserviceUrl, OrderNo, BatchNo, ProductCode, Lv1Count, Convert.ToInt32(Lv2Count), 0, 0, out string error))
+                if (Traceability.DK.InterfaceDockingWelteno.CompletionOrders(Program.ParSettings.WebserviceUrl, OrderNo, BatchNo, ProductCode, Lv1Count, Lv2Count, 0, 0, out string error))
                 {
                     listData.AddSubItems(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), "工单:" + OrderNo + ";批次:" + BatchNo + " 结束成功！");
                     RecordDebug.RecordLog("工单:" + OrderNo + ";批次:" + BatchNo + " 结束成功！", 0);

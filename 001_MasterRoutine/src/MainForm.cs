@@ -658,8 +658,7 @@ namespace MasterRoutine
 
         private void OrderInfo_Show()
         {
-            string value = OrderManager.OrderInfo_Show();
-            dLabelWorkOrder.Text = value + "\r\n";
+            dLabelWorkOrder.Text = OrderManager.OrderInfo_Show() + "\r\n";
         }
 
         private void ChangeStateUI(bool state)

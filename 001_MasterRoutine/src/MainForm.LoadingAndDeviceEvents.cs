@@ -224,11 +224,10 @@ namespace MasterRoutine
 		{
 			list = new List<WorkTeamInfo>();
 			string info;
-			BaseInfoVo[] array = InterfaceDockingWelteno.DownloadTeams(Program.ParSettings.WebserviceUrl, "", out info);
-			if (array != null && array.Length != 0)
+			BaseInfoVo[] teams = InterfaceDockingWelteno.DownloadTeams(Program.ParSettings.WebserviceUrl, "", out info);
+			if (teams != null && teams.Length != 0)
 			{
-				BaseInfoVo[] array2 = array;
-				foreach (BaseInfoVo baseInfoVo in array2)
+				foreach (BaseInfoVo baseInfoVo in teams)
 				{
 					list.Add(new WorkTeamInfo
 					{
@@ -246,20 +245,19 @@ namespace MasterRoutine
 		{
 			list = new List<ProductInfo>();
 			string info;
-			ProductVo[] array = InterfaceDockingWelteno.DownloadProducts(Program.ParSettings.WebserviceUrl, "", out info);
-			if (array != null && array.Length != 0)
+			ProductVo[] products = InterfaceDockingWelteno.DownloadProducts(Program.ParSettings.WebserviceUrl, "", out info);
+			if (products != null && products.Length != 0)
 			{
-				ProductVo[] array2 = array;
-				foreach (ProductVo productVo in array2)
+				foreach (ProductVo productVo in products)
 				{
 					// Only products whose product_des matches FactoryName are kept. Each kept
 					// product costs one more web call for its relations.
 					if (productVo.product_des == Program.ParSettings.FactoryName)
 					{
-						ProductRelationVo[] array3 = InterfaceDockingWelteno.DownloadProductRelations(Program.ParSettings.WebserviceUrl, productVo.code, out info);
+						ProductRelationVo[] relations = InterfaceDockingWelteno.DownloadProductRelations(Program.ParSettings.WebserviceUrl, productVo.code, out info);
 						// The ratio is built from the first relation only. A child_quantity of 12
 						// gives "12:1"; a product without relations gets an empty ratio.
-						string relationPackages = array3 != null && array3.Length != 0 ? $"{array3[0].child_quantity}:1" : "";
+						string relationPackages = relations != null && relations.Length != 0 ? $"{relations[0].child_quantity}:1" : "";
 						list.Add(new ProductInfo
 						{
 							Id = productVo.code,
@@ -575,16 +573,15 @@ namespace MasterRoutine
 						}
 						// The server returns the duplicates as JSON. Each reported code goes into
 						// checkExisted so that a later scan of it fails locally.
-						DistinctQrCodeVo[] array2 = JsonConvert.DeserializeObject<DistinctQrCodeVo[]>(code.ToString());
-						if (array2 != null && array2.Length != 0)
+						DistinctQrCodeVo[] duplicates = JsonConvert.DeserializeObject<DistinctQrCodeVo[]>(code.ToString());
+						if (duplicates != null && duplicates.Length != 0)
 						{
 							StringBuilder sbMessage = new StringBuilder();
 							sbMessage.AppendLine("当前箱中存在与服务器上重复的箱码数据：");
 							// existes collects the distinct codes but nothing reads it. The
 							// message lists every entry, including repeats.
 							List<string> existes = new List<string>();
-							DistinctQrCodeVo[] array3 = array2;
-							foreach (DistinctQrCodeVo distinctQrCodeVo in array3)
+							foreach (DistinctQrCodeVo distinctQrCodeVo in duplicates)
 							{
 								if (!existes.Contains(distinctQrCodeVo.qrcode))
 								{

@@ -319,8 +319,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 			{
-				string[] array = data.Split(Program.ParSettings.Lv1SplitChar);
-				data = array[array.Length - 1];
+				string[] parts = data.Split(Program.ParSettings.Lv1SplitChar);
+				data = parts[parts.Length - 1];
 			}
 			if (Program.ParSettings.Lv2ReplaceURL.Length > 0)
 			{
@@ -328,8 +328,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv2SplitChar.Equals(null))
 			{
-				string[] array2 = data.Split(Program.ParSettings.Lv2SplitChar);
-				data = array2[array2.Length - 1];
+				string[] parts = data.Split(Program.ParSettings.Lv2SplitChar);
+				data = parts[parts.Length - 1];
 			}
 			ScannerDataEvent?.Invoke(data);
 		}
@@ -354,8 +354,8 @@ namespace MasterRoutine
 				}
 				if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 				{
-					string[] array = text.Split(Program.ParSettings.Lv1SplitChar);
-					text = array[array.Length - 1];
+					string[] parts = text.Split(Program.ParSettings.Lv1SplitChar);
+					text = parts[parts.Length - 1];
 				}
 				// parentCode is reassigned inside the loop, so its replace and split are applied
 				// again for every unit. The first pass already normalises it, so later passes
@@ -366,8 +366,8 @@ namespace MasterRoutine
 				}
 				if (!Program.ParSettings.Lv2SplitChar.Equals(null))
 				{
-					string[] array2 = parentCode.Split(Program.ParSettings.Lv2SplitChar);
-					parentCode = array2[array2.Length - 1];
+					string[] parts = parentCode.Split(Program.ParSettings.Lv2SplitChar);
+					parentCode = parts[parts.Length - 1];
 				}
 				SC_Lv1Lv2Table sC_Lv1Lv2Table = new SC_Lv1Lv2Table
 				{
@@ -456,8 +456,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 			{
-				string[] array = code.Split(Program.ParSettings.Lv1SplitChar);
-				code = array[array.Length - 1];
+				string[] parts = code.Split(Program.ParSettings.Lv1SplitChar);
+				code = parts[parts.Length - 1];
 			}
 			string[] datas = new string[3]
 			{
@@ -484,8 +484,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 			{
-				string[] array = data.Split(Program.ParSettings.Lv1SplitChar);
-				data = array[array.Length - 1];
+				string[] parts = data.Split(Program.ParSettings.Lv1SplitChar);
+				data = parts[parts.Length - 1];
 			}
 			string[] datas = new string[4]
 			{
@@ -530,8 +530,8 @@ namespace MasterRoutine
 					}
 					if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 					{
-						string[] array = text.Split(Program.ParSettings.Lv1SplitChar);
-						text = array[array.Length - 1];
+						string[] parts = text.Split(Program.ParSettings.Lv1SplitChar);
+						text = parts[parts.Length - 1];
 					}
 					list.Add(new UploadQrCodeCmd
 					{
@@ -649,8 +649,8 @@ namespace MasterRoutine
 				}
 				else if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 				{
-					string[] array = data.Split(Program.ParSettings.Lv1SplitChar);
-					data = array[array.Length - 1];
+					string[] parts = data.Split(Program.ParSettings.Lv1SplitChar);
+					data = parts[parts.Length - 1];
 				}
 			}
 			// Any length other than Lv1CodeLength fails, except 24: a 24-character code passes

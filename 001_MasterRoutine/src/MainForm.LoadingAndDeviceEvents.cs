@@ -369,7 +369,7 @@ namespace MasterRoutine
 					string[] parts = parentCode.Split(Program.ParSettings.Lv2SplitChar);
 					parentCode = parts[parts.Length - 1];
 				}
-				SC_Lv1Lv2Table sC_Lv1Lv2Table = new SC_Lv1Lv2Table
+				SC_Lv1Lv2Table relation = new SC_Lv1Lv2Table
 				{
 					OrderSN = orderInfo.OrderSN,
 					OrderNo = orderInfo.OrderNo,
@@ -388,16 +388,16 @@ namespace MasterRoutine
 				// the list.
 				lock (listLv1Lv2Code)
 				{
-					listLv1Lv2Code.Add(sC_Lv1Lv2Table);
+					listLv1Lv2Code.Add(relation);
 				}
 				// The row label joins the group index and the 1-based position in the case, for
 				// example "3-2".
 				string[] datas = new string[4]
 				{
 					$"{BoxIndexInGroup}-{i + 1}",
-					sC_Lv1Lv2Table.Lv1Code,
-					sC_Lv1Lv2Table.Lv2Code,
-					sC_Lv1Lv2Table.CodeDate.ToString()
+					relation.Lv1Code,
+					relation.Lv2Code,
+					relation.CodeDate.ToString()
 				};
 				Color foreColor;
 				if (GroupBy)
@@ -414,8 +414,8 @@ namespace MasterRoutine
 				if (Program.ParSettings.Lv1CheckEnable)
 				{
 					string info = "";
-					checkRepeat1.InsertCode(sC_Lv1Lv2Table.Lv1Code, limit: false, save: false, sC_Lv1Lv2Table.Lv1Code.Length, out info);
-					checkRepeat2.InsertCode(sC_Lv1Lv2Table.Lv2Code, limit: false, save: false, sC_Lv1Lv2Table.Lv2Code.Length, out info);
+					checkRepeat1.InsertCode(relation.Lv1Code, limit: false, save: false, relation.Lv1Code.Length, out info);
+					checkRepeat2.InsertCode(relation.Lv2Code, limit: false, save: false, relation.Lv2Code.Length, out info);
 				}
 			}
 		}

@@ -573,10 +573,10 @@ namespace MasterRoutine
                 {
                     if (BarcodeStorage.Exist(OrderManager.OrderInfo.PRODUCT_ID, out var _))
                     {
-                        string[] array = BarcodeStorage.ReadData(OrderManager.OrderInfo.PRODUCT_ID);
-                        if (array != null && array.Length != 0)
+                        string[] codes = BarcodeStorage.ReadData(OrderManager.OrderInfo.PRODUCT_ID);
+                        if (codes != null && codes.Length != 0)
                         {
-                            checkBuffer.Loading(array);
+                            checkBuffer.Loading(codes);
                         }
                     }
                     else
@@ -723,8 +723,8 @@ namespace MasterRoutine
             // 24 / 6 = 4. Integer division drops any remainder, a zero in the second part throws,
             // and a non-numeric part throws FormatException. More than two parts gives an empty
             // result.
-            string[] array = packingRatio.Split(':');
-            if (array.Length < 2)
+            string[] ratioParts = packingRatio.Split(':');
+            if (ratioParts.Length < 2)
             {
                 MessageBoxTips.Show("包装关系没有确定，请定义！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return "";
@@ -732,9 +732,9 @@ namespace MasterRoutine
             string lv1GradePackageReadme = Program.ParSettings.OrderInfo.Lv1GradePackageReadme;
             string lv2GradePackageReadme = Program.ParSettings.OrderInfo.Lv2GradePackageReadme;
             StringBuilder stringBuilder = new StringBuilder();
-            if (array.Length == 2)
+            if (ratioParts.Length == 2)
             {
-                int packageNums = Convert.ToInt32(array[0]) / Convert.ToInt32(array[1]);
+                int packageNums = Convert.ToInt32(ratioParts[0]) / Convert.ToInt32(ratioParts[1]);
                 int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByOrderSN(orderSN, packageNums);
                 int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByOrderSN(orderSN);
                 int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
@@ -759,16 +759,16 @@ namespace MasterRoutine
         /// </summary>
         private int[] GetCurrentStaticModel(string orderSN, string packingRatio)
         {
-            string[] array = packingRatio.Split(':');
+            string[] ratioParts = packingRatio.Split(':');
             List<int> list = new List<int>();
-            if (array.Length < 2)
+            if (ratioParts.Length < 2)
             {
                 MessageBoxTips.Show("包装关系没有确定，请定义！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return list.ToArray();
             }
-            if (array.Length == 2)
+            if (ratioParts.Length == 2)
             {
-                int packageNums = Convert.ToInt32(array[0]) / Convert.ToInt32(array[1]);
+                int packageNums = Convert.ToInt32(ratioParts[0]) / Convert.ToInt32(ratioParts[1]);
                 int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByOrderSN(orderSN, packageNums);
                 int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByOrderSN(orderSN);
                 int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNoneLv1NumByOrderSN(orderSN, packageNums);

@@ -383,14 +383,14 @@ namespace MasterRoutine
             // 0.5 s ≈ 50 s plus the time spent on database writes. The counter only advances while
             // auto-upload is on and Connected is true, so time spent offline does not count toward
             // the next upload.
-            int num = 0;
+            int passCount = 0;
             do
             {
                 // This Count read is outside the lock and is only a cheap pre-check. The real
                 // count is taken again under the lock, and an empty batch is never written.
                 if (listLv1Lv2Code.Count > 0)
                 {
-                    List<SC_Lv1Lv2Table> list = new List<SC_Lv1Lv2Table>();
+                    List<SC_Lv1Lv2Table> lv1Lv2Batch = new List<SC_Lv1Lv2Table>();
                     // Producers add to these lists on other threads, so the drain happens under
                     // the same list lock. The database insert runs after the lock is released, so
                     // scanning never waits on SQLite.
@@ -402,53 +402,53 @@ namespace MasterRoutine
                         int count = listLv1Lv2Code.Count;
                         for (int i = 0; i < count; i++)
                         {
-                            list.Add(listLv1Lv2Code[0]);
+                            lv1Lv2Batch.Add(listLv1Lv2Code[0]);
                             listLv1Lv2Code.RemoveAt(0);
                         }
                     }
-                    if (list.Count > 0)
+                    if (lv1Lv2Batch.Count > 0)
                     {
-                        BulkDataHandle.AddSC_Lv1Lv2TableByList(list, DBType.Sqlite);
+                        BulkDataHandle.AddSC_Lv1Lv2TableByList(lv1Lv2Batch, DBType.Sqlite);
                     }
                 }
                 if (listLv2Lv3Code.Count > 0)
                 {
-                    List<SC_Lv2Lv3Table> list2 = new List<SC_Lv2Lv3Table>();
+                    List<SC_Lv2Lv3Table> lv2Lv3Batch = new List<SC_Lv2Lv3Table>();
                     lock (listLv2Lv3Code)
                     {
                         int count2 = listLv2Lv3Code.Count;
                         for (int j = 0; j < count2; j++)
                         {
-                            list2.Add(listLv2Lv3Code[0]);
+                            lv2Lv3Batch.Add(listLv2Lv3Code[0]);
                             listLv2Lv3Code.RemoveAt(0);
                         }
                     }
-                    if (list2.Count > 0)
+                    if (lv2Lv3Batch.Count > 0)
                     {
-                        BulkDataHandle.AddSC_Lv2Lv3TableByList(list2, DBType.Sqlite);
+                        BulkDataHandle.AddSC_Lv2Lv3TableByList(lv2Lv3Batch, DBType.Sqlite);
                     }
                 }
                 if (listBottleCode.Count > 0)
                 {
-                    List<SC_BottleTable> list3 = new List<SC_BottleTable>();
+                    List<SC_BottleTable> bottleBatch = new List<SC_BottleTable>();
                     lock (listBottleCode)
                     {
                         int count3 = listBottleCode.Count;
                         for (int k = 0; k < count3; k++)
                         {
-                            list3.Add(listBottleCode[0]);
+                            bottleBatch.Add(listBottleCode[0]);
                             listBottleCode.RemoveAt(0);
                         }
                     }
-                    if (list3.Count > 0)
+                    if (bottleBatch.Count > 0)
                     {
-                        BulkDataHandle.AddSC_BottleTableByList(list3, DBType.Sqlite);
+                        BulkDataHandle.AddSC_BottleTableByList(bottleBatch, DBType.Sqlite);
                     }
                 }
                 if (Program.ParSettings.AutoUploadFlag && Connected)
                 {
-                    num++;
-                    if (num >= 100)
+                    passCount++;
+                    if (passCount >= 100)
                     {
                         if (Controller.OrderInfo != null)
                         {
@@ -464,7 +464,7 @@ namespace MasterRoutine
                                 UpLoadRelationData();
                             }
                         }
-                        num = 0;
+                        passCount = 0;
                     }
                 }
                 // The loop is do/while and checks exitJob only after the sleep. The body therefore

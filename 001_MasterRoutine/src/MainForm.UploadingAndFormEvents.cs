@@ -36,7 +36,7 @@ namespace MasterRoutine
             if (lv1Lv2Table != null && lv1Lv2Table.Length > 0)
             {
                 List<UploadQrCodeCmd> cmdData = new List<UploadQrCodeCmd>();
-                List<UploadQrCodeCmd> cmdData1 = new List<UploadQrCodeCmd>();
+                List<UploadQrCodeCmd> boxCmdData = new List<UploadQrCodeCmd>();
                 List<string> listLv1Code = new List<string>();
                 string lastCode = "";
                 int counter = 0;
@@ -51,10 +51,10 @@ namespace MasterRoutine
                     if (lastCode == "")
                     {
                         lastCode = model.Lv2Code;
-                        // The box-level entries collect in cmdData1 and are sent in one call after
+                        // The box-level entries collect in boxCmdData and are sent in one call after
                         // the loop. Their child_relation starts at 0 and is raised below as the
                         // box's units are counted.
-                        cmdData1.Add(new UploadQrCodeCmd
+                        boxCmdData.Add(new UploadQrCodeCmd
                         {
                             orderno = model.OrderNo,
                             batchno = model.BatchNo,
@@ -170,7 +170,7 @@ namespace MasterRoutine
                         childRelation = 0;
 
                         //数据填充（作为第一个箱编码数据的
-                        cmdData1.Add(new UploadQrCodeCmd
+                        boxCmdData.Add(new UploadQrCodeCmd
                         {
                             orderno = model.OrderNo,
                             batchno = model.BatchNo,
@@ -202,7 +202,7 @@ namespace MasterRoutine
                     // childRelation counts the current box's units; the box entry, the last one
                     // queued, carries the count.
                     childRelation++;
-                    cmdData1[cmdData1.Count - 1].child_relation = childRelation;
+                    boxCmdData[boxCmdData.Count - 1].child_relation = childRelation;
 
                     // The last row has no following box change to trigger its upload, so the final
                     // batch is sent here. Its success and failure handling is the same as at the
@@ -279,10 +279,10 @@ namespace MasterRoutine
                 }
                 // All box-level entries are sent in one call after the unit batches. The result is
                 // only logged, and no row state depends on it.
-                if (cmdData1.Count > 0)
+                if (boxCmdData.Count > 0)
                 {
                     //上传箱数据
-                    bool upLoadResult = InterfaceDockingWelteno.UpLoadProduction(Program.ParSettings.WebserviceUrl, cmdData1.ToArray(), out object dataIntegrityVo, out string faultReason, 5 * 1000);
+                    bool upLoadResult = InterfaceDockingWelteno.UpLoadProduction(Program.ParSettings.WebserviceUrl, boxCmdData.ToArray(), out object dataIntegrityVo, out string faultReason, 5 * 1000);
                     if (upLoadResult)
                     {
                         RecordDebug.RecordLog($"箱码数据上传成功..", RecordDebug.InfoType.debug);

@@ -842,8 +842,8 @@ namespace MasterRoutine
         {
             // Every Lv1 code in the Sqlite table is read, because the filter is empty, and loaded
             // into checkRepeat1.
-            string[] lv1Tale = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).Get_Lv1Code_FromStrWhere("");
-            checkRepeat1.InsertCode(lv1Tale);
+            string[] lv1Codes = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).Get_Lv1Code_FromStrWhere("");
+            checkRepeat1.InsertCode(lv1Codes);
         }
         #endregion
     }

@@ -810,9 +810,9 @@ namespace MasterRoutine
                 {
                     string fileName = openFileDialog.FileName;
                     // The backup file name must be "<OrderNo>-<BatchNo>.db". A name with no '-'
-                    // makes files[1] throw.
-                    string[] files = Path.GetFileName(fileName).Replace(".db", "").Split('-');
-                    DataTable dt = BulkDataHandle.SelectLv1Lv2TableByOrderNoAndBatchNo(fileName, files[0], files[1]);
+                    // makes nameParts[1] throw.
+                    string[] nameParts = Path.GetFileName(fileName).Replace(".db", "").Split('-');
+                    DataTable dt = BulkDataHandle.SelectLv1Lv2TableByOrderNoAndBatchNo(fileName, nameParts[0], nameParts[1]);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)

@@ -122,19 +122,19 @@ namespace MasterRoutine
 		{
 			ReadyState = false;
 			niTray.Visible = Program.AppSettings.ShowTray;
-			bool flag = false;
+			bool positionRestored = false;
 			// The saved position is used only if it still overlaps a screen. Otherwise the window
 			// is centred when a size is remembered.
 			if (Program.AppSettings.RememberMainFormPosition && !Program.AppSettings.MainFormPosition.IsEmpty && CaptureHelpers.GetScreenBounds().IntersectsWith(new Rectangle(Program.AppSettings.MainFormPosition, Program.AppSettings.MainFormSize)))
 			{
 				base.StartPosition = FormStartPosition.Manual;
 				base.Location = Program.AppSettings.MainFormPosition;
-				flag = true;
+				positionRestored = true;
 			}
 			if (Program.AppSettings.RememberMainFormSize && !Program.AppSettings.MainFormSize.IsEmpty)
 			{
 				base.Size = Program.AppSettings.MainFormSize;
-				if (!flag)
+				if (!positionRestored)
 				{
 					base.StartPosition = FormStartPosition.Manual;
 					Rectangle activeScreenBounds = CaptureHelpers.GetActiveScreenBounds();

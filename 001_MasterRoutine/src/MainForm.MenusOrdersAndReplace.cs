@@ -116,8 +116,8 @@ namespace MasterRoutine
 
         private void DTabControlCameraData_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DSkin.Controls.DSkinTabControl item = sender as DSkin.Controls.DSkinTabControl;
-            if (item != null && item.SelectedTab == this.dTabPageUpload)
+            DSkin.Controls.DSkinTabControl tabControl = sender as DSkin.Controls.DSkinTabControl;
+            if (tabControl != null && tabControl.SelectedTab == this.dTabPageUpload)
             {
                 // An empty where string loads every summary row. The grid columns are rebuilt each
                 // time this tab is selected.

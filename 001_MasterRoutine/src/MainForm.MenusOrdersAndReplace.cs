@@ -216,8 +216,8 @@ namespace MasterRoutine
                     // The statistics array must hold at least five counts in this order: linked
                     // items, linked cartons, loose items, uploaded items and uploaded cartons.
                     // With fewer, or with null, the row shows "-" in every count column.
-                    int[] arrays = GetCurrentStaticModel(model.OrderSN, model.PackingRatio);
-                    if (arrays != null && arrays.Length >= 5)
+                    int[] counts = GetCurrentStaticModel(model.OrderSN, model.PackingRatio);
+                    if (counts != null && counts.Length >= 5)
                     {
                         dataSource.Add(new
                         {
@@ -227,11 +227,11 @@ namespace MasterRoutine
                             ProductCode = model.ProductCode,//产品编码
                             ProductName = model.ProductName,//产品名字
                             PackingRatio = model.PackingRatio,//包装比例
-                            Lv1Lv2_Lv1Count = arrays[0],
-                            Lv1Lv2_Lv2Count = arrays[1],
-                            Lv1Lv2_NoneLv1Count = arrays[2],
-                            UploadLv1Count = arrays[3],
-                            UploadLv2Count = arrays[4]
+                            Lv1Lv2_Lv1Count = counts[0],
+                            Lv1Lv2_Lv2Count = counts[1],
+                            Lv1Lv2_NoneLv1Count = counts[2],
+                            UploadLv1Count = counts[3],
+                            UploadLv2Count = counts[4]
                         });
                     }
                     else

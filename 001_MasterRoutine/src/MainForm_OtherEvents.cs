@@ -129,7 +129,7 @@ namespace MasterRoutine
             EDeleteDataType dataType = (EDeleteDataType)Enum.Parse(typeof(EDeleteDataType), dComboBoxDeleteType.SelectedIndex.ToString());
 
             int count = 0;
-            bool flag;
+            bool deleted;
             switch (dataType)
             {
                 #region 删除级数据
@@ -148,10 +148,10 @@ namespace MasterRoutine
                         return;
                     }
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
-                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 5, Program.ParSettings.LineCode, out msg);
+                        deleted = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 5, Program.ParSettings.LineCode, out msg);
                     else
-                        flag = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv1Code(inputData);
-                    if (flag)
+                        deleted = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv1Code(inputData);
+                    if (deleted)
                     {
                         // On success only the entered unit code is removed from the duplicate
                         // checker, which keeps its in-memory set in line with the store.
@@ -185,10 +185,10 @@ namespace MasterRoutine
                     // service.
                     var lv1_Codes = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code(inputData);
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
-                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 2, Program.ParSettings.LineCode, out msg);
+                        deleted = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 2, Program.ParSettings.LineCode, out msg);
                     else
-                        flag = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv2Code(inputData);
-                    if (flag)
+                        deleted = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv2Code(inputData);
+                    if (deleted)
                     {
                         // Every unit code that was linked to this box is released in the duplicate
                         // checker, so those codes can be scanned again.
@@ -218,10 +218,10 @@ namespace MasterRoutine
                     }
                     var lv1_Codes2 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).Get_Lv1Code_FromLv2Code(inputData);
                     if (Program.ParSettings.AutoUploadFlag && Connected || dCheckBoxOnlineDelete.Checked)
-                        flag = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, Program.ParSettings.LineCode, out msg);
+                        deleted = InterfaceDockingWelteno.Deleteqrcode(Program.ParSettings.WebserviceUrl, inputData, 1, Program.ParSettings.LineCode, out msg);
                     else
-                        flag = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv2Code(inputData);
-                    if (flag)
+                        deleted = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).DeleteByLv2Code(inputData);
+                    if (deleted)
                     {
                         checkRepeat1.DeleteCode(lv1_Codes2);
                         DebugHelper.WriteLine(dataType.GetDescription() + "成功;内容:" + inputData + ".");

@@ -347,15 +347,15 @@ namespace MasterRoutine
 		{
 			for (int i = 0; i < subCode.Length; i++)
 			{
-				string text = subCode[i];
+				string lv1Code = subCode[i];
 				if (Program.ParSettings.Lv1ReplaceURL.Length > 0)
 				{
-					text = text.Replace(Program.ParSettings.Lv1ReplaceURL, "");
+					lv1Code = lv1Code.Replace(Program.ParSettings.Lv1ReplaceURL, "");
 				}
 				if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 				{
-					string[] parts = text.Split(Program.ParSettings.Lv1SplitChar);
-					text = parts[parts.Length - 1];
+					string[] parts = lv1Code.Split(Program.ParSettings.Lv1SplitChar);
+					lv1Code = parts[parts.Length - 1];
 				}
 				// parentCode is reassigned inside the loop, so its replace and split are applied
 				// again for every unit. The first pass already normalises it, so later passes
@@ -377,7 +377,7 @@ namespace MasterRoutine
 					CodeDate = DateTime.Now,
 					ProduceDate = orderInfo.ProduceDate,
 					ExpiredDate = orderInfo.ExpiredDate,
-					Lv1Code = text,
+					Lv1Code = lv1Code,
 					Lv2Code = parentCode,
 					ProductCode = orderInfo.PRODUCT_ID,
 					HandleState = false,
@@ -523,22 +523,22 @@ namespace MasterRoutine
 				// the last element only. With 3 codes, Verifyqrcode runs once, at i == 2.
 				for (int i = 0; i < datas.Length; i++)
 				{
-					string text = datas[i];
+					string lv1Code = datas[i];
 					if (Program.ParSettings.Lv1ReplaceURL.Length > 0)
 					{
-						text = text.Replace(Program.ParSettings.Lv1ReplaceURL, "");
+						lv1Code = lv1Code.Replace(Program.ParSettings.Lv1ReplaceURL, "");
 					}
 					if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 					{
-						string[] parts = text.Split(Program.ParSettings.Lv1SplitChar);
-						text = parts[parts.Length - 1];
+						string[] parts = lv1Code.Split(Program.ParSettings.Lv1SplitChar);
+						lv1Code = parts[parts.Length - 1];
 					}
 					list.Add(new UploadQrCodeCmd
 					{
 						orderno = order.OrderNo,
 						batchno = order.BatchNo,
 						product_code = order.PRODUCT_ID,
-						qrcode = text,
+						qrcode = lv1Code,
 						packing_unit_levle = 1,
 						child_relation = 1,
 						parent_qrcode = "",

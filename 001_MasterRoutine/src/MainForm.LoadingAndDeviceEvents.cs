@@ -578,14 +578,14 @@ namespace MasterRoutine
 						{
 							StringBuilder sbMessage = new StringBuilder();
 							sbMessage.AppendLine("当前箱中存在与服务器上重复的箱码数据：");
-							// existes collects the distinct codes but nothing reads it. The
+							// distinctCodes collects the distinct codes but nothing reads it. The
 							// message lists every entry, including repeats.
-							List<string> existes = new List<string>();
+							List<string> distinctCodes = new List<string>();
 							foreach (DistinctQrCodeVo distinctQrCodeVo in duplicates)
 							{
-								if (!existes.Contains(distinctQrCodeVo.qrcode))
+								if (!distinctCodes.Contains(distinctQrCodeVo.qrcode))
 								{
-									existes.Add(distinctQrCodeVo.qrcode);
+									distinctCodes.Add(distinctQrCodeVo.qrcode);
 								}
 								sbMessage.AppendLine(distinctQrCodeVo.qrcode);
 								string info2 = "";

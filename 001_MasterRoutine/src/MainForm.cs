@@ -864,8 +864,8 @@ namespace MasterRoutine
                 // Raises alarm level 1 when the scanned code matches a group entry in the result
                 // list but no child entry with the same tag exists. Any exception here, such as a
                 // null Tag, is swallowed so a bad scan cannot break the scanner event.
-                DuiBaseControl duiBaseControl = dListBoxResult.Items.Find((DuiBaseControl x) => x.Tag.ToString() == data);
-                if (duiBaseControl != null && duiBaseControl.Controls.Find((DuiBaseControl y) => y.Tag.ToString() == data) == null)
+                DuiBaseControl groupItem = dListBoxResult.Items.Find((DuiBaseControl x) => x.Tag.ToString() == data);
+                if (groupItem != null && groupItem.Controls.Find((DuiBaseControl y) => y.Tag.ToString() == data) == null)
                 {
                     Controller.SoftAlarm(1);
                 }

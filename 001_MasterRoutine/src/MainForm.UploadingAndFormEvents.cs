@@ -307,8 +307,8 @@ namespace MasterRoutine
                 // not trigger an upload of an empty box.
                 string lastBoxCode = lv1Lv2Table[0].Lv2Code;
                 List<QrCodeProperty> boxProperty = new List<QrCodeProperty>();
-                List<string> listlv1Code = new List<string>();
-                List<string> listlv2Code = new List<string>();
+                List<string> listLv1Code = new List<string>();
+                List<string> listLv2Code = new List<string>();
 
                 for (int index = 0; index < lv1Lv2Table.Length; index++)
                 {
@@ -337,7 +337,7 @@ namespace MasterRoutine
                             {
                                 // Boxes that were accepted are collected, and their rows are
                                 // marked uploaded in one update after the loop.
-                                listlv2Code.Add(lastBoxCode);
+                                listLv2Code.Add(lastBoxCode);
                                 DebugHelper.WriteLine($"箱码:{lastBoxCode} 关联数据上传成功.");
                             }
                             else
@@ -368,14 +368,14 @@ namespace MasterRoutine
                         // The unit list and property list are reset for every box whatever the
                         // outcome. boxProperty is cleared after cmd took the same list, so cmd has
                         // to be finished with before this line.
-                        listlv1Code.Clear();
+                        listLv1Code.Clear();
                         boxProperty.Clear();
                     }
 
                     //累计箱的属性值
-                    if (!listlv1Code.Contains(model.Lv1Code))
+                    if (!listLv1Code.Contains(model.Lv1Code))
                     {
-                        listlv1Code.Add(model.Lv1Code);
+                        listLv1Code.Add(model.Lv1Code);
                         boxProperty.Add(new QrCodeProperty
                         {
                             qrcode = model.Lv1Code,
@@ -407,7 +407,7 @@ namespace MasterRoutine
                         {
                             if (InterfaceDockingWelteno.UpLoadProduction(Program.ParSettings.WebserviceUrl, cmd, out object dataIntegrityVo, out string faultReason))
                             {
-                                listlv2Code.Add(lastBoxCode);
+                                listLv2Code.Add(lastBoxCode);
                                 DebugHelper.WriteLine($"箱码:{lastBoxCode} 关联数据上传成功.");
                             }
                             else
@@ -430,18 +430,18 @@ namespace MasterRoutine
                         {
                             RecordDebug.RecordLog($"箱码:{lastBoxCode} 关联数据上传异常，{ex.Message}", RecordDebug.InfoType.debug);
                         }
-                        listlv1Code.Clear();
+                        listLv1Code.Clear();
                         boxProperty.Clear();
                     }
                 }
 
                 //上箱码
-                if (listlv2Code.Count > 0)
+                if (listLv2Code.Count > 0)
                 {
-                    RecordDebug.RecordLog($"盒箱关联数据上传结束，共上传:{listlv2Code.Count}箱.", RecordDebug.InfoType.debug);
+                    RecordDebug.RecordLog($"盒箱关联数据上传结束，共上传:{listLv2Code.Count}箱.", RecordDebug.InfoType.debug);
                     // Rows are marked uploaded by box code, which covers every unit of each
                     // accepted box.
-                    new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateUpLoadStateByLv2Code(true, listlv2Code);
+                    new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateUpLoadStateByLv2Code(true, listLv2Code);
                 }
                 else
                 {

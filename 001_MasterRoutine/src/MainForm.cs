@@ -383,14 +383,14 @@ namespace MasterRoutine
             // 0.5 s ≈ 50 s plus the time spent on database writes. The counter only advances while
             // auto-upload is on and Connected is true, so time spent offline does not count toward
             // the next upload.
-            int num = 0;
+            int passCount = 0;
             do
             {
                 // This Count read is outside the lock and is only a cheap pre-check. The real
                 // count is taken again under the lock, and an empty batch is never written.
                 if (listLv1Lv2Code.Count > 0)
                 {
-                    List<SC_Lv1Lv2Table> list = new List<SC_Lv1Lv2Table>();
+                    List<SC_Lv1Lv2Table> lv1Lv2Batch = new List<SC_Lv1Lv2Table>();
                     // Producers add to these lists on other threads, so the drain happens under
                     // the same list lock. The database insert runs after the lock is released, so
                     // scanning never waits on SQLite.
@@ -402,53 +402,53 @@ namespace MasterRoutine
                         int count = listLv1Lv2Code.Count;
                         for (int i = 0; i < count; i++)
                         {
-                            list.Add(listLv1Lv2Code[0]);
+                            lv1Lv2Batch.Add(listLv1Lv2Code[0]);
                             listLv1Lv2Code.RemoveAt(0);
                         }
                     }
-                    if (list.Count > 0)
+                    if (lv1Lv2Batch.Count > 0)
                     {
-                        BulkDataHandle.AddSC_Lv1Lv2TableByList(list, DBType.Sqlite);
+                        BulkDataHandle.AddSC_Lv1Lv2TableByList(lv1Lv2Batch, DBType.Sqlite);
                     }
                 }
                 if (listLv2Lv3Code.Count > 0)
                 {
-                    List<SC_Lv2Lv3Table> list2 = new List<SC_Lv2Lv3Table>();
+                    List<SC_Lv2Lv3Table> lv2Lv3Batch = new List<SC_Lv2Lv3Table>();
                     lock (listLv2Lv3Code)
                     {
                         int count2 = listLv2Lv3Code.Count;
                         for (int j = 0; j < count2; j++)
                         {
-                            list2.Add(listLv2Lv3Code[0]);
+                            lv2Lv3Batch.Add(listLv2Lv3Code[0]);
                             listLv2Lv3Code.RemoveAt(0);
                         }
                     }
-                    if (list2.Count > 0)
+                    if (lv2Lv3Batch.Count > 0)
                     {
-                        BulkDataHandle.AddSC_Lv2Lv3TableByList(list2, DBType.Sqlite);
+                        BulkDataHandle.AddSC_Lv2Lv3TableByList(lv2Lv3Batch, DBType.Sqlite);
                     }
                 }
                 if (listBottleCode.Count > 0)
                 {
-                    List<SC_BottleTable> list3 = new List<SC_BottleTable>();
+                    List<SC_BottleTable> bottleBatch = new List<SC_BottleTable>();
                     lock (listBottleCode)
                     {
                         int count3 = listBottleCode.Count;
                         for (int k = 0; k < count3; k++)
                         {
-                            list3.Add(listBottleCode[0]);
+                            bottleBatch.Add(listBottleCode[0]);
                             listBottleCode.RemoveAt(0);
                         }
                     }
-                    if (list3.Count > 0)
+                    if (bottleBatch.Count > 0)
                     {
-                        BulkDataHandle.AddSC_BottleTableByList(list3, DBType.Sqlite);
+                        BulkDataHandle.AddSC_BottleTableByList(bottleBatch, DBType.Sqlite);
                     }
                 }
                 if (Program.ParSettings.AutoUploadFlag && Connected)
                 {
-                    num++;
-                    if (num >= 100)
+                    passCount++;
+                    if (passCount >= 100)
                     {
                         if (Controller.OrderInfo != null)
                         {
@@ -464,7 +464,7 @@ namespace MasterRoutine
                                 UpLoadRelationData();
                             }
                         }
-                        num = 0;
+                        passCount = 0;
                     }
                 }
                 // The loop is do/while and checks exitJob only after the sleep. The body therefore
@@ -573,10 +573,10 @@ namespace MasterRoutine
                 {
                     if (BarcodeStorage.Exist(OrderManager.OrderInfo.PRODUCT_ID, out var _))
                     {
-                        string[] array = BarcodeStorage.ReadData(OrderManager.OrderInfo.PRODUCT_ID);
-                        if (array != null && array.Length != 0)
+                        string[] codes = BarcodeStorage.ReadData(OrderManager.OrderInfo.PRODUCT_ID);
+                        if (codes != null && codes.Length != 0)
                         {
-                            checkBuffer.Loading(array);
+                            checkBuffer.Loading(codes);
                         }
                     }
                     else
@@ -658,8 +658,7 @@ namespace MasterRoutine
 
         private void OrderInfo_Show()
         {
-            string value = OrderManager.OrderInfo_Show();
-            dLabelWorkOrder.Text = value + "\r\n";
+            dLabelWorkOrder.Text = OrderManager.OrderInfo_Show() + "\r\n";
         }
 
         private void ChangeStateUI(bool state)
@@ -724,8 +723,8 @@ namespace MasterRoutine
             // 24 / 6 = 4. Integer division drops any remainder, a zero in the second part throws,
             // and a non-numeric part throws FormatException. More than two parts gives an empty
             // result.
-            string[] array = packingRatio.Split(':');
-            if (array.Length < 2)
+            string[] ratioParts = packingRatio.Split(':');
+            if (ratioParts.Length < 2)
             {
                 MessageBoxTips.Show("包装关系没有确定，请定义！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return "";
@@ -733,9 +732,9 @@ namespace MasterRoutine
             string lv1GradePackageReadme = Program.ParSettings.OrderInfo.Lv1GradePackageReadme;
             string lv2GradePackageReadme = Program.ParSettings.OrderInfo.Lv2GradePackageReadme;
             StringBuilder stringBuilder = new StringBuilder();
-            if (array.Length == 2)
+            if (ratioParts.Length == 2)
             {
-                int packageNums = Convert.ToInt32(array[0]) / Convert.ToInt32(array[1]);
+                int packageNums = Convert.ToInt32(ratioParts[0]) / Convert.ToInt32(ratioParts[1]);
                 int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByOrderSN(orderSN, packageNums);
                 int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByOrderSN(orderSN);
                 int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
@@ -760,16 +759,16 @@ namespace MasterRoutine
         /// </summary>
         private int[] GetCurrentStaticModel(string orderSN, string packingRatio)
         {
-            string[] array = packingRatio.Split(':');
+            string[] ratioParts = packingRatio.Split(':');
             List<int> list = new List<int>();
-            if (array.Length < 2)
+            if (ratioParts.Length < 2)
             {
                 MessageBoxTips.Show("包装关系没有确定，请定义！", "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return list.ToArray();
             }
-            if (array.Length == 2)
+            if (ratioParts.Length == 2)
             {
-                int packageNums = Convert.ToInt32(array[0]) / Convert.ToInt32(array[1]);
+                int packageNums = Convert.ToInt32(ratioParts[0]) / Convert.ToInt32(ratioParts[1]);
                 int lv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv1NumByOrderSN(orderSN, packageNums);
                 int lv2NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetLv2NumByOrderSN(orderSN);
                 int noneLv1NumByOrderSN = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).GetNoneLv1NumByOrderSN(orderSN, packageNums);
@@ -865,8 +864,8 @@ namespace MasterRoutine
                 // Raises alarm level 1 when the scanned code matches a group entry in the result
                 // list but no child entry with the same tag exists. Any exception here, such as a
                 // null Tag, is swallowed so a bad scan cannot break the scanner event.
-                DuiBaseControl duiBaseControl = dListBoxResult.Items.Find((DuiBaseControl x) => x.Tag.ToString() == data);
-                if (duiBaseControl != null && duiBaseControl.Controls.Find((DuiBaseControl y) => y.Tag.ToString() == data) == null)
+                DuiBaseControl groupItem = dListBoxResult.Items.Find((DuiBaseControl x) => x.Tag.ToString() == data);
+                if (groupItem != null && groupItem.Controls.Find((DuiBaseControl y) => y.Tag.ToString() == data) == null)
                 {
                     Controller.SoftAlarm(1);
                 }

@@ -122,19 +122,19 @@ namespace MasterRoutine
 		{
 			ReadyState = false;
 			niTray.Visible = Program.AppSettings.ShowTray;
-			bool flag = false;
+			bool positionRestored = false;
 			// The saved position is used only if it still overlaps a screen. Otherwise the window
 			// is centred when a size is remembered.
 			if (Program.AppSettings.RememberMainFormPosition && !Program.AppSettings.MainFormPosition.IsEmpty && CaptureHelpers.GetScreenBounds().IntersectsWith(new Rectangle(Program.AppSettings.MainFormPosition, Program.AppSettings.MainFormSize)))
 			{
 				base.StartPosition = FormStartPosition.Manual;
 				base.Location = Program.AppSettings.MainFormPosition;
-				flag = true;
+				positionRestored = true;
 			}
 			if (Program.AppSettings.RememberMainFormSize && !Program.AppSettings.MainFormSize.IsEmpty)
 			{
 				base.Size = Program.AppSettings.MainFormSize;
-				if (!flag)
+				if (!positionRestored)
 				{
 					base.StartPosition = FormStartPosition.Manual;
 					Rectangle activeScreenBounds = CaptureHelpers.GetActiveScreenBounds();
@@ -224,11 +224,10 @@ namespace MasterRoutine
 		{
 			list = new List<WorkTeamInfo>();
 			string info;
-			BaseInfoVo[] array = InterfaceDockingWelteno.DownloadTeams(Program.ParSettings.WebserviceUrl, "", out info);
-			if (array != null && array.Length != 0)
+			BaseInfoVo[] teams = InterfaceDockingWelteno.DownloadTeams(Program.ParSettings.WebserviceUrl, "", out info);
+			if (teams != null && teams.Length != 0)
 			{
-				BaseInfoVo[] array2 = array;
-				foreach (BaseInfoVo baseInfoVo in array2)
+				foreach (BaseInfoVo baseInfoVo in teams)
 				{
 					list.Add(new WorkTeamInfo
 					{
@@ -246,20 +245,19 @@ namespace MasterRoutine
 		{
 			list = new List<ProductInfo>();
 			string info;
-			ProductVo[] array = InterfaceDockingWelteno.DownloadProducts(Program.ParSettings.WebserviceUrl, "", out info);
-			if (array != null && array.Length != 0)
+			ProductVo[] products = InterfaceDockingWelteno.DownloadProducts(Program.ParSettings.WebserviceUrl, "", out info);
+			if (products != null && products.Length != 0)
 			{
-				ProductVo[] array2 = array;
-				foreach (ProductVo productVo in array2)
+				foreach (ProductVo productVo in products)
 				{
 					// Only products whose product_des matches FactoryName are kept. Each kept
 					// product costs one more web call for its relations.
 					if (productVo.product_des == Program.ParSettings.FactoryName)
 					{
-						ProductRelationVo[] array3 = InterfaceDockingWelteno.DownloadProductRelations(Program.ParSettings.WebserviceUrl, productVo.code, out info);
+						ProductRelationVo[] relations = InterfaceDockingWelteno.DownloadProductRelations(Program.ParSettings.WebserviceUrl, productVo.code, out info);
 						// The ratio is built from the first relation only. A child_quantity of 12
 						// gives "12:1"; a product without relations gets an empty ratio.
-						string relationPackages = array3 != null && array3.Length != 0 ? $"{array3[0].child_quantity}:1" : "";
+						string relationPackages = relations != null && relations.Length != 0 ? $"{relations[0].child_quantity}:1" : "";
 						list.Add(new ProductInfo
 						{
 							Id = productVo.code,
@@ -321,8 +319,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 			{
-				string[] array = data.Split(Program.ParSettings.Lv1SplitChar);
-				data = array[array.Length - 1];
+				string[] parts = data.Split(Program.ParSettings.Lv1SplitChar);
+				data = parts[parts.Length - 1];
 			}
 			if (Program.ParSettings.Lv2ReplaceURL.Length > 0)
 			{
@@ -330,8 +328,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv2SplitChar.Equals(null))
 			{
-				string[] array2 = data.Split(Program.ParSettings.Lv2SplitChar);
-				data = array2[array2.Length - 1];
+				string[] parts = data.Split(Program.ParSettings.Lv2SplitChar);
+				data = parts[parts.Length - 1];
 			}
 			ScannerDataEvent?.Invoke(data);
 		}
@@ -349,15 +347,15 @@ namespace MasterRoutine
 		{
 			for (int i = 0; i < subCode.Length; i++)
 			{
-				string text = subCode[i];
+				string lv1Code = subCode[i];
 				if (Program.ParSettings.Lv1ReplaceURL.Length > 0)
 				{
-					text = text.Replace(Program.ParSettings.Lv1ReplaceURL, "");
+					lv1Code = lv1Code.Replace(Program.ParSettings.Lv1ReplaceURL, "");
 				}
 				if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 				{
-					string[] array = text.Split(Program.ParSettings.Lv1SplitChar);
-					text = array[array.Length - 1];
+					string[] parts = lv1Code.Split(Program.ParSettings.Lv1SplitChar);
+					lv1Code = parts[parts.Length - 1];
 				}
 				// parentCode is reassigned inside the loop, so its replace and split are applied
 				// again for every unit. The first pass already normalises it, so later passes
@@ -368,10 +366,10 @@ namespace MasterRoutine
 				}
 				if (!Program.ParSettings.Lv2SplitChar.Equals(null))
 				{
-					string[] array2 = parentCode.Split(Program.ParSettings.Lv2SplitChar);
-					parentCode = array2[array2.Length - 1];
+					string[] parts = parentCode.Split(Program.ParSettings.Lv2SplitChar);
+					parentCode = parts[parts.Length - 1];
 				}
-				SC_Lv1Lv2Table sC_Lv1Lv2Table = new SC_Lv1Lv2Table
+				SC_Lv1Lv2Table relation = new SC_Lv1Lv2Table
 				{
 					OrderSN = orderInfo.OrderSN,
 					OrderNo = orderInfo.OrderNo,
@@ -379,7 +377,7 @@ namespace MasterRoutine
 					CodeDate = DateTime.Now,
 					ProduceDate = orderInfo.ProduceDate,
 					ExpiredDate = orderInfo.ExpiredDate,
-					Lv1Code = text,
+					Lv1Code = lv1Code,
 					Lv2Code = parentCode,
 					ProductCode = orderInfo.PRODUCT_ID,
 					HandleState = false,
@@ -390,16 +388,16 @@ namespace MasterRoutine
 				// the list.
 				lock (listLv1Lv2Code)
 				{
-					listLv1Lv2Code.Add(sC_Lv1Lv2Table);
+					listLv1Lv2Code.Add(relation);
 				}
 				// The row label joins the group index and the 1-based position in the case, for
 				// example "3-2".
 				string[] datas = new string[4]
 				{
 					$"{BoxIndexInGroup}-{i + 1}",
-					sC_Lv1Lv2Table.Lv1Code,
-					sC_Lv1Lv2Table.Lv2Code,
-					sC_Lv1Lv2Table.CodeDate.ToString()
+					relation.Lv1Code,
+					relation.Lv2Code,
+					relation.CodeDate.ToString()
 				};
 				Color foreColor;
 				if (GroupBy)
@@ -416,8 +414,8 @@ namespace MasterRoutine
 				if (Program.ParSettings.Lv1CheckEnable)
 				{
 					string info = "";
-					checkRepeat1.InsertCode(sC_Lv1Lv2Table.Lv1Code, limit: false, save: false, sC_Lv1Lv2Table.Lv1Code.Length, out info);
-					checkRepeat2.InsertCode(sC_Lv1Lv2Table.Lv2Code, limit: false, save: false, sC_Lv1Lv2Table.Lv2Code.Length, out info);
+					checkRepeat1.InsertCode(relation.Lv1Code, limit: false, save: false, relation.Lv1Code.Length, out info);
+					checkRepeat2.InsertCode(relation.Lv2Code, limit: false, save: false, relation.Lv2Code.Length, out info);
 				}
 			}
 		}
@@ -458,8 +456,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 			{
-				string[] array = code.Split(Program.ParSettings.Lv1SplitChar);
-				code = array[array.Length - 1];
+				string[] parts = code.Split(Program.ParSettings.Lv1SplitChar);
+				code = parts[parts.Length - 1];
 			}
 			string[] datas = new string[3]
 			{
@@ -486,8 +484,8 @@ namespace MasterRoutine
 			}
 			if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 			{
-				string[] array = data.Split(Program.ParSettings.Lv1SplitChar);
-				data = array[array.Length - 1];
+				string[] parts = data.Split(Program.ParSettings.Lv1SplitChar);
+				data = parts[parts.Length - 1];
 			}
 			string[] datas = new string[4]
 			{
@@ -525,22 +523,22 @@ namespace MasterRoutine
 				// the last element only. With 3 codes, Verifyqrcode runs once, at i == 2.
 				for (int i = 0; i < datas.Length; i++)
 				{
-					string text = datas[i];
+					string lv1Code = datas[i];
 					if (Program.ParSettings.Lv1ReplaceURL.Length > 0)
 					{
-						text = text.Replace(Program.ParSettings.Lv1ReplaceURL, "");
+						lv1Code = lv1Code.Replace(Program.ParSettings.Lv1ReplaceURL, "");
 					}
 					if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 					{
-						string[] array = text.Split(Program.ParSettings.Lv1SplitChar);
-						text = array[array.Length - 1];
+						string[] parts = lv1Code.Split(Program.ParSettings.Lv1SplitChar);
+						lv1Code = parts[parts.Length - 1];
 					}
 					list.Add(new UploadQrCodeCmd
 					{
 						orderno = order.OrderNo,
 						batchno = order.BatchNo,
 						product_code = order.PRODUCT_ID,
-						qrcode = text,
+						qrcode = lv1Code,
 						packing_unit_levle = 1,
 						child_relation = 1,
 						parent_qrcode = "",
@@ -575,20 +573,19 @@ namespace MasterRoutine
 						}
 						// The server returns the duplicates as JSON. Each reported code goes into
 						// checkExisted so that a later scan of it fails locally.
-						DistinctQrCodeVo[] array2 = JsonConvert.DeserializeObject<DistinctQrCodeVo[]>(code.ToString());
-						if (array2 != null && array2.Length != 0)
+						DistinctQrCodeVo[] duplicates = JsonConvert.DeserializeObject<DistinctQrCodeVo[]>(code.ToString());
+						if (duplicates != null && duplicates.Length != 0)
 						{
 							StringBuilder sbMessage = new StringBuilder();
 							sbMessage.AppendLine("当前箱中存在与服务器上重复的箱码数据：");
-							// existes collects the distinct codes but nothing reads it. The
+							// distinctCodes collects the distinct codes but nothing reads it. The
 							// message lists every entry, including repeats.
-							List<string> existes = new List<string>();
-							DistinctQrCodeVo[] array3 = array2;
-							foreach (DistinctQrCodeVo distinctQrCodeVo in array3)
+							List<string> distinctCodes = new List<string>();
+							foreach (DistinctQrCodeVo distinctQrCodeVo in duplicates)
 							{
-								if (!existes.Contains(distinctQrCodeVo.qrcode))
+								if (!distinctCodes.Contains(distinctQrCodeVo.qrcode))
 								{
-									existes.Add(distinctQrCodeVo.qrcode);
+									distinctCodes.Add(distinctQrCodeVo.qrcode);
 								}
 								sbMessage.AppendLine(distinctQrCodeVo.qrcode);
 								string info2 = "";
@@ -652,8 +649,8 @@ namespace MasterRoutine
 				}
 				else if (!Program.ParSettings.Lv1SplitChar.Equals(null))
 				{
-					string[] array = data.Split(Program.ParSettings.Lv1SplitChar);
-					data = array[array.Length - 1];
+					string[] parts = data.Split(Program.ParSettings.Lv1SplitChar);
+					data = parts[parts.Length - 1];
 				}
 			}
 			// Any length other than Lv1CodeLength fails, except 24: a 24-character code passes

@@ -3,7 +3,7 @@ namespace MasterRoutine
     partial class MainForm
     {
         #region Windows 窗体设计器生成的代码
-        private void InitializeComponentPart5()
+        private void InitializeTabItemsMenusAndForm()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             DSkin.Forms.SystemButton systemButton1 = new DSkin.Forms.SystemButton();
@@ -311,7 +311,7 @@ namespace MasterRoutine
             this.tsmiMoreUpdates.Name = "tsmiMoreUpdates";
             this.tsmiMoreUpdates.Size = new System.Drawing.Size(180, 22);
             this.tsmiMoreUpdates.Text = "更新";
-            this.tsmiMoreUpdates.Click += new System.EventHandler(this.tsmiMoreUpdates_Click);
+            this.tsmiMoreUpdates.Click += new System.EventHandler(this.TsmiMoreUpdates_Click);
 
             //tsmiMoreDebug                        
             this.tsmiMoreDebug.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {

@@ -10,7 +10,7 @@ namespace MasterRoutine
         /// <summary>
         /// Sets layout, columns and handlers; every control field must already be constructed.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeCameraDataAndQueryPages()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
             DSkin.Controls.DSkinGridListColumn dSkinGridListColumn = new DSkin.Controls.DSkinGridListColumn();
@@ -503,7 +503,7 @@ namespace MasterRoutine
             dButtonExPort.Text = "导出";
             dButtonExPort.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             dButtonExPort.TextPadding = 0;
-            dButtonExPort.Click += new System.EventHandler(DButtonExPort_Click);
+            dButtonExPort.Click += new System.EventHandler(DButtonExport_Click);
             dButtonQuery.AdaptImage = true;
             dButtonQuery.BaseColor = System.Drawing.Color.FromArgb(20, 185, 80);
             dButtonQuery.ButtonBorderColor = System.Drawing.Color.FromArgb(20, 185, 80);

@@ -26,7 +26,7 @@ namespace MasterRoutine
         /// <summary>
         /// 数据上传（单盒-箱）
         /// </summary>
-        private void UpLoadRelationData1()
+        private void UpLoadRelationDataOneByOne()
         {
             // Only rows of the current order that are neither uploaded nor already flagged as
             // duplicates are read, and the ORDER BY Lv2Code keeps each box's units next to each
@@ -36,7 +36,7 @@ namespace MasterRoutine
             if (lv1Lv2Table != null && lv1Lv2Table.Length > 0)
             {
                 List<UploadQrCodeCmd> cmdData = new List<UploadQrCodeCmd>();
-                List<UploadQrCodeCmd> cmdData1 = new List<UploadQrCodeCmd>();
+                List<UploadQrCodeCmd> boxCmdData = new List<UploadQrCodeCmd>();
                 List<string> listLv1Code = new List<string>();
                 string lastCode = "";
                 int counter = 0;
@@ -51,10 +51,10 @@ namespace MasterRoutine
                     if (lastCode == "")
                     {
                         lastCode = model.Lv2Code;
-                        // The box-level entries collect in cmdData1 and are sent in one call after
+                        // The box-level entries collect in boxCmdData and are sent in one call after
                         // the loop. Their child_relation starts at 0 and is raised below as the
                         // box's units are counted.
-                        cmdData1.Add(new UploadQrCodeCmd
+                        boxCmdData.Add(new UploadQrCodeCmd
                         {
                             orderno = model.OrderNo,
                             batchno = model.BatchNo,
@@ -170,7 +170,7 @@ namespace MasterRoutine
                         childRelation = 0;
 
                         //数据填充（作为第一个箱编码数据的
-                        cmdData1.Add(new UploadQrCodeCmd
+                        boxCmdData.Add(new UploadQrCodeCmd
                         {
                             orderno = model.OrderNo,
                             batchno = model.BatchNo,
@@ -202,7 +202,7 @@ namespace MasterRoutine
                     // childRelation counts the current box's units; the box entry, the last one
                     // queued, carries the count.
                     childRelation++;
-                    cmdData1[cmdData1.Count - 1].child_relation = childRelation;
+                    boxCmdData[boxCmdData.Count - 1].child_relation = childRelation;
 
                     // The last row has no following box change to trigger its upload, so the final
                     // batch is sent here. Its success and failure handling is the same as at the
@@ -279,10 +279,10 @@ namespace MasterRoutine
                 }
                 // All box-level entries are sent in one call after the unit batches. The result is
                 // only logged, and no row state depends on it.
-                if (cmdData1.Count > 0)
+                if (boxCmdData.Count > 0)
                 {
                     //上传箱数据
-                    bool upLoadResult = InterfaceDockingWelteno.UpLoadProduction(Program.ParSettings.WebserviceUrl, cmdData1.ToArray(), out object dataIntegrityVo, out string faultReason, 5 * 1000);
+                    bool upLoadResult = InterfaceDockingWelteno.UpLoadProduction(Program.ParSettings.WebserviceUrl, boxCmdData.ToArray(), out object dataIntegrityVo, out string faultReason, 5 * 1000);
                     if (upLoadResult)
                     {
                         RecordDebug.RecordLog($"箱码数据上传成功..", RecordDebug.InfoType.debug);
@@ -307,8 +307,8 @@ namespace MasterRoutine
                 // not trigger an upload of an empty box.
                 string lastBoxCode = lv1Lv2Table[0].Lv2Code;
                 List<QrCodeProperty> boxProperty = new List<QrCodeProperty>();
-                List<string> listlv1Code = new List<string>();
-                List<string> listlv2Code = new List<string>();
+                List<string> listLv1Code = new List<string>();
+                List<string> listLv2Code = new List<string>();
 
                 for (int index = 0; index < lv1Lv2Table.Length; index++)
                 {
@@ -337,7 +337,7 @@ namespace MasterRoutine
                             {
                                 // Boxes that were accepted are collected, and their rows are
                                 // marked uploaded in one update after the loop.
-                                listlv2Code.Add(lastBoxCode);
+                                listLv2Code.Add(lastBoxCode);
                                 DebugHelper.WriteLine($"箱码:{lastBoxCode} 关联数据上传成功.");
                             }
                             else
@@ -368,14 +368,14 @@ namespace MasterRoutine
                         // The unit list and property list are reset for every box whatever the
                         // outcome. boxProperty is cleared after cmd took the same list, so cmd has
                         // to be finished with before this line.
-                        listlv1Code.Clear();
+                        listLv1Code.Clear();
                         boxProperty.Clear();
                     }
 
                     //累计箱的属性值
-                    if (!listlv1Code.Contains(model.Lv1Code))
+                    if (!listLv1Code.Contains(model.Lv1Code))
                     {
-                        listlv1Code.Add(model.Lv1Code);
+                        listLv1Code.Add(model.Lv1Code);
                         boxProperty.Add(new QrCodeProperty
                         {
                             qrcode = model.Lv1Code,
@@ -407,7 +407,7 @@ namespace MasterRoutine
                         {
                             if (InterfaceDockingWelteno.UpLoadProduction(Program.ParSettings.WebserviceUrl, cmd, out object dataIntegrityVo, out string faultReason))
                             {
-                                listlv2Code.Add(lastBoxCode);
+                                listLv2Code.Add(lastBoxCode);
                                 DebugHelper.WriteLine($"箱码:{lastBoxCode} 关联数据上传成功.");
                             }
                             else
@@ -430,18 +430,18 @@ namespace MasterRoutine
                         {
                             RecordDebug.RecordLog($"箱码:{lastBoxCode} 关联数据上传异常，{ex.Message}", RecordDebug.InfoType.debug);
                         }
-                        listlv1Code.Clear();
+                        listLv1Code.Clear();
                         boxProperty.Clear();
                     }
                 }
 
                 //上箱码
-                if (listlv2Code.Count > 0)
+                if (listLv2Code.Count > 0)
                 {
-                    RecordDebug.RecordLog($"盒箱关联数据上传结束，共上传:{listlv2Code.Count}箱.", RecordDebug.InfoType.debug);
+                    RecordDebug.RecordLog($"盒箱关联数据上传结束，共上传:{listLv2Code.Count}箱.", RecordDebug.InfoType.debug);
                     // Rows are marked uploaded by box code, which covers every unit of each
                     // accepted box.
-                    new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateUpLoadStateByLv2Code(true, listlv2Code);
+                    new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateUpLoadStateByLv2Code(true, listLv2Code);
                 }
                 else
                 {
@@ -784,7 +784,7 @@ namespace MasterRoutine
             timer.Enabled = true;
         }
 
-        private void tsmiMoreUpdates_Click(object sender, EventArgs args)
+        private void TsmiMoreUpdates_Click(object sender, EventArgs args)
         {
             Updater.Instance.BeginCheckUpdateInProcess();
         }
@@ -810,9 +810,9 @@ namespace MasterRoutine
                 {
                     string fileName = openFileDialog.FileName;
                     // The backup file name must be "<OrderNo>-<BatchNo>.db". A name with no '-'
-                    // makes files[1] throw.
-                    string[] files = Path.GetFileName(fileName).Replace(".db", "").Split('-');
-                    DataTable dt = BulkDataHandle.SelectLv1Lv2TableByOrderNoAndBatchNo(fileName, files[0], files[1]);
+                    // makes nameParts[1] throw.
+                    string[] nameParts = Path.GetFileName(fileName).Replace(".db", "").Split('-');
+                    DataTable dt = BulkDataHandle.SelectLv1Lv2TableByOrderNoAndBatchNo(fileName, nameParts[0], nameParts[1]);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
@@ -842,8 +842,8 @@ namespace MasterRoutine
         {
             // Every Lv1 code in the Sqlite table is read, because the filter is empty, and loaded
             // into checkRepeat1.
-            string[] lv1Tale = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).Get_Lv1Code_FromStrWhere("");
-            checkRepeat1.InsertCode(lv1Tale);
+            string[] lv1Codes = new Traceability.BLL.SC_Lv1Lv2Table(DBType.Sqlite).Get_Lv1Code_FromStrWhere("");
+            checkRepeat1.InsertCode(lv1Codes);
         }
         #endregion
     }

@@ -116,8 +116,8 @@ namespace MasterRoutine
 
         private void DTabControlCameraData_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DSkin.Controls.DSkinTabControl item = sender as DSkin.Controls.DSkinTabControl;
-            if (item != null && item.SelectedTab == this.dTabPageUpload)
+            DSkin.Controls.DSkinTabControl tabControl = sender as DSkin.Controls.DSkinTabControl;
+            if (tabControl != null && tabControl.SelectedTab == this.dTabPageUpload)
             {
                 // An empty where string loads every summary row. The grid columns are rebuilt each
                 // time this tab is selected.
@@ -216,8 +216,8 @@ namespace MasterRoutine
                     // The statistics array must hold at least five counts in this order: linked
                     // items, linked cartons, loose items, uploaded items and uploaded cartons.
                     // With fewer, or with null, the row shows "-" in every count column.
-                    int[] arrays = GetCurrentStaticModel(model.OrderSN, model.PackingRatio);
-                    if (arrays != null && arrays.Length >= 5)
+                    int[] counts = GetCurrentStaticModel(model.OrderSN, model.PackingRatio);
+                    if (counts != null && counts.Length >= 5)
                     {
                         dataSource.Add(new
                         {
@@ -227,11 +227,11 @@ namespace MasterRoutine
                             ProductCode = model.ProductCode,//产品编码
                             ProductName = model.ProductName,//产品名字
                             PackingRatio = model.PackingRatio,//包装比例
-                            Lv1Lv2_Lv1Count = arrays[0],
-                            Lv1Lv2_Lv2Count = arrays[1],
-                            Lv1Lv2_NoneLv1Count = arrays[2],
-                            UploadLv1Count = arrays[3],
-                            UploadLv2Count = arrays[4]
+                            Lv1Lv2_Lv1Count = counts[0],
+                            Lv1Lv2_Lv2Count = counts[1],
+                            Lv1Lv2_NoneLv1Count = counts[2],
+                            UploadLv1Count = counts[3],
+                            UploadLv2Count = counts[4]
                         });
                     }
                     else
@@ -288,7 +288,7 @@ namespace MasterRoutine
         private void DButtonSorting_Click(object sender, EventArgs e)
         {
             // Closing an order is only allowed while the line is stopped.
-            if ((RunningState) == true)
+            if (RunningState == true)
             {
                 MessageBoxTips.Show("请停止运行，在操作！");
                 return;
@@ -329,7 +329,7 @@ namespace MasterRoutine
                 Traceability.InitialData.BackupsSqlite(Program.DataFilePath, SettingManager.BackupFolder, OrderSN + "-" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff"));
                 // The server is told the order is complete. The last two counts are always sent as
                 // 0.
-                if (Traceability.DK.InterfaceDockingWelteno.CompletionOrders(Program.ParSettings.WebserviceUrl, OrderNo, BatchNo, ProductCode, Lv1Count, Convert.ToInt32(Lv2Count), 0, 0, out string error))
+                if (Traceability.DK.InterfaceDockingWelteno.CompletionOrders(Program.ParSettings.WebserviceUrl, OrderNo, BatchNo, ProductCode, Lv1Count, Lv2Count, 0, 0, out string error))
                 {
                     listData.AddSubItems(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), "工单:" + OrderNo + ";批次:" + BatchNo + " 结束成功！");
                     RecordDebug.RecordLog("工单:" + OrderNo + ";批次:" + BatchNo + " 结束成功！", 0);

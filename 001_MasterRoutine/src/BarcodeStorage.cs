@@ -57,7 +57,7 @@ namespace MasterRoutine
         /// Bulk insert: each parameter takes its value from the DataTable column of the same name,
         /// so the column names in ImportData must match these SourceColumn values.
         /// </summary>
-        private static int MultyAdd(string file, DataTable dt)
+        private static int MultiAdd(string file, DataTable dt)
         {
             DBHelperSQLite dbHelper = new DBHelperSQLite(file);
             String sql = @"INSERT INTO StorageTable(DataCode,Content1,Content2,Content3,Content4,Printed) 
@@ -141,7 +141,7 @@ namespace MasterRoutine
                         }
 
                         // The insert runs under a loading dialog; the log line after it reports
-                        // the number of lines in the file, not the count returned by MultyAdd.
+                        // the number of lines in the file, not the count returned by MultiAdd.
                         LoadingForm.ShowDialog(() => {
                             DataTable dt = new DataTable();
                             dt.Columns.Add("DataCode", typeof(String));
@@ -158,7 +158,7 @@ namespace MasterRoutine
                                 string[] item = new string[] { codeitem[codeitem.Length - 1], "", "", "", "", "False" };
                                 dt.Rows.Add(item);
                             }
-                            MultyAdd(storagePath, dt);
+                            MultiAdd(storagePath, dt);
                         });                        
                         RecordDebug.RecordLog($"导入码包文件:{productCode};导入数量:{lines.Length}");
                     }

@@ -108,7 +108,7 @@ namespace MasterRoutine
             this.dLabelWorkOrder = new DSkin.Controls.DSkinLabel();
             this.dLabelOrderTitle = new DSkin.Controls.DSkinLabel();
             this.dBaseControlSeparate = new DSkin.Controls.DSkinBaseControl();
-            this.dButtonExPort = new DSkin.Controls.DSkinButton();
+            this.dButtonExport = new DSkin.Controls.DSkinButton();
             this.dButtonQuery = new DSkin.Controls.DSkinButton();
             this.dButtonUploading = new DSkin.Controls.DSkinButton();
             this.dButtonSorting = new DSkin.Controls.DSkinButton();

@@ -255,7 +255,7 @@ namespace MasterRoutine
 
         private DSkinBaseControl dBaseControlSeparate;
 
-        private DSkinButton dButtonExPort;
+        private DSkinButton dButtonExport;
 
         private DSkinButton dButtonQuery;
 

@@ -24,7 +24,7 @@ namespace App.Tests
                 TabsWindow.AddOrder("SN1", "WO-1001", "B1001", "P001", "2:1", true, new[] { "CS9001", "BX9001", "BX9002" }, new[] { "CS9002", "BX9003", "BX9004" });
                 w.Tab("dTabItemQuery");
                 // At the designed window size the export button lies within the options panel.
-                Assert.True(w.Get<Control>("dPanelQueryOptions").ClientRectangle.Contains(w.Get<Control>("dButtonExPort").Bounds));
+                Assert.True(w.Get<Control>("dPanelQueryOptions").ClientRectangle.Contains(w.Get<Control>("dButtonExport").Bounds));
 
                 Assert.Equal(new[] { "BX9003/CS9002" }, Query(w, 0, "BX9003"));
                 Assert.Equal(new[] { "BX9001/CS9001", "BX9002/CS9001" }, Query(w, 1, "CS9001"));
@@ -33,7 +33,7 @@ namespace App.Tests
                 string folder = Path.Combine(MasterRoutine.Program.PersonalFolder, "export");
                 Directory.CreateDirectory(folder);
                 w.Choose(folder);
-                w.Click("dButtonExPort");
+                w.Click("dButtonExport");
                 string csv = Directory.GetFiles(folder, "*.csv").Single();
                 Assert.Equal(5, File.ReadAllLines(csv).Length);
                 Assert.Contains("BX9004", File.ReadAllText(csv));

@@ -466,7 +466,7 @@ namespace MasterRoutine
             {
                 case EUpdateDataType.UpdateLv1CodeFormLv1Lv2Table:
                     {
-                        int count0;
+                        int oldCodeCount;
                         // When auto upload is on and the server is connected, existence is checked
                         // on the server, and the count is the length of the returned array, with
                         // null counting as 0. Otherwise the local link table is counted.
@@ -474,35 +474,35 @@ namespace MasterRoutine
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, oldCode, 1, out string error);
                             if (result != null)
-                                count0 = result.Length;
+                                oldCodeCount = result.Length;
                             else
-                                count0 = 0;
+                                oldCodeCount = 0;
                         }
                         else
                         {
-                            count0 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(oldCode);
+                            oldCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(oldCode);
                         }
                         // A replacement is only valid when the old code has at least one link and
                         // the new code has none.
-                        if (count0 <= 0)
+                        if (oldCodeCount <= 0)
                         {
                             SmartNet.MessageBoxTips.Show("旧码不存在关联数据！");
                             return;
                         }
-                        int count1;
+                        int newCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, newCode, 1, out string error);
                             if (result != null)
-                                count1 = result.Length;
+                                newCodeCount = result.Length;
                             else
-                                count1 = 0;
+                                newCodeCount = 0;
                         }
                         else
                         {
-                            count1 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(newCode);
+                            newCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(newCode);
                         }
-                        if (count1 > 0)
+                        if (newCodeCount > 0)
                         {
                             SmartNet.MessageBoxTips.Show("新码存在关联数据！");
                             return;
@@ -512,39 +512,39 @@ namespace MasterRoutine
                 // This is the same rule as for item codes, applied to carton codes.
                 case EUpdateDataType.UpdateLv2CodeFormLv1Lv2Table:
                     {
-                        int count0;
+                        int oldCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, oldCode, 1, out string error);
                             if (result != null)
-                                count0 = result.Length;
+                                oldCodeCount = result.Length;
                             else
-                                count0 = 0;
+                                oldCodeCount = 0;
                         }
                         else
                         {
-                            count0 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(oldCode);
+                            oldCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(oldCode);
                         }
-                        if (count0 <= 0)
+                        if (oldCodeCount <= 0)
                         {
                             SmartNet.MessageBoxTips.Show("旧码不存在关联数据！");
                             return;
                         }
 
-                        int count1;
+                        int newCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, newCode, 1, out string error);
                             if (result != null)
-                                count1 = result.Length;
+                                newCodeCount = result.Length;
                             else
-                                count1 = 0;
+                                newCodeCount = 0;
                         }
                         else
                         {
-                            count1 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(newCode);
+                            newCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(newCode);
                         }
-                        if (count1 > 0)
+                        if (newCodeCount > 0)
                         {
                             SmartNet.MessageBoxTips.Show("新码存在关联数据！");
                             return;
@@ -587,57 +587,57 @@ namespace MasterRoutine
             {
                 case EUpdateDataType.UpdateLv1CodeFormLv1Lv2Table:
                     {
-                        int count0;
+                        int oldCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, oldCode, 1, out string error);
                             if (result != null)
-                                count0 = result.Length;
+                                oldCodeCount = result.Length;
                             else
-                                count0 = 0;
+                                oldCodeCount = 0;
                         }
                         else
                         {
-                            count0 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(oldCode);
+                            oldCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(oldCode);
                         }
-                        if (count0 <= 0)
+                        if (oldCodeCount <= 0)
                         {
                             SmartNet.MessageBoxTips.Show("旧码不存在关联数据！");
                             return;
                         }
-                        int count1;
+                        int newCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, newCode, 1, out string error);
                             if (result != null)
-                                count1 = result.Length;
+                                newCodeCount = result.Length;
                             else
-                                count1 = 0;
+                                newCodeCount = 0;
                         }
                         else
                         {
-                            count1 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(newCode);
+                            newCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv1Code(newCode);
                         }
-                        if (count1 > 0)
+                        if (newCodeCount > 0)
                         {
                             SmartNet.MessageBoxTips.Show("新码存在关联数据！");
                             return;
                         }
-                        bool result1;
+                        bool replaced;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             string error = null;
                             // With auto upload on and connected, the replacement is made only on
                             // the server, and the line code is sent with it. The local table is
                             // not changed on this path.
-                            result1 = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, out error);
+                            replaced = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, out error);
                         }
                         else
                         {
                             // The new code comes first and the old code second.
-                            result1 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateLv1Code(newCode, oldCode);
+                            replaced = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateLv1Code(newCode, oldCode);
                         }
-                        if (result1)
+                        if (replaced)
                         {
                             DebugHelper.WriteLine($"{updateDataType.GetDescription()}成功;新码:{newCode},旧码:{oldCode}.");
                             SmartNet.MessageBoxTips.Show("替换成功！");
@@ -654,56 +654,56 @@ namespace MasterRoutine
                     break;
                 case EUpdateDataType.UpdateLv2CodeFormLv1Lv2Table:
                     {
-                        int count0;
+                        int oldCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, oldCode, 1, out string error);
                             if (result != null)
-                                count0 = result.Length;
+                                oldCodeCount = result.Length;
                             else
-                                count0 = 0;
+                                oldCodeCount = 0;
                         }
                         else
                         {
-                            count0 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(oldCode);
+                            oldCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(oldCode);
                         }
-                        if (count0 <= 0)
+                        if (oldCodeCount <= 0)
                         {
                             SmartNet.MessageBoxTips.Show("旧码不存在关联数据！");
                             return;
                         }
 
-                        int count1;
+                        int newCodeCount;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             var result = Traceability.DK.InterfaceDockingWelteno.Getqrcode(Program.ParSettings.WebserviceUrl, newCode, 1, out string error);
                             if (result != null)
-                                count1 = result.Length;
+                                newCodeCount = result.Length;
                             else
-                                count1 = 0;
+                                newCodeCount = 0;
                         }
                         else
                         {
-                            count1 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(newCode);
+                            newCodeCount = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).GetNumByLv2Code(newCode);
                         }
-                        if (count1 > 0)
+                        if (newCodeCount > 0)
                         {
                             SmartNet.MessageBoxTips.Show("新码存在关联数据！");
                             return;
                         }
 
-                        bool result1;
+                        bool replaced;
                         if (Program.ParSettings.AutoUploadFlag && Connected)
                         {
                             string error = null;
-                            result1 = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, out error);
+                            replaced = Traceability.DK.InterfaceDockingWelteno.Replaceqrcode(Program.ParSettings.WebserviceUrl, oldCode, newCode, Program.ParSettings.LineCode, out error);
                         }
                         else
                         {
                             // This is the carton-level replacement, again with the new code first.
-                            result1 = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateLv2Code(newCode, oldCode);
+                            replaced = new Traceability.BLL.SC_Lv1Lv2Table(Program.AppSettings.DateBaseType).UpdateLv2Code(newCode, oldCode);
                         }
-                        if (result1)
+                        if (replaced)
                         {
                             DebugHelper.WriteLine($"{updateDataType.GetDescription()}成功;新码:{newCode},旧码:{oldCode}.");
                             SmartNet.MessageBoxTips.Show("替换成功！");
